@@ -1,0 +1,26 @@
+using UnityEngine;
+
+public class ChaseMini_Intro : ChaseMini_State
+{
+	
+	public override void Enter()
+	{
+		base.Enter();
+		
+		ms.signalAudioQueueComplete.AddListener(SoundsComplete);
+		ms.PlaySoundFX("intro", true, false);
+	}
+	
+	/// <summary>
+	/// Collisions between characters and obstacles stay off until the intro voice-over finishes.
+	/// </summary>
+	public void SoundsComplete()
+	{
+		Physics.IgnoreLayerCollision(PawPatrol_Layers.CHARACTER_LAYER, PawPatrol_Layers.OBSTACLES_LAYER,false);
+	}
+	
+	public override void Exit()
+	{
+	
+	}
+}

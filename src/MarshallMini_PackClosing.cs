@@ -1,0 +1,33 @@
+using UnityEngine;
+
+public class MarshallMini_PackClosing : MarshallMini_State 
+{
+	public override void Enter()
+	{
+		base.Enter();
+
+		// Resets time scale in case the state is entered while paused.
+		Time.timeScale = 1;
+		mMarshallMiniController.mWaterCanon.SetTargetScale(0);
+		mMarshallMiniController.ClosePack();
+	}
+
+	public override void Execute(int aStep)
+	{
+		base.Execute(aStep);
+
+		// Eases the character's yaw 20% toward 0 each step.
+		mq.transform.rotation = Quaternion.Euler(new Vector3(mq.transform.rotation.x, mq.transform.eulerAngles.y + (0 - mq.transform.eulerAngles.y) * 0.2f, mq.transform.rotation.z));
+
+		// Waits 15 steps for the close animation before moving on; Exit then hides the pack.
+		if(aStep == 15)
+		{
+			mMarshallMiniController.SegmentComplete();
+		}
+	}
+
+	public override void Exit()
+	{
+		mMarshallMiniController.HidePack();
+	}
+}

@@ -1,0 +1,33 @@
+using UnityEngine;
+
+public class MarshallMini_ScreenWipeIn : MarshallMini_State 
+{
+	public override void Enter()
+	{
+		base.Enter();
+
+		mq.Animate("Idle", 0.0f);
+
+		// The listener is never removed, so every later inward transition also advances a segment.
+		mTransition.signalTransitionComplete.AddListener(ScreenWipeComplete);
+
+		mTransition.TransitionIn();
+	}
+	
+	public override void Execute(int aStep)
+	{
+		base.Execute(aStep);
+	}
+	
+	public override void Exit()
+	{		
+	}
+
+	private void ScreenWipeComplete(bool aTransitionIn)
+	{
+		if(aTransitionIn)
+		{
+			mMarshallMiniController.SegmentComplete();
+		}
+	}
+}

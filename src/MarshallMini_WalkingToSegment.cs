@@ -1,0 +1,44 @@
+using UnityEngine;
+
+public class MarshallMini_WalkingToSegment : MarshallMini_WalkingTo
+{
+    private Vector3 mDirection;
+    private float mMaxVelocity = 3;
+
+    /// <summary>
+    /// Targets the current segment's start and makes the camera ease after the character.
+    /// </summary>
+    public override void Enter()
+    {
+        base.Enter();
+        Time.timeScale = 1.0f;
+        mTargetTransfom = mMarshallMiniController.GetCurrentLevelSegment().mStartLocation.gameObject.transform;
+        mp.SetTrackingTarget(mq.transform);
+        mp.StartEasing();
+        mq.transform.rotation = Quaternion.Euler(new Vector3(mq.transform.rotation.x, 0, mq.transform.rotation.z));
+    }
+
+    public override void Execute(int aStep)
+    {
+        base.Execute(aStep);
+    }
+
+    /// <summary>
+    /// Segment physics turns on only when leaving this state, so boulders stay still while the
+    /// character runs in.
+    /// </summary>
+    public override void Exit()
+    {
+        mMarshallMiniController.GetCurrentLevelSegment().EnablePhysics();
+    }
+
+    /// <summary>
+    /// Camera switches to the fixed segment start so it stops following the character during play.
+    /// </summary>
+    protected override void ReachedDestination()
+    {
+        mq.Animate("Slide_To_Stop", 0.1f);
+        mMarshallMiniController.EnterPackOpening();
+        mp.SetTrackingTarget(mMarshallMiniController.GetCurrentLevelSegment().mStartLocation.gameObject.transform);
+    }
+}

@@ -1,0 +1,73 @@
+using UnityEngine;
+
+/// <summary>
+/// Base walk: moves a fixed 0.05 units per step toward the target plus mOffset and stops within 0.5
+/// units.
+/// </summary>
+public class RockyMini_WalkingTo : RockyMini_State
+{
+    protected Transform mTargetTransfom;
+    protected Vector3 mTargetPosition;
+    protected Vector3 mOffset;
+    protected float mDist;
+    protected float mCloseEnough = 3;
+
+    public RockyMini_WalkingTo()
+    {
+
+    }
+
+    public override void Enter()
+    {
+        base.Enter();
+
+        Time.timeScale = 1;
+        mq.Animate("Run", 0.1f);
+    }
+
+    public override void Execute (int aStep)
+    {
+        base.Execute(aStep);
+
+        Vector3 offset = mTargetTransfom.position + mOffset - mq.transform.position;
+
+        float velocity = 0.05f;
+
+        float movementPercent;
+        // For example, 2 units away gives a fraction of 0.025, so the step is 0.05 units. Once
+        // within 0.05 units, only 1% of the remaining gap is closed.
+        if (offset.magnitude > velocity)
+            movementPercent = velocity / offset.magnitude;
+        else
+            movementPercent = 0.01f;
+
+        mq.transform.position = mq.transform.position + offset * movementPercent;
+
+        // The 0.5 arrival radius is larger than the step size, so arrival happens before the slow
+        // 1% creep begins.
+        mDist = Vector3.Distance(mTargetTransfom.position + mOffset, mq.rigidbody.transform.position);
+        mq.transform.rotation = GetTargetRotation(offset);
+
+        if(mDist < 0.5f)
+        {
+            ReachedDestination();
+        }
+    }
+
+    protected virtual Quaternion GetTargetRotation(Vector3 aDelta)
+    {
+        // Passes the quaternion's x and z components, not Euler angles; only the yaw flips, to 0
+        // when moving right and to 180 otherwise.
+        return Quaternion.Euler(mq.transform.rotation.x, aDelta.x > 0 ? 0 : 180, mq.transform.rotation.z);
+    }
+
+    protected virtual void ReachedDestination()
+    {
+
+    }
+
+    public override void Exit()
+    {
+        
+    }
+}

@@ -1,0 +1,41 @@
+using UnityEngine;
+
+public class RubbleMini_GameCompleted : RubbleMini_State
+{
+    /// <summary>
+    /// The listener is added before queuing sounds so the end of the queue triggers the level exit.
+    /// </summary>
+    public override void Enter()
+    {
+        ms.signalAudioQueueComplete.AddListener(SoundsComplete);
+        ms.PlaySoundFX("complete", false, true);
+        ms.PlaySoundFX("complete_2", true, false);
+        ms.PlaySoundFX("complete_ryder", true, false);
+        
+        mRubbleMiniController.mCompleteParticles.Play();
+        mBulldozer.PlayAnimation("Raise_Front");
+    }
+
+    public override void Execute(int aStep)
+    {
+        // Spins the dozer 2 degrees per step around y as a celebration.
+        mBulldozer.transform.rotation = Quaternion.Euler(mBulldozer.transform.rotation.x, mBulldozer.transform.eulerAngles.y + 2, mBulldozer.transform.rotation.z);
+    }
+    
+    /// <summary>
+    /// Leaves the scene only after the voice queue ends, then switches levels once the outward
+    /// transition signals done.
+    /// </summary>
+    public void SoundsComplete()
+    {
+        Physics.IgnoreLayerCollision(PawPatrol_Layers.CHARACTER_LAYER, PawPatrol_Layers.OBSTACLES_LAYER, false);
+
+        mTransition.signalTransitionComplete.AddListener(transitionComplete);
+        mTransition.TransitionOut();    
+    }
+
+    void transitionComplete(bool mTransitionIn)
+    {
+        PawPatrol_Globals.SwitchLevel("LevelComplete");
+    }
+}

@@ -1,0 +1,43 @@
+using UnityEngine;
+using strange.extensions.injector;
+using PawPatrolEnums;
+
+public class SkyeMini_GameCompleted : SkyeMini_State
+{
+	public override void Enter ()
+	{
+		// Completion waits for the audio queue to finish, not for the particles or animation.
+		ms.signalAudioQueueComplete.AddListener(SoundsComplete);
+
+		ms.PlaySoundFX("complete", false, true);
+		ms.PlaySoundFX("complete_2", false, true);
+		// Only the last clip has the first flag true.
+		ms.PlaySoundFX("complete_ryder", true, false);
+
+		mSkyeMiniController.mCompleteParticles.Play();
+
+		mHelicopter.PlayAnimation("Idle",2f);
+	}
+	
+	public override void Execute (int aStep)
+	{
+		// Spins the helicopter 2 degrees per step around Y as a celebration.
+		mHelicopter.transform.rotation = Quaternion.Euler(mHelicopter.transform.rotation.x, mHelicopter.transform.eulerAngles.y + 2f, mHelicopter.transform.rotation.z);
+	}
+
+	public void SoundsComplete()
+	{
+		// Re-enables character and obstacle collisions before leaving the level.
+		Physics.IgnoreLayerCollision(PawPatrol_Layers.CHARACTER_LAYER, PawPatrol_Layers.OBSTACLES_LAYER, false);
+		mTransition.signalTransitionComplete.AddListener(transitionComplete);
+		mTransition.TransitionOut();
+	}
+	
+	/// <summary>
+	/// Any transition completion switches level, since only TransitionOut is started here.
+	/// </summary>
+	private void transitionComplete(bool mTransitionIn)
+	{
+		PawPatrol_Globals.SwitchLevel("LevelComplete");
+	}
+}
