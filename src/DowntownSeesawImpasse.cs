@@ -123,7 +123,7 @@ public class DowntownSeesawImpasse : PawPatrol_Impasse
 	{
 		// While the pup is mid-jump, a 0.1 s empty tween on this object calls this method again,
 		// retrying until the pup is grounded.
-		if( mLeadPup.currentState.stateType == (int)LeadPup.LeadPupStateType.Jumping || mLeadPup.currentState.stateType == (int)LeadPup.LeadPupStateType.DoubleJumping )
+		if( mLeadPup.currentState.stateType == (int)LeadPup.LeadPupStateType.Jumping || mLeadPup.currentState.stateType == (int)LeadPup.LeadPupStateType.Gliding )
 		{
 			iTween.MoveTo( gameObject, iTween.Hash("time", 0.1, "oncomplete", "RunInFrontOfSeesaw") );
 		}

@@ -237,9 +237,9 @@ public class Level : UpdateableBehaviour {
 			PawPatrol_GroundObject c = s as PawPatrol_GroundObject;
 				// Rolling or falling onto a ground object counts as a landing, while running
 				// counts as running on it. Any other state is ignored.
-				if (mLeadPup.currentState.stateType == PlayerCharacterState.States.Rolling ||mLeadPup.currentState.stateType == PlayerCharacterState.States.Falling) {
+				if (mLeadPup.currentState.stateType == (int)LeadPup.LeadPupStateType.Landing ||mLeadPup.currentState.stateType == (int)LeadPup.LeadPupStateType.Gliding) {
 					c.LandedOn(this);
-				} else if (mLeadPup.currentState.stateType == PlayerCharacterState.States.Running) {
+				} else if (mLeadPup.currentState.stateType == (int)LeadPup.LeadPupStateType.AutoWalk) {
 					c.RunOn(this);					
 			}
 		}

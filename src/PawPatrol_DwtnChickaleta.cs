@@ -9,6 +9,6 @@ public class PawPatrol_DwtnChickaleta : MonoBehaviour
 	void Start()
 	{	
 		// Turned off when CHASE is the selected lead pup.
-		if(PawPatrol_Globals.SELECTED_LEAD_PUP == PawPatrol_Globals.CHASE) gameObject.SetActive(false);
+		if(PawPatrol_Globals.SELECTED_LEAD_PUP == PawPatrol_Globals.SelectedLeadPup.Chase) gameObject.SetActive(false);
 	}
 }

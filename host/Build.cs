@@ -1,0 +1,108 @@
+// Helpers for the scene builders in host/Scenes. Objects are made inactive and woken together when the build
+// ends (in the order made), so every inspector field is set before any Awake, as in a loaded scene.
+using System.Collections.Generic;
+using UnityEngine;
+
+namespace Host
+{
+	public static class Build
+	{
+		static List<KeyValuePair<GameObject, bool>> sMade = new List<KeyValuePair<GameObject, bool>>();
+
+		public static void Begin() { sMade.Clear(); }
+
+		public static void End()
+		{
+			List<KeyValuePair<GameObject, bool>> made = new List<KeyValuePair<GameObject, bool>>(sMade);
+			sMade.Clear();
+			foreach (KeyValuePair<GameObject, bool> m in made)
+				if (m.Value) m.Key.SetActive(true);
+		}
+
+		/// <summary>A new object under aParent (null: scene root); aActive false leaves it inactive after the build.</summary>
+		public static GameObject Obj(string aName, GameObject aParent = null, bool aActive = true)
+		{
+			GameObject o = new GameObject(aName);
+			o.SetActive(false);
+			if (aParent != null) o.transform.parent = aParent.transform;
+			sMade.Add(new KeyValuePair<GameObject, bool>(o, aActive));
+			return o;
+		}
+
+		public static T Obj<T>(string aName, GameObject aParent = null, bool aActive = true) where T : Component
+		{
+			return Obj(aName, aParent, aActive).AddComponent<T>();
+		}
+
+		public static T Get<T>(GameObject aObj) where T : Component
+		{
+			T c = aObj.GetComponent<T>();
+			return c != null ? c : aObj.AddComponent<T>();
+		}
+
+		/// <summary>A UI button (sprite, box collider, UIButton) whose onClick runs aOnClick in order, as wired in the inspector.</summary>
+		public static UIButton Button(string aName, GameObject aParent, params EventDelegate.Callback[] aOnClick)
+		{
+			GameObject o = Obj(aName, aParent);
+			o.AddComponent<UISprite>();
+			o.AddComponent<BoxCollider>();
+			UIButton b = o.AddComponent<UIButton>();
+			foreach (EventDelegate.Callback c in aOnClick) b.onClick.Add(new EventDelegate(c));
+			return b;
+		}
+
+		/// <summary>A clip on the object's Animation (added if missing), with an animation event at its end when aEndEvent is given.</summary>
+		public static Animation Clip(GameObject aObj, string aClip, float aLength, string aEndEvent = null)
+		{
+			Animation a = Get<Animation>(aObj);
+			a.AddClip(aClip, aLength);
+			if (aEndEvent != null) a.AddEvent(aClip, aLength, aEndEvent);
+			return a;
+		}
+
+		public static AudioSource Audio(GameObject aObj, string aClip = null, float aLength = 1f)
+		{
+			AudioSource s = aObj.AddComponent<AudioSource>();
+			if (aClip != null) s.clip = new AudioClip(aClip, aLength);
+			return s;
+		}
+
+		/// <summary>A label child whose text TextLocalizer sets from aKey.</summary>
+		public static UILabel Label(string aName, GameObject aParent, LocalizableText aKey)
+		{
+			UILabel l = Obj<UILabel>(aName, aParent);
+			l.gameObject.AddComponent<TextLocalizer>().mText = aKey;
+			return l;
+		}
+
+		public static Camera MainCamera(Vector3 aPosition)
+		{
+			GameObject o = Obj("Main Camera");
+			o.tag = "MainCamera";
+			o.transform.position = aPosition;
+			return o.AddComponent<Camera>();
+		}
+
+		/// <summary>The voice player: PawPatrol_SoundFXPlayer with its AudioSource.</summary>
+		public static PawPatrol_SoundFXPlayer SoundFX(GameObject aParent = null)
+		{
+			GameObject o = Obj("SoundFXPlayer", aParent);
+			PawPatrol_SoundFXPlayer p = o.AddComponent<PawPatrol_SoundFXPlayer>();
+			p.mAudioSource = Audio(o);
+			return p;
+		}
+
+		/// <summary>The screen wipe, object "Transition": its camera, renderer, EMTransition and PawPatrol_Transition.</summary>
+		public static PawPatrol_Transition Transition(GameObject aParent = null)
+		{
+			GameObject o = Obj("Transition", aParent);
+			PawPatrol_Transition t = o.AddComponent<PawPatrol_Transition>();
+			t.mCamera = o.AddComponent<Camera>();
+			t.mCamera.enabled = false;
+			o.AddComponent<MeshRenderer>();
+			t.mTransitionOutTexture = new Texture();
+			t.mTransition = o.AddComponent<EMTransition>();
+			return t;
+		}
+	}
+}

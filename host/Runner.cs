@@ -1,0 +1,180 @@
+// The engine's part: scene table, fresh world and globals, input script, frame loop until idle or quit.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+
+namespace Host
+{
+	/// <summary>Marks a static class with `public static void Build()` as the builder of scene NAME.</summary>
+	[AttributeUsage(AttributeTargets.Class)]
+	public class SceneAttribute : Attribute
+	{
+		public string Name;
+		public SceneAttribute(string aName) { Name = aName; }
+	}
+
+	public class RunOptions
+	{
+		public string Scene = "LoadingScene";
+		public string Input = "";                  // input script text, one command a line
+		public int Seed;
+		public string DataDir;                     // null: a fresh temp folder
+		public bool Offline;
+		public SystemLanguage Language = SystemLanguage.English;
+		public string Country = "US";
+		public Action Setup;                       // after the reset, before the start scene (files, prefs, globals)
+		public float MaxSeconds = 120;             // cap on the wait for idle after the script
+	}
+
+	public static class Runner
+	{
+		const int FPS = 60;
+		static readonly string[] Commands = { "wait", "until", "tap", "hold", "drag", "key", "holdkey", "call" };
+
+		public static readonly Dictionary<string, MethodInfo> Scenes = typeof(Runner).Assembly.GetTypes()
+			.Where(t => t.GetCustomAttribute<SceneAttribute>() != null)
+			.ToDictionary(t => t.GetCustomAttribute<SceneAttribute>().Name, t => t.GetMethod("Build"));
+
+		public static List<string> Run(RunOptions o)
+		{
+			List<string[]> script = Parse(o.Input);
+			Engine.Seed = o.Seed;
+			Engine.Reset(o.DataDir ?? Directory.CreateTempSubdirectory("game-").FullName);
+			ResetGlobals();
+			Engine.Seed = o.Seed;
+			Engine.Reachability = o.Offline ? NetworkReachability.NotReachable : NetworkReachability.ReachableViaLocalAreaNetwork;
+			Engine.Language = o.Language;
+			Engine.Country = o.Country;
+			Engine.SceneLoader = LoadScene;
+			if (o.Setup != null) o.Setup();
+			Application.LoadLevel(o.Scene);
+			Frames(1);
+			foreach (string[] c in script)
+			{
+				if (Engine.QuitRequested) break;
+				Engine.Log("input: " + string.Join(" ", c));
+				Do(c);
+			}
+			int idle = 0;
+			for (int f = 0; f < o.MaxSeconds * FPS && idle < FPS && !Engine.QuitRequested; f++)
+			{
+				Engine.Frame();
+				idle = Engine.Busy ? 0 : idle + 1;
+			}
+			if (idle < FPS && !Engine.QuitRequested) Engine.Log("input: still busy after " + o.MaxSeconds + " s");
+			Engine.Log("scene at end: " + Application.loadedLevelName);
+			return new List<string>(Engine.Lines);
+		}
+
+		static bool LoadScene(string aName)
+		{
+			if (!Scenes.TryGetValue(aName, out MethodInfo build)) return false;
+			Build.Begin();
+			build.Invoke(null, null);
+			Build.End();
+			return true;
+		}
+
+		/// <summary>Every static field of the Game assembly back to its initial value: zeroed, then the type initializers re-run.</summary>
+		static void ResetGlobals()
+		{
+			Type[] types = typeof(PawPatrol_Globals).Assembly.GetTypes().Where(t => !t.ContainsGenericParameters).ToArray();
+			foreach (Type t in types)
+				foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+					if (!f.IsLiteral && !f.IsInitOnly) f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
+			foreach (Type t in types)
+				if (t.TypeInitializer != null) t.TypeInitializer.Invoke(null, null);
+		}
+
+		/// <summary>Checks the whole script first; a bad line throws FormatException naming the line.</summary>
+		static List<string[]> Parse(string aText)
+		{
+			List<string[]> list = new List<string[]>();
+			string[] lines = (aText ?? "").Split('\n');
+			for (int i = 0; i < lines.Length; i++)
+			{
+				string[] c = lines[i].Trim().Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
+				if (c.Length == 0 || c[0].StartsWith("#")) continue;
+				int args = Array.IndexOf(Commands, c[0]) < 0 ? -1 : c[0] == "hold" || c[0] == "drag" || c[0] == "holdkey" ? 2 : 1;
+				bool ok = args == c.Length - 1;
+				if (ok && (c[0] == "wait" || c[0] == "hold" || c[0] == "holdkey")) ok = float.TryParse(c[c.Length - 1], NumberStyles.Float, CultureInfo.InvariantCulture, out _);
+				if (ok && (c[0] == "key" || c[0] == "holdkey")) ok = Enum.TryParse(c[1], true, out KeyCode _);
+				if (ok && c[0] == "call") ok = c[1].IndexOf('.') > 0;
+				if (!ok) throw new FormatException("input line " + (i + 1) + ": bad command '" + lines[i].Trim() + "' (wait SECONDS, until SCENE, tap NAME, hold NAME SECONDS, drag NAME NAME, key KEY, holdkey KEY SECONDS, call NAME.Method)");
+				list.Add(c);
+			}
+			return list;
+		}
+
+		static void Do(string[] c)
+		{
+			switch (c[0])
+			{
+				case "wait": Frames(Seconds(c[1])); break;
+				case "until":
+					for (int f = 0; f < 120 * FPS && Application.loadedLevelName != c[1] && !Engine.QuitRequested; f++) Engine.Frame();
+					if (Application.loadedLevelName != c[1]) Engine.Log("input: until " + c[1] + ": not reached");
+					break;
+				case "tap":
+					GameObject o = Find(c[1]);
+					Collider col = o == null ? null : o.GetComponent<Collider>();
+					if (col == null || !col.enabled) { Engine.Log("input: tap " + c[1] + ": nothing to tap"); break; }
+					Engine.Send(o, "OnPress", true);
+					Engine.Send(o, "OnPress", false);
+					Engine.Send(o, "OnClick");
+					Frames(1);
+					break;
+				case "hold": Mouse(c[1], c[1], Seconds(c[2])); break;
+				case "drag": Mouse(c[1], c[2], 30); break;
+				case "key":
+				case "holdkey":
+					KeyCode k = Enum.Parse<KeyCode>(c[1], true);
+					Input.SetKey(k, true);
+					Frames(c[0] == "key" ? 1 : Seconds(c[2]));
+					Input.SetKey(k, false);
+					Frames(1);
+					break;
+				case "call":
+					int dot = c[1].LastIndexOf('.');
+					GameObject t = Find(c[1].Substring(0, dot));
+					if (t != null) Engine.Send(t, c[1].Substring(dot + 1));
+					Frames(1);
+					break;
+			}
+		}
+
+		/// <summary>Mouse pressed at A's screen point, moved to B's over aFrames frames, released.</summary>
+		static void Mouse(string aFrom, string aTo, int aFrames)
+		{
+			GameObject a = Find(aFrom), b = Find(aTo);
+			if (a == null || b == null) return;
+			if (Camera.main == null) { Engine.Log("input: no main camera"); return; }
+			Vector3 p = Camera.main.WorldToScreenPoint(a.transform.position), q = Camera.main.WorldToScreenPoint(b.transform.position);
+			for (int f = 0; f <= aFrames && !Engine.QuitRequested; f++)
+			{
+				Input.SetMouse(true, Vector3.Lerp(p, q, (float)f / Math.Max(aFrames, 1)));
+				Engine.Frame();
+			}
+			Input.SetMouse(false, q);
+			Frames(1);
+		}
+
+		static GameObject Find(string aName)
+		{
+			GameObject o = GameObject.Find(aName);
+			if (o == null) Engine.Log("input: " + aName + " not found");
+			return o;
+		}
+
+		static int Seconds(string aText) { return (int)Math.Round(float.Parse(aText, CultureInfo.InvariantCulture) * FPS); }
+
+		static void Frames(int aCount)
+		{
+			for (int f = 0; f < aCount && !Engine.QuitRequested; f++) Engine.Frame();
+		}
+	}
+}

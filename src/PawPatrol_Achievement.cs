@@ -1,0 +1,30 @@
+/// <summary>
+/// The mission rewards, per area. The names are also the analytics and profile keys.
+/// </summary>
+public enum PawPatrol_Achievement
+{
+	TRAIN_GARBIE,
+	TRAIN_WHISTLE,
+	TRAIN_KATIE,
+	TRAIN_BOOGIE_CAR,
+	TRAIN_WITH_CHASE,
+	TRAIN_WITH_MARSHALL,
+	MTN_CHICKALETTA,
+	MTN_MAYOR,
+	MTN_SNOW_MONSTER,
+	MTN_MARSHALL,
+	MTN_WITH_RUBBLE,
+	MTN_WITH_SKYE,
+	DWTN_WITH_CHASE,
+	DWTN_WITH_EVEREST,
+	DWTN_ROBOPUP,
+	DWTN_MARSHALL,
+	DWTN_CALI,
+	DWTN_RUBBLE,
+	PIER_WALLY,
+	PIER_CAPTAIN,
+	PIER_TURTLES,
+	PIER_MARSHALL,
+	PIER_WITH_ROCKY,
+	PIER_WITH_ZUMA,
+}

@@ -1,0 +1,78 @@
+using UnityEngine;
+
+/// <summary>
+/// A character driven by string commands through its states. "resetState" returns it to the idle
+/// state; any other command goes to the current state while that state is neither overridable nor
+/// complete, and to OnPuppetCommand otherwise.
+/// </summary>
+public class Puppet : UpdateableBehaviour
+{
+	public PuppetState currentState;
+
+	protected PuppetState mIdleState;
+
+	private int mStateStep;
+
+	#region Custom Methods
+
+	public void Command(string aCommand)
+	{
+		if(aCommand == "resetState")
+		{
+			ChangeState(mIdleState);
+		}
+		else if(currentState == null || currentState.mOverridable || currentState.mComplete)
+		{
+			OnPuppetCommand(aCommand);
+		}
+		else
+		{
+			currentState.Command(aCommand);
+		}
+	}
+
+	protected virtual void OnPuppetCommand(string aCommand)
+	{
+	}
+
+	/// <summary>
+	/// The new state is current, not complete and at step 0 before it is entered, so its Enter may
+	/// already change state again.
+	/// </summary>
+	protected void ChangeState(PuppetState aState)
+	{
+		if(currentState != null)
+			currentState.Exit();
+
+		currentState = aState;
+		mStateStep = 0;
+		aState.mComplete = false;
+		aState.Enter();
+	}
+
+	/// <summary>
+	/// Steps the current state with its own counter, counted from its entry; aStep is the owner's.
+	/// </summary>
+	public override void Execute(int aStep)
+	{
+		base.Execute(aStep);
+
+		if(currentState != null)
+			currentState.Execute(mStateStep++);
+	}
+
+	public virtual void Animate(string aAnimationName, float aCrossFadeTime)
+	{
+		GetComponentInChildren<Animation>().CrossFade(aAnimationName, aCrossFadeTime);
+	}
+
+	/// <summary>
+	/// Plays the clip with no cross-fade.
+	/// </summary>
+	public void Animate(string aAnimationName)
+	{
+		Animate(aAnimationName, 0f);
+	}
+
+	#endregion
+}

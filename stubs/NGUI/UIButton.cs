@@ -1,0 +1,93 @@
+// Stand-in for the UI plug-in (NGUI, the project's modified copy): UIButtonColor and UIButton. The host's tap sends OnPress/OnClick here.
+using System.Collections.Generic;
+using UnityEngine;
+
+public class UIButtonColor : MonoBehaviour
+{
+	public enum State { Normal, Hover, Pressed, Disabled }
+
+	public GameObject tweenTarget;     // the widget whose colour changes (this object when not set)
+	public Color hover = new Color(225f / 255f, 200f / 255f, 150f / 255f, 1f);
+	public Color pressed = new Color(183f / 255f, 163f / 255f, 123f / 255f, 1f);
+	public Color disabledColor = Color.grey;
+	public bool allowColorChange = true;   // project addition: false keeps the widget colour as the scripts set it
+
+	protected State mState = State.Normal;
+	bool mInit;
+	Color mDefaultColor;
+
+	public State state { get { return mState; } }
+
+	// The widget colour at Start (or when first needed before that), as NGUI takes it.
+	public Color defaultColor
+	{
+		get { Init(); return mDefaultColor; }
+		set { Init(); mDefaultColor = value; }
+	}
+
+	public virtual bool isEnabled { get { return enabled; } set { enabled = value; } }
+
+	UIWidget Widget { get { return (tweenTarget != null ? tweenTarget : gameObject).GetComponent<UIWidget>(); } }
+
+	protected virtual void Start() { Init(); }
+
+	void Init()
+	{
+		if (mInit) return;
+		mInit = true;
+		UIWidget w = Widget;
+		mDefaultColor = w != null ? w.color : Color.white;
+	}
+
+	public virtual void SetState(State aState, bool aInstant)
+	{
+		Init();
+		mState = aState;
+		UIWidget w = Widget;
+		if (!allowColorChange || w == null) return;
+		switch (aState)
+		{
+		case State.Hover: w.color = hover; break;
+		case State.Pressed: w.color = pressed; break;
+		case State.Disabled: w.color = disabledColor; break;
+		default: w.color = mDefaultColor; break;
+		}
+	}
+
+	protected virtual void OnPress(bool aPressed)
+	{
+		if (isEnabled) SetState(aPressed ? State.Pressed : State.Normal, false);
+	}
+}
+
+public class UIButton : UIButtonColor
+{
+	public List<EventDelegate> onClick = new List<EventDelegate>();
+
+	// Enabled = behaviour enabled and its collider on; setting it switches the collider (or, without one, the behaviour).
+	public override bool isEnabled
+	{
+		get
+		{
+			if (!enabled) return false;
+			Collider col = GetComponent<Collider>();
+			return col != null && col.enabled;
+		}
+		set
+		{
+			if (isEnabled == value) return;
+			Collider col = GetComponent<Collider>();
+			if (col != null)
+			{
+				col.enabled = value;
+				SetState(value ? State.Normal : State.Disabled, false);
+			}
+			else enabled = value;
+		}
+	}
+
+	protected virtual void OnClick()
+	{
+		if (isEnabled) EventDelegate.Execute(onClick);
+	}
+}
