@@ -5,6 +5,7 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Reflection.Emit;
 using UnityEngine;
 
 namespace Host
@@ -26,6 +27,7 @@ namespace Host
 		public bool Offline;
 		public SystemLanguage Language = SystemLanguage.English;
 		public string Country = "US";
+		public Dictionary<string, string> Set = new Dictionary<string, string>();   // PawPatrol_Globals fields set after the reset
 		public Action Setup;                       // after the reset, before the start scene (files, prefs, globals)
 		public float MaxSeconds = 120;             // cap on the wait for idle after the script
 	}
@@ -45,11 +47,16 @@ namespace Host
 			Engine.Seed = o.Seed;
 			Engine.Reset(o.DataDir ?? Directory.CreateTempSubdirectory("game-").FullName);
 			ResetGlobals();
-			Engine.Seed = o.Seed;
 			Engine.Reachability = o.Offline ? NetworkReachability.NotReachable : NetworkReachability.ReachableViaLocalAreaNetwork;
 			Engine.Language = o.Language;
 			Engine.Country = o.Country;
 			Engine.SceneLoader = LoadScene;
+			foreach (KeyValuePair<string, string> kv in o.Set)
+			{
+				FieldInfo f = typeof(PawPatrol_Globals).GetField(kv.Key);
+				if (f == null) throw new FormatException("--set: no PawPatrol_Globals." + kv.Key);
+				f.SetValue(null, f.FieldType.IsEnum ? Enum.Parse(f.FieldType, kv.Value, true) : Convert.ChangeType(kv.Value, f.FieldType, CultureInfo.InvariantCulture));
+			}
 			if (o.Setup != null) o.Setup();
 			Application.LoadLevel(o.Scene);
 			Frames(1);
@@ -79,7 +86,8 @@ namespace Host
 			return true;
 		}
 
-		/// <summary>Every static field of the Game assembly back to its initial value: zeroed, then the type initializers re-run.</summary>
+		/// <summary>Every static field of the Game assembly back to its initial value: zeroed, then the type initializers
+		/// re-run (called through IL: reflection's TypeInitializer.Invoke no longer re-runs one).</summary>
 		static void ResetGlobals()
 		{
 			Type[] types = typeof(PawPatrol_Globals).Assembly.GetTypes().Where(t => !t.ContainsGenericParameters).ToArray();
@@ -87,7 +95,14 @@ namespace Host
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 					if (!f.IsLiteral && !f.IsInitOnly) f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
 			foreach (Type t in types)
-				if (t.TypeInitializer != null) t.TypeInitializer.Invoke(null, null);
+				if (t.TypeInitializer != null)
+				{
+					DynamicMethod m = new DynamicMethod("cctor", null, Type.EmptyTypes, t.Module, true);
+					ILGenerator il = m.GetILGenerator();
+					il.Emit(OpCodes.Call, t.TypeInitializer);
+					il.Emit(OpCodes.Ret);
+					m.Invoke(null, null);
+				}
 		}
 
 		/// <summary>Checks the whole script first; a bad line throws FormatException naming the line.</summary>

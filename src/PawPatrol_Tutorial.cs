@@ -100,6 +100,9 @@ public class PawPatrol_Tutorial : MonoBehaviour {
 			case PawPatrol_Globals.SelectedLevel.Dock:
 				PawPatrol_Globals.SwitchLevel ("pierPrototype");
 				break;
+			case PawPatrol_Globals.SelectedLevel.Downtown:
+				PawPatrol_Globals.SwitchLevel ("downtownPrototype");
+				break;
 		}
 
 	}

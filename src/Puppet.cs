@@ -2,8 +2,9 @@ using UnityEngine;
 
 /// <summary>
 /// A character driven by string commands through its states. "resetState" returns it to the idle
-/// state; any other command goes to the current state while that state is neither overridable nor
-/// complete, and to OnPuppetCommand otherwise.
+/// state; any other command goes to the current state first (unless complete), then to
+/// OnPuppetCommand when there is no state, or the state is complete, or it is overridable and
+/// neither changed state nor completed in its own Command.
 /// </summary>
 public class Puppet : UpdateableBehaviour
 {
@@ -21,13 +22,17 @@ public class Puppet : UpdateableBehaviour
 		{
 			ChangeState(mIdleState);
 		}
-		else if(currentState == null || currentState.mOverridable || currentState.mComplete)
-		{
-			OnPuppetCommand(aCommand);
-		}
 		else
 		{
-			currentState.Command(aCommand);
+			PuppetState lState = currentState;
+			if(lState != null && !lState.mComplete)
+			{
+				lState.Command(aCommand);
+				// A state that moved on inside its Command has passed the command on itself.
+				if(!lState.mOverridable || lState.mComplete || currentState != lState)
+					return;
+			}
+			OnPuppetCommand(aCommand);
 		}
 	}
 

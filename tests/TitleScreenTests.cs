@@ -14,7 +14,7 @@ public class TitleScreenTests
 		Assert.Equal(new[] { "scene: LoadingScene", "scene: TitleScreen" }, Starting(lines, "scene: "));
 		Assert.Contains(lines, l => l.StartsWith("java: ") && l.Contains("logEvent(NEW_GAME)"));
 		string[] cues = { "pawpatrol", "rescuerun", "play", "play_alt", "play", "play_alt", "play", "play_alt" };
-		Assert.Equal(cues.Select(c => "sound: audio/vo/US/Ryder/ryder_" + c), Starting(lines, "sound: "));
+		Assert.Equal(cues.Select(c => "sound: audio/vo/US/Ryder/ryder_" + c), Starting(lines, "sound: audio/vo/"));
 		Assert.Equal("scene at end: TitleScreen", lines.Last());
 	}
 
@@ -25,9 +25,8 @@ public class TitleScreenTests
 		int tap = lines.IndexOf("input: tap PlayButton");
 		Assert.Equal("sound: audio/vo/US/Ryder/ryder_play_b", lines.Skip(tap).First(l => l.StartsWith("sound: ")));
 		Assert.Contains("input: tap PlayButton: nothing to tap", lines);
-		Assert.Equal(new[] { "scene: LoadingScene", "scene: TitleScreen", "scene: LoadingScene" }, Starting(lines, "scene: "));
+		Assert.Equal(new[] { "scene: LoadingScene", "scene: TitleScreen", "scene: LoadingScene", "scene: ProfileSelectScreen" }, Starting(lines, "scene: "));
 		Assert.Equal("ProfileSelectScreen", PawPatrol_Globals.LEVEL_TO_LOAD);
-		Assert.Contains("unknown scene: ProfileSelectScreen", lines);
 	}
 
 	[Fact]

@@ -16,6 +16,7 @@ namespace Host
 			// 10 delays: the 8 cues play, then the 9th step stops the voice and the 10th ends the sequence.
 			title.audioClipDelays = new float[] { 0, 1, 3, 3, 3, 3, 3, 3, 1, 1 };
 			title.bgMusicSource = Audio(Obj("Music", root), "title_music", 60);
+			title.bgMusicSource.loop = true;
 			title.mSoundFXPlayer = SoundFX(root);
 			title.mScreenTransition = Transition(root);
 
@@ -66,6 +67,7 @@ namespace Host
 			credits.source = title.bgMusicSource;
 			UIButton close = Button("CreditsCloseButton", credits.gameObject, credits.CloseButtonClicked);
 			credits.mBtnPress = Audio(close.gameObject, "audio/fx/button_press", 0.3f);
+			credits.mBtnPress.playOnAwake = false;
 			title.creditsScreen = credits;
 			title.creditsButton = Button("CreditsButton", root, credits.Show);
 			Label("CreditsLabel", title.creditsButton.gameObject, LocalizableText.CREDITS);

@@ -58,6 +58,10 @@ public class UIDragScrollView : MonoBehaviour
 		if (scrollView == null) scrollView = GetComponentInParent<UIScrollView>();
 		if (scrollView != null) scrollView.Press(aPressed);
 	}
+
+	// The mouse (the host's drag) reaches colliders as OnMouseDown/Up; NGUI's camera would make it a press.
+	void OnMouseDown() { OnPress(true); }
+	void OnMouseUp() { OnPress(false); }
 }
 
 // Sits on the grid under the scroll view; centres one of its active children.

@@ -186,7 +186,8 @@ namespace UnityEngine
 		public static string GetString(string k, string d = "") { return Get(k, 's') ?? d; }
 	}
 
-	// Prefab paths give what the host registered (Engine.Prefabs); any other path gives a blank AudioClip named after it.
+	// Prefab paths give what the host registered (Engine.Prefabs); any other path gives a blank AudioClip named after the path
+	// (length from Engine.ClipLengths by path or last part, else DefaultClipLength).
 	public static class Resources
 	{
 		public static Object Load(string aPath) { return Load(aPath, typeof(Object)); }

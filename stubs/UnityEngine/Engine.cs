@@ -174,8 +174,9 @@ namespace UnityEngine
 			var prefabs = new HashSet<GameObject>(Prefabs.Values);
 			foreach (var go in Objects.ToArray())
 				if (go.transform.parent == null && !go.mKeep && !prefabs.Contains(go)) go.DestroyNow();
-			if (SceneLoader == null || !SceneLoader(name)) { Log("unknown scene: " + name); return; }
-			Application.mLevel = name;
+			string old = Application.mLevel;
+			Application.mLevel = name;   // already the new name while the scene's objects wake
+			if (SceneLoader == null || !SceneLoader(name)) { Application.mLevel = old; Log("unknown scene: " + name); return; }
 			Log("scene: " + name);
 		}
 

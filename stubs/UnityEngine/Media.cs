@@ -148,7 +148,7 @@ namespace UnityEngine
 			var n = aPath.Substring(aPath.LastIndexOf('/') + 1);
 			float l;
 			if (!Engine.ClipLengths.TryGetValue(aPath, out l) && !Engine.ClipLengths.TryGetValue(n, out l)) l = Engine.DefaultClipLength;
-			return sLoaded[aPath] = new AudioClip(n, l);
+			return sLoaded[aPath] = new AudioClip(aPath, l);
 		}
 		internal static void Reset() { sLoaded.Clear(); }
 	}

@@ -111,7 +111,9 @@ namespace UnityEngine
 			if (typeof(Delegate).IsAssignableFrom(t)) return false;
 			if (t.IsValueType || t == typeof(string) || typeof(Object).IsAssignableFrom(t) || t.IsArray) return true;
 			if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>)) return true;
-			return t.IsSerializable && t.Assembly != typeof(object).Assembly;
+#pragma warning disable SYSLIB0050
+			return (t.Attributes & TypeAttributes.Serializable) != 0 && t.Assembly != typeof(object).Assembly;
+#pragma warning restore SYSLIB0050
 		}
 
 		static object Map(object v, Dictionary<Object, Object> map)

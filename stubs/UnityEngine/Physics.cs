@@ -146,6 +146,7 @@ namespace UnityEngine
 		{
 			var cols = Engine.All.OfType<Collider>().Where(c => c.Live).ToList();
 			var owner = cols.ToDictionary(c => c, c => c.attachedRigidbody);
+			var box = cols.ToDictionary(c => c, c => c.bounds);
 			foreach (var body in Engine.All.OfType<Rigidbody>().Where(r => r.Live).ToList())
 			{
 				if (body.isKinematic || body.mSleeping) continue;
@@ -153,7 +154,8 @@ namespace UnityEngine
 				if (body.useGravity) v += gravity * dt;
 				if (body.drag > 0) v *= Mathf.Clamp01(1 - body.drag * dt);
 				for (int i = 0; i < 3; i++) if (((int)body.constraints & (2 << i)) != 0) v[i] = 0;
-				var own = cols.Where(c => owner[c] == body && !c.isTrigger).ToList();
+				var mine = cols.Where(c => owner[c] == body).ToList();
+				var own = mine.Where(c => !c.isTrigger).ToList();
 				var solids = cols.Where(c => !c.isTrigger && owner[c] != body).ToList();
 				for (int i = 0; i < 3; i++)
 				{
@@ -161,11 +163,11 @@ namespace UnityEngine
 					if (d == 0) continue;
 					foreach (var o in own)
 					{
-						var ob = o.bounds;
+						var ob = box[o];
 						foreach (var s in solids)
 						{
 							if (!Collide(o, s)) continue;
-							var sb = s.bounds;
+							var sb = box[s];
 							bool across = true;
 							for (int j = 0; j < 3; j++) if (j != i && !(ob.min[j] < sb.max[j] - Eps && ob.max[j] > sb.min[j] + Eps)) across = false;
 							if (!across) continue;
@@ -176,6 +178,7 @@ namespace UnityEngine
 					if (allowed != d) v[i] = 0;
 					var step = Vector3.zero; step[i] = allowed;
 					body.transform.position += step;
+					foreach (var c in mine) { var cb = box[c]; cb.center += step; box[c] = cb; }
 				}
 				body.mVel = v;
 			}
@@ -184,7 +187,7 @@ namespace UnityEngine
 			foreach (var a in cols)
 				if (owner[a] != null)
 					foreach (var b in cols)
-						if (a != b && (a.isTrigger || b.isTrigger) && owner[a] != owner[b] && Collide(a, b) && Overlap(a.bounds, b.bounds)) now.Add(Pair(a, b));
+						if (a != b && (a.isTrigger || b.isTrigger) && owner[a] != owner[b] && Collide(a, b) && Overlap(box[a], box[b])) now.Add(Pair(a, b));
 			foreach (var p in now) if (!sTouching.Contains(p)) Tell(p, "OnTriggerEnter");
 			foreach (var p in sTouching) if (!now.Contains(p) && p.Item1.Live && p.Item2.Live) Tell(p, "OnTriggerExit");
 			sTouching = now;

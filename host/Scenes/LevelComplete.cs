@@ -1,0 +1,53 @@
+// Scene LevelComplete: the results (LevelCompleteScreen), the pup pair and place of the mission, the treat counter and
+// its medals (TreatCounterAward), Lookout and Play Again behind the click blocker.
+using UnityEngine;
+using static Host.Build;
+
+namespace Host
+{
+	[Scene("LevelComplete")]
+	public static class LevelCompleteBuilder
+	{
+		public static void Build()
+		{
+			GameObject root = Obj("UI Root");
+			LevelCompleteScreen s = Obj<LevelCompleteScreen>("LevelCompleteScreen", root);
+			s.mScreenTransition = Transition(root);
+			s.mSoundFXPlayer = SoundFX(root);
+			s.bayView = Obj<UIWidget>("BayView", root);
+			s.mountainView = Obj<UIWidget>("MountainView", root);
+			s.trainView = Obj<UIWidget>("TrainView", root);
+			s.downtownView = Obj<UIWidget>("DowntownView", root);
+			s.pupChase = Clip(Obj("PupChase", root), "Select_Idle", 2f);
+			s.pupMarshall = Clip(Obj("PupMarshall", root), "Select_Idle", 2f);
+			s.pupRubble = Clip(Obj("PupRubble", root), "Select_Idle", 2f);
+			s.pupSkye = Clip(Obj("PupSkye", root), "Select_Idle", 2f);
+			s.pupZuma = Clip(Obj("PupZuma", root), "Select_Idle", 2f);
+			s.pupRocky = Clip(Obj("PupRocky", root), "Select_Idle", 2f);
+			s.pupEverest = Clip(Obj("PupEverest", root), "Select_Idle", 2f);
+			UIButton lookout = Button("LookoutButton", root, s.LookoutButtonClick);
+			Label("LookoutLabel", lookout.gameObject, LocalizableText.LOOKOUT);
+			s.lookoutCollider = lookout.GetComponent<BoxCollider>();
+			UIButton again = Button("PlayAgainButton", root, s.PlayAgainButtonClick);
+			Label("PlayAgainLabel", again.gameObject, LocalizableText.PLAY_AGAIN);
+			s.playAgainCollider = again.GetComponent<BoxCollider>();
+			s.clickBlocker = Obj<BoxCollider>("ClickBlocker", root);
+
+			TreatCounterAward t = Obj<TreatCounterAward>("TreatCounter", root);
+			t.mTreatCountLabel = Obj<UILabel>("TreatCount", t.gameObject);
+			// Indexed by PawPatrol_BoneBadge: NONE, BRONZE, SILVER, GOLD.
+			t.mBoneMedalSprites = new UISprite[4];
+			for (int i = 0; i < 4; i++) t.mBoneMedalSprites[i] = Obj<UISprite>("Medal" + (PawPatrol_BoneBadge)i, t.gameObject);
+			t.mBonesplosionBronze = Burst("BurstBronze", t.gameObject);
+			t.mBonesplosionSilver = Burst("BurstSilver", t.gameObject);
+			t.mBonesplosionGold = Burst("BurstGold", t.gameObject);
+		}
+
+		static ParticleSystem Burst(string aName, GameObject aParent)
+		{
+			ParticleSystem p = Obj<ParticleSystem>(aName, aParent);
+			p.playOnAwake = false;
+			return p;
+		}
+	}
+}

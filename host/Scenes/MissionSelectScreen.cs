@@ -1,0 +1,142 @@
+// Scene MissionSelectScreen: the mission carousel (Dock, Mountain, Train, Downtown), the pups and their two selectors,
+// the lookout tutorial (hand, arrows, skip), the awards drawer with a badge view per mission, and the Downtown purchase:
+// lock, details popup, parental gate, restore and its processing panel, the store on the screen's own object.
+using System.Linq;
+using UnityEngine;
+using static Host.Build;
+
+namespace Host
+{
+	[Scene("MissionSelectScreen")]
+	public static class MissionSelectScreenBuilder
+	{
+		public static void Build()
+		{
+			GameObject root = Obj("UI Root");
+			MainCamera(new Vector3(0, 0, -10)).orthographic = true;
+			MissionSelectScreen m = Obj<MissionSelectScreen>("MissionSelectScreen", root);
+			m.gameObject.AddComponent<StoreKitHandler>();
+			m.source = Audio(m.gameObject);
+			m.bgMusicSource = Audio(Obj("Music", root));
+			m.mSoundFXPlayer = SoundFX(root);
+			m.mScreenTransition = Transition(root);
+
+			UIButton skip = Button("SkipButton", root, m.SkipTutorial);
+			m.mSkipBt = skip.GetComponent<UISprite>();
+			Label("SKIP", skip.gameObject, LocalizableText.SKIP);
+			m.mHandCursor = Obj<TutorialHand>("HandCursor", root);
+			m.mHandCursor.gameObject.AddComponent<UISprite>();
+			m.mHandCursor.gameObject.AddComponent<TweenAlpha>();
+			m.mHandPupCursor = Obj("HandPupCursor", root);
+			m.mTutorialArrows = Obj<UISprite>("TutorialArrows", root).gameObject;
+			m.tutorialInteractionGuard = Obj<UIWidget>("TutorialGuard", root);
+
+			// The carousel, 2 units a mission from left to right; the hand of the tutorial swipes left through it.
+			m.scrollView = Obj<UIScrollView>("ScrollView", root);
+			m.scrollView.transform.position = new Vector3(0, 2, 0);
+			GameObject grid = Obj<UICenterOnChild>("Grid", m.scrollView.gameObject).gameObject;
+			m.pierButton = Mission("PierButton", grid, 0, LocalizableText.THE_BAY);
+			m.mountainButton = Mission("MountainButton", grid, 1, LocalizableText.JAKES_MOUNTAIN);
+			m.trainButton = Mission("TrainButton", grid, 2, LocalizableText.THE_TRAIN);
+			m.downtownButton = Mission("DowntownButton", grid, 3, LocalizableText.DOWNTOWN);
+			// The lock sits on the Downtown card, above its centre.
+			m.btnIAPLock = Button("IAPLockButton", m.downtownButton.gameObject, m.UnlockDowntownClicked);
+			m.btnIAPLock.transform.localPosition = new Vector3(0, 0.8f, 0);
+
+			string[] clips = { "Select_Enter", "Select_OffscreenIdle", "Select_Exit", "Select_Idle", "Select_Selected" };
+			float[] lengths = { 1.4f, 1f, 1.4f, 2f, 2f };
+			Animation[] pups = new[] { "Chase", "Everest", "Marshall", "Rubble", "Skye", "Zuma", "Rocky" }.Select(p =>
+			{
+				GameObject o = Obj("Pup" + p, root);
+				for (int i = 0; i < clips.Length; i++) Clip(o, clips[i], lengths[i]);
+				return o.GetComponent<Animation>();
+			}).ToArray();
+			m.pupChase = pups[0]; m.pupEverest = pups[1]; m.pupMarshall = pups[2]; m.pupRubble = pups[3];
+			m.pupSkye = pups[4]; m.pupZuma = pups[5]; m.pupRocky = pups[6];
+			m.leftPupSelector = Selector("LeftPupSelector", root, m, -2);
+			m.rightPupSelector = Selector("RightPupSelector", root, m, 2);
+			Label("SelectAPup", root, LocalizableText.SELECT_A_PUP);
+
+			AwardsPanel a = Obj<AwardsPanel>("AwardsPanel", root);
+			a.mSoundFXPlayer = m.mSoundFXPlayer;
+			a.drawer = Obj<UISprite>("Drawer", a.gameObject);
+			TweenPosition slide = a.drawer.gameObject.AddComponent<TweenPosition>();
+			a.mHandCursor = Obj<UISprite>("AwardsHandCursor", a.gameObject);
+			a.btShow = Button("AwardsShowButton", a.gameObject, a.Show, () => slide.PlayForward()).GetComponent<UISprite>();
+			Label("PupsBadges", a.btShow.gameObject, LocalizableText.PUPS_BADGES);
+			a.btHide = Button("AwardsHideButton", a.gameObject, a.Hide, () => slide.PlayReverse()).GetComponent<UISprite>();
+			a.bayView = View("BayView", a, PawPatrol_Globals.SelectedLevel.Dock, 0);
+			a.mountainView = View("MountainView", a, PawPatrol_Globals.SelectedLevel.Mountain, 1);
+			a.trainView = View("TrainView", a, PawPatrol_Globals.SelectedLevel.Train, 2);
+			a.downtownView = View("DowntownView", a, PawPatrol_Globals.SelectedLevel.Downtown, 3);
+			m.awardsPanel = a;
+
+			IAPDetailsScreen d = Obj<IAPDetailsScreen>("IAPDetailsScreen", root);
+			d.priceText = Obj<UILabel>("PriceText", d.gameObject);
+			d.btnUnlock = Button("UnlockButton", d.gameObject, d.UnlockButtonPressed);
+			d.unlockBtnText = Obj<UILabel>("UnlockText", d.btnUnlock.gameObject);
+			m.iapDetailsScreen = d;
+
+			ParentalLockScreen gate = Obj<ParentalLockScreen>("ParentalLockScreen", root);
+			gate.mDigitButtons = Enumerable.Range(0, 10).Select(i => Button("Digit" + i, gate.gameObject)).ToArray();
+			gate.mCloseButton = Button("GateCloseButton", gate.gameObject);
+			gate.mNumbersLabel = Obj<UILabel>("GateNumbers", gate.gameObject);
+			Label("ParentsOnly", gate.gameObject, LocalizableText.PARENTS_ONLY_AREA);
+			Label("EnterNumbers", gate.gameObject, LocalizableText.ENTER_NUMBERS);
+			m.parentalLockScreen = gate;
+
+			m.btnRestorePurchases = Button("RestoreButton", root, m.RestorePurchasesClicked);
+			Label("RestoreLabel", m.btnRestorePurchases.gameObject, LocalizableText.RESTORE_PURCHASES);
+			m.iapProcessingScreen = Obj<IAPProcessingScreen>("IAPProcessingScreen", root).gameObject;
+			m.txtProcessing = Obj<UILabel>("ProcessingText", m.iapProcessingScreen);
+		}
+
+		/// <summary>A mission card in the carousel: a button that also drags the scroll view, with its name label.</summary>
+		static UIButton Mission(string aName, GameObject aGrid, int aSlot, LocalizableText aText)
+		{
+			UIButton b = Button(aName, aGrid);
+			b.gameObject.AddComponent<UIDragScrollView>();
+			b.transform.localPosition = new Vector3(2 * aSlot, 0, 0);
+			Label(aName + "Label", b.gameObject, aText);
+			return b;
+		}
+
+		static LeadPupSelect_Pup Selector(string aName, GameObject aParent, MissionSelectScreen aSelect, float aX)
+		{
+			LeadPupSelect_Pup s = Obj<LeadPupSelect_Pup>(aName, aParent);
+			s.transform.position = new Vector3(aX, -2, 0);
+			s.gameObject.AddComponent<BoxCollider>();
+			s.selectParticleBurst = Obj<ParticleSystem>(aName + "Burst", s.gameObject);
+			s.selectParticleBurst.playOnAwake = false;
+			s.mSelect = aSelect;
+			return s;
+		}
+
+		/// <summary>A mission's page of the drawer: the medal buttons (NONE..GOLD) and six badges, each an off and an on
+		/// button, shared by AwardsPanelLevel (what shows) and BadgesContainer (what a tap says).</summary>
+		static UIWidget View(string aName, AwardsPanel aPanel, PawPatrol_Globals.SelectedLevel aLevel, int aIndex)
+		{
+			UIWidget v = Obj<UIWidget>(aName, aPanel.drawer.gameObject);
+			AwardsPanelLevel l = v.gameObject.AddComponent<AwardsPanelLevel>();
+			BadgesContainer b = v.gameObject.AddComponent<BadgesContainer>();
+			l.mLevelType = aLevel;
+			b.levelIndex = aIndex;
+			b.mSoundFXPlayer = aPanel.mSoundFXPlayer;
+			b.awardNone = Button("AwardNone", v.gameObject);
+			b.awardBronze = Button("AwardBronze", v.gameObject);
+			b.awardSilver = Button("AwardSilver", v.gameObject);
+			b.awardGold = Button("AwardGold", v.gameObject);
+			l.mBoneMedalSprites = new[] { b.awardNone, b.awardBronze, b.awardSilver, b.awardGold }.Select(x => x.GetComponent<UISprite>()).ToArray();
+			l.mBadgesOff = new UISprite[6];
+			l.mBadgesOn = new UISprite[6];
+			for (int i = 0; i < 6; i++)
+				foreach (string state in new[] { "Off", "On" })
+				{
+					UIButton badge = Button("Badge" + (i + 1) + state, v.gameObject);
+					typeof(BadgesContainer).GetField("badge" + (i + 1) + state).SetValue(b, badge);
+					(state == "Off" ? l.mBadgesOff : l.mBadgesOn)[i] = badge.GetComponent<UISprite>();
+				}
+			return v;
+		}
+	}
+}
