@@ -27,7 +27,7 @@ namespace Host
 		public bool Offline;
 		public SystemLanguage Language = SystemLanguage.English;
 		public string Country = "US";
-		public Dictionary<string, string> Set = new Dictionary<string, string>();   // PawPatrol_Globals fields set after the reset
+		public Dictionary<string, string> Set = new Dictionary<string, string>();   // PawPatrol_Globals fields (or CLASS.FIELD) set after the reset
 		public Action Setup;                       // after the reset, before the start scene (files, prefs, globals)
 		public float MaxSeconds = 120;             // cap on the wait for idle after the script
 	}
@@ -53,8 +53,10 @@ namespace Host
 			Engine.SceneLoader = LoadScene;
 			foreach (KeyValuePair<string, string> kv in o.Set)
 			{
-				FieldInfo f = typeof(PawPatrol_Globals).GetField(kv.Key);
-				if (f == null) throw new FormatException("--set: no PawPatrol_Globals." + kv.Key);
+				int dot = kv.Key.LastIndexOf('.');
+				Type type = dot < 0 ? typeof(PawPatrol_Globals) : typeof(PawPatrol_Globals).Assembly.GetType(kv.Key.Substring(0, dot));
+				FieldInfo f = type?.GetField(kv.Key.Substring(dot + 1), BindingFlags.Static | BindingFlags.Public);
+				if (f == null) throw new FormatException("--set: no static field " + (dot < 0 ? "PawPatrol_Globals." : "") + kv.Key);
 				f.SetValue(null, f.FieldType.IsEnum ? Enum.Parse(f.FieldType, kv.Value, true) : Convert.ChangeType(kv.Value, f.FieldType, CultureInfo.InvariantCulture));
 			}
 			if (o.Setup != null) o.Setup();

@@ -203,8 +203,8 @@ public class ChaseMini2_Controller : MonoBehaviour
 	void PlayOpeningVO()
 	{
 		mSoundFXPlayer.PlaySoundFX("CHASE_MINI2_INTRO_A");
-		mSoundFXPlayer.PlaySoundFX("CHASE_MINI2_INTRO_B");
-		mSoundFXPlayer.PlaySoundFX("CHASE_MINI2_INTRO_C");
+		mSoundFXPlayer.PlaySoundFX("CHASE_MINI2_INTRO_B", true);
+		mSoundFXPlayer.PlaySoundFX("CHASE_MINI2_INTRO_C", true);
 		// Registered after queuing all three intro clips so ShowWinch runs when the whole queue
 		// drains.
 		mSoundFXPlayer.signalAudioQueueComplete.AddOnce(ShowWinch);

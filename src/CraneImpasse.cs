@@ -23,7 +23,7 @@ public class CraneImpasse : PawPatrol_Impasse
 		base.Constructor(aObject);
 		
 		// The support pup is a fresh instance of the level's prefab, so this cast assumes mLevel
-		// is a PawPatrol_Level.
+		// is a Level.
 		mSupportPup = ((GameObject)GameObject.Instantiate(((Level)mLevel).GetSupportPupPrefab(), mSupportPupLocation.transform.position, mSupportPupLocation.transform.rotation)).GetComponent<LeadPup>();
 		mSupportPup.mSpeedParticles.Stop();
 		// Freezing all rigidbody axes and parenting to the location keep physics from moving the

@@ -50,8 +50,8 @@ public class CreditsScreen : MonoBehaviour {
 
     void ResumeSound()
     {
-        source.Play();
         source.enabled = true;
+        source.Play();
     }
 
 	// Update is called once per frame

@@ -77,7 +77,7 @@ public class RockyMini_WaitingForBin : RockyMini_State
                 else
                 {
                     // A hit on that layer with no bin component plays the reminder instead.
-                    mSoundFXPlayer.PlaySoundFX("reminder", false, false);
+                    mSoundFXPlayer.PlaySoundFX("hint", false, false);
                 }
             }
         }

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -35,5 +36,60 @@ public class TitleScreenTests
 		List<string> lines = Harness.Run("title-escape.txt");
 		Assert.True(Engine.QuitRequested);
 		Assert.Equal("scene at end: TitleScreen", lines.Last());
+	}
+
+	static void Offline() { Engine.Reachability = NetworkReachability.NotReachable; }
+
+	[Fact]
+	public void PrivacyPagesOffline()
+	{
+		List<string> lines = Harness.Run("title-privacy.txt", Offline);
+		string dir = Engine.StreamingAssetsPath;
+		Assert.Equal(new[] { "webview: load " + Path.Combine(dir, "pp.htm"), "webview: load " + Path.Combine(dir, "eula.htm") }, Starting(lines, "webview: load"));
+		Assert.Equal("webview: destroy", lines[lines.IndexOf("input: tap PrivacyPolicyCloseButton") + 1]);
+		Assert.Equal("webview: destroy", lines[lines.IndexOf("input: key Escape") + 1]);
+		Assert.Equal(0f, GameObject.Find("PrivacyModal").GetComponent<UIPanel>().alpha);
+		Assert.Equal(3, lines.Count(l => l == "input: key Escape"));
+		Assert.True(Engine.QuitRequested);
+	}
+
+	[Fact]
+	public void CreditsCloseAndBack()
+	{
+		List<string> lines = Harness.Run("title-credits.txt");
+		Assert.Equal(new[] { "sound: audio/fx/button_press", "sound: title_music" }, lines.Skip(lines.IndexOf("input: tap CreditsCloseButton") + 1).Take(2));
+		Assert.Equal("sound: title_music", lines[lines.IndexOf("input: key Escape") + 1]);
+		AudioSource music = GameObject.Find("Music").GetComponent<AudioSource>();
+		Assert.True(music.enabled && music.isPlaying);
+		Assert.False(Engine.QuitRequested);
+	}
+
+	[Fact]
+	public void MoreSlotAsksOnlyOnline()
+	{
+		Assert.Contains("ad: request more_games", Harness.Run("title-more.txt"));
+		Assert.Empty(Starting(Harness.Run("title-more.txt", Offline), "ad: "));
+	}
+
+	[Fact]
+	public void GermanRegion()
+	{
+		List<string> lines = Harness.Run("title-region.txt", () =>
+		{
+			File.WriteAllText(Path.Combine(Engine.StreamingAssetsPath, "international.txt"), "true\nonly the first line counts");
+			Engine.Language = SystemLanguage.German;
+		});
+		Assert.Equal("sound: audio/vo/German/Ryder/ryder_pawpatrol", Starting(lines, "sound: audio/vo/").First());
+		Assert.Equal("START", GameObject.Find("PlayLabel").GetComponent<UILabel>().text);
+	}
+
+	[Fact]
+	public void ExpansionDownload()
+	{
+		List<string> lines = Harness.Run("title-obb.txt", () => AndroidInfo.NEEDS_OBB_FILE = true);
+		Assert.Equal(new[] { "scene: LoadingScene", "download: main.1.game.obb", "scene: TitleScreen" }, lines.Where(l => l.StartsWith("scene: ") || l.StartsWith("download: ")));
+		lines = Harness.Run("title-obb.txt", () => AndroidInfo.NEEDS_OBB_FILE = AndroidInfo.NOOK = true);
+		Assert.Contains(lines, l => l.StartsWith("java: ") && l.Contains(".downloadNookExpansion(http://nook.example/expansion/main.1.game.obb, "));
+		Assert.Equal("scene at end: LoadingScene", lines.Last());
 	}
 }

@@ -1,7 +1,8 @@
-// Scene LevelComplete: the results (LevelCompleteScreen), the pup pair and place of the mission, the treat counter and
+// Scene LevelComplete: the results (LevelCompleteScreen), the pup pair and the mission's awards view, the treat counter and
 // its medals (TreatCounterAward), Lookout and Play Again behind the click blocker.
 using UnityEngine;
 using static Host.Build;
+using static Host.MenusCommon;
 
 namespace Host
 {
@@ -14,10 +15,10 @@ namespace Host
 			LevelCompleteScreen s = Obj<LevelCompleteScreen>("LevelCompleteScreen", root);
 			s.mScreenTransition = Transition(root);
 			s.mSoundFXPlayer = SoundFX(root);
-			s.bayView = Obj<UIWidget>("BayView", root);
-			s.mountainView = Obj<UIWidget>("MountainView", root);
-			s.trainView = Obj<UIWidget>("TrainView", root);
-			s.downtownView = Obj<UIWidget>("DowntownView", root);
+			s.bayView = AwardsView("BayView", root, PawPatrol_Globals.SelectedLevel.Dock, 0, s.mSoundFXPlayer);
+			s.mountainView = AwardsView("MountainView", root, PawPatrol_Globals.SelectedLevel.Mountain, 1, s.mSoundFXPlayer);
+			s.trainView = AwardsView("TrainView", root, PawPatrol_Globals.SelectedLevel.Train, 2, s.mSoundFXPlayer);
+			s.downtownView = AwardsView("DowntownView", root, PawPatrol_Globals.SelectedLevel.Downtown, 3, s.mSoundFXPlayer);
 			s.pupChase = Clip(Obj("PupChase", root), "Select_Idle", 2f);
 			s.pupMarshall = Clip(Obj("PupMarshall", root), "Select_Idle", 2f);
 			s.pupRubble = Clip(Obj("PupRubble", root), "Select_Idle", 2f);

@@ -1,4 +1,4 @@
-// Shared parts of the mini-game scenes: "Root" (music, main camera), "World" (Level: the pause voice list), "Transition",
+// Shared parts of the mini-game scenes: "Root" (music, main camera), "World" (Level: one pause voice clip), "Transition",
 // "HudPauseContainer" (hidden pause panel with its own voice player), "Hud" (pause button), and a character builder.
 using UnityEngine;
 using static Host.Build;
@@ -16,8 +16,8 @@ namespace Host
 			music.mBackgroundMusicSource = Audio(music.gameObject, "music", 60);
 			music.mBackgroundMusicSource.loop = true;
 			MainCamera(aCamera).transform.parent = root.transform;
-			Obj<Level>("World").mPauseAudioClipsLocalized = new string[0];
-			Transition();
+			Obj<Level>("World").mPauseAudioClipsLocalized = new[] { "/Ryder/ryder_paused" };
+			Transition().mTransition.duration = 0.5f;
 
 			PawPatrol_HudPauseContainer pause = Obj<PawPatrol_HudPauseContainer>("HudPauseContainer");
 			pause.gameObject.AddComponent<UIPanel>().enabled = false;

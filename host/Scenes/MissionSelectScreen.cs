@@ -4,6 +4,7 @@
 using System.Linq;
 using UnityEngine;
 using static Host.Build;
+using static Host.MenusCommon;
 
 namespace Host
 {
@@ -65,10 +66,10 @@ namespace Host
 			a.btShow = Button("AwardsShowButton", a.gameObject, a.Show, () => slide.PlayForward()).GetComponent<UISprite>();
 			Label("PupsBadges", a.btShow.gameObject, LocalizableText.PUPS_BADGES);
 			a.btHide = Button("AwardsHideButton", a.gameObject, a.Hide, () => slide.PlayReverse()).GetComponent<UISprite>();
-			a.bayView = View("BayView", a, PawPatrol_Globals.SelectedLevel.Dock, 0);
-			a.mountainView = View("MountainView", a, PawPatrol_Globals.SelectedLevel.Mountain, 1);
-			a.trainView = View("TrainView", a, PawPatrol_Globals.SelectedLevel.Train, 2);
-			a.downtownView = View("DowntownView", a, PawPatrol_Globals.SelectedLevel.Downtown, 3);
+			a.bayView = AwardsView("BayView", a.drawer.gameObject, PawPatrol_Globals.SelectedLevel.Dock, 0, a.mSoundFXPlayer);
+			a.mountainView = AwardsView("MountainView", a.drawer.gameObject, PawPatrol_Globals.SelectedLevel.Mountain, 1, a.mSoundFXPlayer);
+			a.trainView = AwardsView("TrainView", a.drawer.gameObject, PawPatrol_Globals.SelectedLevel.Train, 2, a.mSoundFXPlayer);
+			a.downtownView = AwardsView("DowntownView", a.drawer.gameObject, PawPatrol_Globals.SelectedLevel.Downtown, 3, a.mSoundFXPlayer);
 			m.awardsPanel = a;
 
 			IAPDetailsScreen d = Obj<IAPDetailsScreen>("IAPDetailsScreen", root);
@@ -110,33 +111,6 @@ namespace Host
 			s.selectParticleBurst.playOnAwake = false;
 			s.mSelect = aSelect;
 			return s;
-		}
-
-		/// <summary>A mission's page of the drawer: the medal buttons (NONE..GOLD) and six badges, each an off and an on
-		/// button, shared by AwardsPanelLevel (what shows) and BadgesContainer (what a tap says).</summary>
-		static UIWidget View(string aName, AwardsPanel aPanel, PawPatrol_Globals.SelectedLevel aLevel, int aIndex)
-		{
-			UIWidget v = Obj<UIWidget>(aName, aPanel.drawer.gameObject);
-			AwardsPanelLevel l = v.gameObject.AddComponent<AwardsPanelLevel>();
-			BadgesContainer b = v.gameObject.AddComponent<BadgesContainer>();
-			l.mLevelType = aLevel;
-			b.levelIndex = aIndex;
-			b.mSoundFXPlayer = aPanel.mSoundFXPlayer;
-			b.awardNone = Button("AwardNone", v.gameObject);
-			b.awardBronze = Button("AwardBronze", v.gameObject);
-			b.awardSilver = Button("AwardSilver", v.gameObject);
-			b.awardGold = Button("AwardGold", v.gameObject);
-			l.mBoneMedalSprites = new[] { b.awardNone, b.awardBronze, b.awardSilver, b.awardGold }.Select(x => x.GetComponent<UISprite>()).ToArray();
-			l.mBadgesOff = new UISprite[6];
-			l.mBadgesOn = new UISprite[6];
-			for (int i = 0; i < 6; i++)
-				foreach (string state in new[] { "Off", "On" })
-				{
-					UIButton badge = Button("Badge" + (i + 1) + state, v.gameObject);
-					typeof(BadgesContainer).GetField("badge" + (i + 1) + state).SetValue(b, badge);
-					(state == "Off" ? l.mBadgesOff : l.mBadgesOn)[i] = badge.GetComponent<UISprite>();
-				}
-			return v;
 		}
 	}
 }

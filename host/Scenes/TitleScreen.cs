@@ -28,6 +28,7 @@ namespace Host
 			Label("PrivacyLabel", title.privacyButton.gameObject, LocalizableText.PRIVACY);
 			title.moreDordaTixButton = Button("MoreButton", root);
 			title.mContentRequester = Obj<PlayHavenContentRequester>("ContentRequester", root);
+			title.mContentRequester.placement = "more_games";
 			title.ryder = Obj<Animator>("Ryder", root);
 			title.everest = Obj("Everest", root);
 			string[] pups = { "Chase", "Marshall", "Skye", "Rubble", "Rocky", "Zuma" };
@@ -38,39 +39,52 @@ namespace Host
 				Clip(title.mPupAnimations[i].gameObject, "Idle", 2f);
 			}
 
+			// Each panel fades in and out by its TweenAlpha (off until a button plays it), wired to the buttons as in the scene.
 			PrivacyModal modal = Obj<PrivacyModal>("PrivacyModal", root);
-			modal.gameObject.AddComponent<TweenAlpha>();
+			TweenAlpha modalFade = Fade(modal.gameObject);
+			title.privacyButton.onClick.Add(new EventDelegate(modalFade.PlayForward));
 			PrivacyPolicyScreen policy = Obj<PrivacyPolicyScreen>("PrivacyPolicyScreen", modal.gameObject);
-			policy.gameObject.AddComponent<TweenAlpha>();
+			TweenAlpha policyFade = Fade(policy.gameObject);
 			policy.webViewFactory = policy.gameObject.AddComponent<WebViewFactory>();
 			policy.mPrivacyModal = modal;
-			policy.closeButton = Button("PrivacyPolicyCloseButton", policy.gameObject, policy.CloseButtonClicked);
+			policy.closeButton = Button("PrivacyPolicyCloseButton", policy.gameObject, policy.CloseButtonClicked, policyFade.PlayReverse);
 			EULAScreen eula = Obj<EULAScreen>("EULAScreen", modal.gameObject);
-			eula.gameObject.AddComponent<TweenAlpha>();
+			TweenAlpha eulaFade = Fade(eula.gameObject);
 			eula.webViewFactory = eula.gameObject.AddComponent<WebViewFactory>();
 			eula.mPrivacyModal = modal;
-			eula.closeButton = Button("EULACloseButton", eula.gameObject, eula.CloseButtonClicked);
+			eula.closeButton = Button("EULACloseButton", eula.gameObject, eula.CloseButtonClicked, eulaFade.PlayReverse);
 			modal.privacyPolicyScreen = policy;
 			modal.eulaScreen = eula;
-			modal.privacyButton = Button("PrivacyPolicyButton", modal.gameObject, modal.PrivacyButtonClicked, policy.Show);
+			modal.privacyButton = Button("PrivacyPolicyButton", modal.gameObject, modal.PrivacyButtonClicked, policy.Show, policyFade.PlayForward);
 			Label("PrivacyPolicyLabel", modal.privacyButton.gameObject, LocalizableText.PRIVACY_POLICY);
-			modal.eulaButton = Button("EULAButton", modal.gameObject, modal.EULAButtonClicked, eula.Show);
+			modal.eulaButton = Button("EULAButton", modal.gameObject, modal.EULAButtonClicked, eula.Show, eulaFade.PlayForward);
 			Label("EULALabel", modal.eulaButton.gameObject, LocalizableText.EULA);
-			modal.closeButton = Button("PrivacyCloseButton", modal.gameObject, modal.CloseButtonClicked);
+			modal.closeButton = Button("PrivacyCloseButton", modal.gameObject, modal.CloseButtonClicked, modalFade.PlayReverse);
 			title.privacyModal = modal;
 
 			CreditsScreen credits = Obj<CreditsScreen>("CreditsScreen", root);
-			credits.gameObject.AddComponent<TweenAlpha>();
 			credits.gameObject.AddComponent<UIWidget>();
+			TweenAlpha creditsFade = Fade(credits.gameObject);
 			credits.mScrollView = Obj<UIScrollView>("CreditsScrollView", credits.gameObject);
 			Obj("ContentContainer", credits.mScrollView.gameObject);
 			credits.source = title.bgMusicSource;
-			UIButton close = Button("CreditsCloseButton", credits.gameObject, credits.CloseButtonClicked);
+			UIButton close = Button("CreditsCloseButton", credits.gameObject, credits.CloseButtonClicked, creditsFade.PlayReverse);
 			credits.mBtnPress = Audio(close.gameObject, "audio/fx/button_press", 0.3f);
 			credits.mBtnPress.playOnAwake = false;
 			title.creditsScreen = credits;
-			title.creditsButton = Button("CreditsButton", root, credits.Show);
+			title.creditsButton = Button("CreditsButton", root, credits.Show, creditsFade.PlayForward);
 			Label("CreditsLabel", title.creditsButton.gameObject, LocalizableText.CREDITS);
+		}
+
+		/// <summary>A fade from 0 to 1 over 0.25 s on the panel's alpha (a UIPanel unless a widget holds it), off until played.</summary>
+		static TweenAlpha Fade(GameObject aObj)
+		{
+			if (aObj.GetComponent<UIRect>() == null) aObj.AddComponent<UIPanel>();
+			TweenAlpha t = aObj.AddComponent<TweenAlpha>();
+			t.from = 0;
+			t.duration = 0.25f;
+			t.enabled = false;
+			return t;
 		}
 	}
 }
