@@ -7,7 +7,7 @@ namespace Host
 {
 	public static class Program
 	{
-		const string Usage = "usage: dotnet run --project host -- [--scene NAME] [--input FILE] [--seed N] [--data DIR] [--offline] [--language L] [--country C] [--set GLOBAL=VALUE]...";
+		const string Usage = "usage: dotnet run --project host -- [--scene NAME] [--input FILE] [--seed N] [--data DIR] [--offline] [--language L] [--country C] [--set GLOBAL=VALUE]... [--user N]";
 
 		public static int Main(string[] aArgs)
 		{
@@ -28,6 +28,7 @@ namespace Host
 						case "--data": o.DataDir = Path.GetFullPath(v); Directory.CreateDirectory(o.DataDir); break;
 						case "--language": o.Language = Enum.Parse<SystemLanguage>(v, true); break;
 						case "--country": o.Country = v; break;
+						case "--user": int slot = int.Parse(v); o.Setup = () => PawPatrol_User.LoadUserData(slot); break;
 						case "--set":
 							int eq = v.IndexOf('=');
 							if (eq < 1) throw new FormatException("--set wants NAME=VALUE");

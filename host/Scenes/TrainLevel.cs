@@ -13,7 +13,9 @@ namespace Host
 		public static void Build()
 		{
 			Scene<Level_TrainLevel>(140, "prefabs/pups/chase/Chase_LeadPup", "prefabs/pups/marshall/MarshallLeadPup");
+			// 3 bones, the mega bone's 5, and a row of 94 bones after the wall: 102, a silver badge for a run that gets them all.
 			for (int i = 0; i < 3; i++) Bone("Bone" + i, new Vector3(6 + i, 0.5f, 0));
+			for (int x = 35; x < 129; x++) Bone("Bone" + x, new Vector3(x, 0.5f, 0));
 			MegaBone("MegaBone", 12);
 			SpeedBoost("SpeedBoost", 17);
 

@@ -157,6 +157,7 @@ namespace UnityEngine
 				var mine = cols.Where(c => owner[c] == body).ToList();
 				var own = mine.Where(c => !c.isTrigger).ToList();
 				var solids = cols.Where(c => !c.isTrigger && owner[c] != body).ToList();
+				float ground = 0;   // friction with the solid it rests on (its downward move blocked)
 				for (int i = 0; i < 3; i++)
 				{
 					float d = v[i] * dt, allowed = d;
@@ -172,7 +173,7 @@ namespace UnityEngine
 							for (int j = 0; j < 3; j++) if (j != i && !(ob.min[j] < sb.max[j] - Eps && ob.max[j] > sb.min[j] + Eps)) across = false;
 							if (!across) continue;
 							if (d > 0) { float gap = sb.min[i] - ob.max[i]; if (gap >= -Eps && gap < allowed) allowed = Mathf.Max(gap, 0); }
-							else { float gap = sb.max[i] - ob.min[i]; if (gap <= Eps && gap > allowed) allowed = Mathf.Min(gap, 0); }
+							else { float gap = sb.max[i] - ob.min[i]; if (gap <= Eps && gap > allowed) { allowed = Mathf.Min(gap, 0); if (i == 1) ground = (Friction(o) + Friction(s)) / 2; } }
 						}
 					}
 					if (allowed != d) v[i] = 0;
@@ -180,6 +181,9 @@ namespace UnityEngine
 					body.transform.position += step;
 					foreach (var c in mine) { var cb = box[c]; cb.center += step; box[c] = cb; }
 				}
+				float dv = ground * gravity.magnitude * dt;
+				v.x = Mathf.MoveTowards(v.x, 0, dv);
+				v.z = Mathf.MoveTowards(v.z, 0, dv);
 				body.mVel = v;
 			}
 			// triggers
@@ -192,6 +196,7 @@ namespace UnityEngine
 			foreach (var p in sTouching) if (!now.Contains(p) && p.Item1.Live && p.Item2.Live) Tell(p, "OnTriggerExit");
 			sTouching = now;
 		}
+		static float Friction(Collider c) { var m = c.material ?? c.sharedMaterial; return m != null ? m.dynamicFriction : 0.6f; }
 		static bool Overlap(Bounds a, Bounds b)
 		{
 			for (int j = 0; j < 3; j++) if (!(a.min[j] < b.max[j] && a.max[j] > b.min[j])) return false;

@@ -1,0 +1,82 @@
+// Scene Everest_mini_activity: Everest with the grapple cannon, the hook, three window rows of one ledge each, the
+// tutorial (hand, skip button), the aiming area under its UI camera and the shared parts.
+// "Aim0".."Aim2" are no scene objects: they mark where a finger lets go (dragging back from Everest) to hit each row.
+using UnityEngine;
+using static Host.Build;
+
+namespace Host
+{
+	[Scene("Everest_mini_activity")]
+	public static class EverestMiniBuilder
+	{
+		public static void Build()
+		{
+			GameObject root = MiniCommon.Shared(new Vector3(0, -3, -10));
+			EverestGrappleGameController game = Obj<EverestGrappleGameController>("EverestGame");
+			game.tag = "GameController";
+			game.mSoundFXPlayer = SoundFX(game.gameObject);
+			game.mMusic = root.transform.Find("Music").GetComponent<PawPatrol_Music>();
+			game.pupSelectedBurst = MiniCommon.Particles("PupBurst", game.gameObject);
+
+			GameObject pup = game.pup = Obj("Everest");
+			pup.tag = "Player";
+			pup.transform.position = new Vector3(0, -1, 0);
+			pup.AddComponent<BoxCollider>().size = new Vector3(1, 1, 2);
+			GameObject mesh = Obj("Mesh", pup);
+			foreach (string c in new[] { "Idle", "GrappleHanging", "GrappleFlipLanding", "Shake", "GrappleAimIdle" })
+				Clip(mesh, c, 1f);
+			GameObject cannon = Obj("Cannon", pup);
+			Animator cannonAnimator = cannon.AddComponent<Animator>();
+			game.cannonElbowJoint = Obj("Elbow", cannon).transform;
+			game.indicatorStartPosition = Obj("CannonMouth", cannon).transform;
+			game.indicatorStartPosition.localPosition = new Vector3(0, 0.8f, 0);
+
+			EverestGrappleHook hook = Obj<EverestGrappleHook>("GrappleHook");
+			hook.tag = "GrappleHook";
+			hook.startingPos = game.indicatorStartPosition;
+			hook.particles = MiniCommon.Particles("HookParticles", hook.gameObject);
+			hook.cannonAnimator = cannonAnimator;
+			hook.gameObject.AddComponent<Rigidbody>();
+			hook.gameObject.AddComponent<BoxCollider>().size = Vector3.one * 0.3f;
+
+			// Rows 3 units apart, ledges alternating sides; Chickaletta waits above the top one.
+			game.windowRows = new GameObject[3];
+			for (int i = 0; i < game.windowRows.Length; i++)
+			{
+				EverestGrappleWindowLedge ledge = Obj<EverestGrappleWindowLedge>("Ledge" + i);
+				GameObject row = game.windowRows[i] = Obj<EverestGrappleWindowRow>("Row" + i).gameObject;
+				row.transform.position = new Vector3(0, 3 + 3 * i, 0);
+				ledge.transform.parent = row.transform; // TEMP
+				ledge.transform.position = new Vector3(i % 2 == 0 ? -1.5f : 1.5f, 3 + 3 * i, 0);
+				BoxCollider box = ledge.gameObject.AddComponent<BoxCollider>();
+				box.isTrigger = true;
+				box.size = new Vector3(2, 0.6f, 1);
+				ledge.everestPlacement = Obj("Placement", ledge.gameObject).transform;
+				ledge.everestPlacement.localPosition = new Vector3(0, 0.2f, 0);
+				ledge.targetIndicator = Obj("TargetIndicator" + i, ledge.gameObject);
+				ledge.grappleLocations = new[] { Obj("GrapplePoint", ledge.gameObject).transform };
+				ledge.grappleLocations[0].localPosition = new Vector3(0, 0.3f, 0);
+			}
+			game.chickaletta = Obj("Chickaletta");
+			game.lastChickalettaPos = Obj("ChickalettaSpot").transform;
+			game.lastChickalettaPos.position = new Vector3(1.5f, 11.5f, 0);
+			float[,] aims = { { 0.457f, -2.212f }, { -2.646f, 2.395f }, { 2.646f, 5.395f } };
+			for (int i = 0; i < 3; i++) Obj("Aim" + i).transform.position = new Vector3(aims[i, 0], aims[i, 1], 0);
+
+			EverestMiniInstructions tutorial = game.instructions = Obj<EverestMiniInstructions>("Instructions");
+			tutorial.handCursor = Obj<TutorialHand>("Hand", tutorial.gameObject);
+			tutorial.handCursor.gameObject.AddComponent<UISprite>();
+			tutorial.handCursor.gameObject.AddComponent<TweenAlpha>();
+			tutorial.skipButton = Button("SkipButton", tutorial.gameObject, tutorial.SkipTutorial).gameObject;
+
+			// The aiming area: a full-screen collider before a UI camera that maps the screen 1:1 onto the world at z 0.
+			Camera ui = Obj<Camera>("UICamera");
+			ui.depth = 1;
+			ui.transform.position = new Vector3(100, 0, -10);
+			DragIndicator aim = Obj<DragIndicator>("AimArea", ui.gameObject);
+			aim.transform.position = new Vector3(100, 0, 0.05f);
+			aim.gameObject.AddComponent<BoxCollider>().size = new Vector3(100, 100, 0.1f);
+			aim.dragIndicator = Obj("DragArrow", ui.gameObject, false);
+		}
+	}
+}

@@ -1,0 +1,154 @@
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class MiniGames1Tests
+{
+	const string Vo = "sound: audio/vo/US/";
+
+	static List<string> Sounds(List<string> aLines, string aFrom = null, string aTo = null)
+	{
+		int from = aFrom == null ? 0 : aLines.IndexOf("input: " + aFrom), to = aTo == null ? aLines.Count : aLines.IndexOf("input: " + aTo);
+		return aLines.Skip(from).Take(to - from).Where(l => l.StartsWith("sound: ")).ToList();
+	}
+
+	/// <summary>Each of aSounds (Vo + name) is started, in this order.</summary>
+	static void InOrder(List<string> aLines, params string[] aSounds)
+	{
+		int at = 0;
+		foreach (string s in aSounds)
+		{
+			at = aLines.IndexOf(Vo + s, at);
+			Assert.True(at >= 0, s + " not started in order");
+		}
+	}
+
+	static bool Any(string aLine, params string[] aSounds) { return aSounds.Any(s => aLine == Vo + s); }
+
+	static void LevelComplete(List<string> aLines)
+	{
+		Assert.Contains("scene: LoadingScene", aLines);
+		Assert.Equal("LevelComplete", PawPatrol_Globals.LEVEL_TO_LOAD);
+	}
+
+	static T Find<T>(string aName) where T : Component { return GameObject.Find(aName).GetComponent<T>(); }
+
+	[Fact]
+	public void ChaseFindsCali()
+	{
+		List<string> lines = Harness.Run("mini1-chase.txt", null, "Chase_mini_activity");
+		InOrder(lines, "Chase/chase_mini_intro_cali", "Chase/chase_mini_intro_B", "Chase/chase_mini_intro_C", "Chase/chase_mini_5",
+			"Chase/chase_mini_greenapples", "Chase/chase_mini_sniff", "Chase/chase_mini_aacchoooo", "Chase/chase_mini_6",
+			"Chase/chase_mini_greenapples", "Chase/chase_mini_sniff", "Chase/chase_mini_ahhh_relief", "Chase/chase_mini_wefoundcali",
+			"Ryder/ryder_missiongreeting_pawonaroll");
+		Assert.Single(lines, Vo + "Chase/chase_mini_aacchoooo");   // the last tree: Cali falls without a sneeze
+		LevelComplete(lines);
+	}
+
+	[Fact]
+	public void ChaseTapsThatDoNotCount()
+	{
+		List<string> lines = Harness.Run("mini1-chase-wrong.txt", null, "Chase_mini_activity");
+		ChaseMini_Controller c = Find<ChaseMini_Controller>("ChaseMini_Controller");
+		Assert.Equal("Tree5Green", c.GetCurrentLevelSegment().GetCorrectTree().name);
+		Assert.Equal(ChaseMini_Controller.ChaseMiniStateType.WaitingForTreeClick, c.GetChaseMiniStateType());
+		Assert.DoesNotContain(Sounds(lines, "tap Tree5Green", "tap Tree3Red"), l => l.Contains("greatcounting") || l.Contains("_yes"));
+		Assert.True(Any(Sounds(lines, "tap Tree3Red")[0], "Chase/chase_mini_oops", "Chase/chase_mini_notthere"));
+		Assert.Empty(Sounds(lines, "tap Tree4Red"));
+		Assert.True(GameObject.Find("Cali").transform.position.y > 3);
+	}
+
+	[Fact]
+	public void MarshallHosesBoulders()
+	{
+		List<string> lines = Harness.Run("mini1-marshall.txt", null, "Marshall_mini_activity");
+		InOrder(lines, "Marshall/marshall_mini_intro_drag", "Marshall/marshall_mini_morerocks", "Marshall/marshall_mini_success",
+			"Ryder/ryder_missiongreeting_pawonaroll");
+		Assert.Single(lines, Vo + "Marshall/marshall_mini_morerocks");   // not after the last segment
+		Assert.Contains(lines, l => Any(l, "Marshall/marshall_mini_dragupanddown_alt", "Marshall/marshall_mini_doyourbest", "Marshall/marshall_mini_hosingaround"));
+		Assert.Contains("sound: audio/fx/train/water_spray_loop", lines);
+		LevelComplete(lines);
+	}
+
+	[Fact]
+	public void MarshallHintWhenIdle()
+	{
+		List<string> sounds = Sounds(Harness.Run("mini1-marshall-hint.txt", null, "Marshall_mini_activity"));
+		Assert.Equal(Vo + "Marshall/marshall_mini_intro_drag", sounds[^2]);
+		Assert.True(Any(sounds[^1], "Marshall/marshall_mini_intro_usehose", "Marshall/marshall_mini_drag_hint"));
+	}
+
+	static readonly string[] RockyGood = { "Rocky/rocky_mini_righton", "Rocky/rocky_mini_goodthinking", "Rocky/rocky_mini_pawsome", "Rocky/rocky_mini_greatsorting" };
+	static readonly string[] RockyWrong = { "Rocky/rocky_mini_tryagain", "Rocky/rocky_mini_notright", "Rocky/rocky_mini_nope" };
+
+	[Fact]
+	public void RockySortsTrash()
+	{
+		List<string> lines = Harness.Run("mini1-rocky.txt", null, "Rocky_mini_activity");
+		Assert.True(Any(Sounds(lines, "hold RecyclingBin 0.02")[0], RockyWrong));
+		Assert.True(Any(Sounds(lines, "hold Turtle 0.02")[0], RockyWrong));
+		Assert.True(Any(Sounds(lines, "hold Fish 0.02")[0], RockyWrong));
+		Assert.Equal(5, lines.Count(l => Any(l, RockyGood)));
+		InOrder(lines, "Rocky/rocky_mini_youdidit", "Rocky/rocky_mini_shipshape", "Ryder/ryder_missiongreeting_pawonaroll");
+		LevelComplete(lines);
+	}
+
+	[Fact]
+	public void RockyKeepsItemOnWrongBin()
+	{
+		List<string> lines = Harness.Run("mini1-rocky-wrong.txt", null, "Rocky_mini_activity");
+		RockyMini_Controller c = Find<RockyMini_Controller>("RockyMini_Controller");
+		Assert.Equal(RockyMini_Controller.RockyMiniStateType.WaitingForBin, c.GetRockyMiniStateType());
+		Assert.Equal("Boot", c.mCurrentObject.name);
+		Assert.False(c.mCurrentObject.mCollected);
+		Assert.True(Any(Sounds(lines, "hold RecyclingBin 0.02")[0], RockyWrong));
+		// another floating object while holding one: the reminder
+		Assert.True(Any(Sounds(lines, "hold Tire 0.02")[0], "Rocky/rocky_mini_reminder", "Rocky/rocky_mini_drag_hint_bin"));
+	}
+
+	static readonly string[] ZumaGood = { "Zuma/zuma_mini_sweetfind", "Zuma/zuma_mini_greatcatch", "Zuma/zuma_mini_dude", "Zuma/zuma_mini_cleaner" };
+
+	[Fact]
+	public void ZumaFindsFive()
+	{
+		List<string> lines = Harness.Run("mini1-zuma.txt", null, "Zuma_mini_activity");
+		Assert.Equal(5, lines.Count(l => Any(l, ZumaGood)));
+		InOrder(lines, "Zuma/zuma_mini_greatjob", "Zuma/zuma_mini_success", "Ryder/ryder_missiongreeting_pawonaroll");
+		LevelComplete(lines);
+	}
+
+	[Fact]
+	public void ZumaAnimalsAreWrong()
+	{
+		List<string> lines = Harness.Run("mini1-zuma-wrong.txt", null, "Zuma_mini_activity");
+		string[] wrong = { "Zuma/zuma_mini_notthat", "Zuma/zuma_mini_nope" };
+		foreach (string a in new[] { "Fish", "Starfish", "Turtle" })
+		{
+			Assert.True(Any(Sounds(lines, "hold " + a + " 0.1")[0], wrong));
+			Assert.True(Find<ZumaMini_Object>(a).mFound);
+		}
+		Assert.True(GameObject.Find("Fish").transform.position.x > 0);   // swam off
+		Assert.True(Any(Sounds(lines, "hold Jar 0.1")[0], ZumaGood));
+		ZumaMini_Controller c = Find<ZumaMini_Controller>("ZumaMini_Controller");
+		Assert.Equal(ZumaMini_Controller.ZumaMiniStateType.Searching, c.GetZumaMiniStateType());
+		Assert.Equal(new[] { "jug_on" }, c.mHud.mItemSprites.Select(s => s.spriteName).Where(n => n.EndsWith("_on")));
+		Assert.True(c.mHud.mCountdownNumbers[1].enabled);
+	}
+
+	[Theory]
+	[InlineData("Chase_mini_activity")]
+	[InlineData("Marshall_mini_activity")]
+	[InlineData("Rocky_mini_activity")]
+	[InlineData("Zuma_mini_activity")]
+	public void Pause(string aScene)
+	{
+		List<string> lines = Harness.Run("mini1-pause.txt", () => PawPatrol_User.LoadUserData(0), aScene);
+		string paused = Vo + "Ryder/ryder_paused";
+		Assert.Equal(new[] { paused }, Sounds(lines, "tap PauseButton", "tap ResumeButton"));
+		Assert.Contains(Sounds(lines, "tap ResumeButton", "tap MissionsButton"), l => l != paused && l != "sound: music");
+		Assert.Equal(3, lines.Count(l => l == paused));
+		Assert.Contains("scene: LoadingScene", lines);
+		Assert.Equal("MissionSelectScreen", PawPatrol_Globals.LEVEL_TO_LOAD);
+	}
+}
