@@ -15,6 +15,9 @@ namespace Host
 		{
 			List<KeyValuePair<GameObject, bool>> made = new List<KeyValuePair<GameObject, bool>>(sMade);
 			sMade.Clear();
+			// Children first (they sleep while their top object is inactive), so each tree wakes whole, as in a loaded scene.
+			foreach (KeyValuePair<GameObject, bool> m in made)
+				if (m.Value && m.Key.transform.parent != null) m.Key.SetActive(true);
 			foreach (KeyValuePair<GameObject, bool> m in made)
 				if (m.Value) m.Key.SetActive(true);
 		}

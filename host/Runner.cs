@@ -35,7 +35,7 @@ namespace Host
 	public static class Runner
 	{
 		const int FPS = 60;
-		static readonly string[] Commands = { "wait", "until", "tap", "hold", "drag", "key", "holdkey", "call" };
+		static readonly string[] Commands = { "wait", "until", "tap", "hold", "drag", "key", "holdkey", "call", "tilt" };
 
 		public static readonly Dictionary<string, MethodInfo> Scenes = typeof(Runner).Assembly.GetTypes()
 			.Where(t => t.GetCustomAttribute<SceneAttribute>() != null)
@@ -54,7 +54,7 @@ namespace Host
 			foreach (KeyValuePair<string, string> kv in o.Set)
 			{
 				int dot = kv.Key.LastIndexOf('.');
-				Type type = dot < 0 ? typeof(PawPatrol_Globals) : typeof(PawPatrol_Globals).Assembly.GetType(kv.Key.Substring(0, dot));
+				Type type = dot < 0 ? typeof(PawPatrol_Globals) : typeof(PawPatrol_Globals).Assembly.GetType(kv.Key.Substring(0, dot)) ?? typeof(Engine).Assembly.GetType("UnityEngine." + kv.Key.Substring(0, dot));
 				FieldInfo f = type?.GetField(kv.Key.Substring(dot + 1), BindingFlags.Static | BindingFlags.Public);
 				if (f == null) throw new FormatException("--set: no static field " + (dot < 0 ? "PawPatrol_Globals." : "") + kv.Key);
 				f.SetValue(null, f.FieldType.IsEnum ? Enum.Parse(f.FieldType, kv.Value, true) : Convert.ChangeType(kv.Value, f.FieldType, CultureInfo.InvariantCulture));
@@ -116,12 +116,12 @@ namespace Host
 			{
 				string[] c = lines[i].Trim().Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
 				if (c.Length == 0 || c[0].StartsWith("#")) continue;
-				int args = Array.IndexOf(Commands, c[0]) < 0 ? -1 : c[0] == "hold" || c[0] == "drag" || c[0] == "holdkey" ? 2 : 1;
+				int args = Array.IndexOf(Commands, c[0]) < 0 ? -1 : c[0] == "tilt" ? 3 : c[0] == "hold" || c[0] == "drag" || c[0] == "holdkey" ? 2 : 1;
 				bool ok = args == c.Length - 1;
-				if (ok && (c[0] == "wait" || c[0] == "hold" || c[0] == "holdkey")) ok = float.TryParse(c[c.Length - 1], NumberStyles.Float, CultureInfo.InvariantCulture, out _);
+				if (ok && (c[0] == "wait" || c[0] == "hold" || c[0] == "holdkey" || c[0] == "tilt")) ok = c.Skip(c[0] == "tilt" ? 1 : c.Length - 1).All(v => float.TryParse(v, NumberStyles.Float, CultureInfo.InvariantCulture, out _));
 				if (ok && (c[0] == "key" || c[0] == "holdkey")) ok = Enum.TryParse(c[1], true, out KeyCode _);
 				if (ok && c[0] == "call") ok = c[1].IndexOf('.') > 0;
-				if (!ok) throw new FormatException("input line " + (i + 1) + ": bad command '" + lines[i].Trim() + "' (wait SECONDS, until SCENE, tap NAME, hold NAME SECONDS, drag NAME NAME, key KEY, holdkey KEY SECONDS, call NAME.Method)");
+				if (!ok) throw new FormatException("input line " + (i + 1) + ": bad command '" + lines[i].Trim() + "' (wait SECONDS, until SCENE, tap NAME, hold NAME SECONDS, drag NAME NAME, key KEY, holdkey KEY SECONDS, call NAME.Method, tilt X Y Z)");
 				list.Add(c);
 			}
 			return list;
@@ -155,6 +155,7 @@ namespace Host
 					Input.SetKey(k, false);
 					Frames(1);
 					break;
+				case "tilt": Input.SetAcceleration(new Vector3(Number(c[1]), Number(c[2]), Number(c[3]))); break;
 				case "call":
 					int dot = c[1].LastIndexOf('.');
 					GameObject t = Find(c[1].Substring(0, dot));
@@ -164,19 +165,24 @@ namespace Host
 			}
 		}
 
-		/// <summary>Mouse pressed at A's screen point, moved to B's over aFrames frames, released.</summary>
+		/// <summary>Mouse pressed at A's screen point, moved to B's over aFrames frames, released; A (if it has an enabled
+		/// collider) also gets the UI plug-in's OnPress(true) at the press and OnPress(false) at the release.</summary>
 		static void Mouse(string aFrom, string aTo, int aFrames)
 		{
 			GameObject a = Find(aFrom), b = Find(aTo);
 			if (a == null || b == null) return;
 			if (Camera.main == null) { Engine.Log("input: no main camera"); return; }
 			Vector3 p = Camera.main.WorldToScreenPoint(a.transform.position), q = Camera.main.WorldToScreenPoint(b.transform.position);
+			Collider col = a.GetComponent<Collider>();
+			bool press = col != null && col.enabled;
 			for (int f = 0; f <= aFrames && !Engine.QuitRequested; f++)
 			{
 				Input.SetMouse(true, Vector3.Lerp(p, q, (float)f / Math.Max(aFrames, 1)));
+				if (f == 0 && press) Engine.Send(a, "OnPress", true);
 				Engine.Frame();
 			}
 			Input.SetMouse(false, q);
+			if (press) Engine.Send(a, "OnPress", false);
 			Frames(1);
 		}
 
@@ -187,7 +193,9 @@ namespace Host
 			return o;
 		}
 
-		static int Seconds(string aText) { return (int)Math.Round(float.Parse(aText, CultureInfo.InvariantCulture) * FPS); }
+		static float Number(string aText) { return float.Parse(aText, CultureInfo.InvariantCulture); }
+
+		static int Seconds(string aText) { return (int)Math.Round(Number(aText) * FPS); }
 
 		static void Frames(int aCount)
 		{

@@ -140,7 +140,7 @@ public class ChaseMini2_PatternController : MonoBehaviour
 		// Disallow dash button input
 		isPatternVODone = false;
 		
-		mSoundFXPlayer.PlaySoundFX("CHASE_MINI2_HINT_PATTERN_LEADING");
+		mSoundFXPlayer.PlaySoundFX("CHASE_MINI2_HINT_PATTERN_LEADING", true);
 		mSoundFXPlayer.signalAudioQueueComplete.AddOnce(PlayPatternColorsVO);
 	}
 	
@@ -152,12 +152,12 @@ public class ChaseMini2_PatternController : MonoBehaviour
 		// Play lead in for pattern to give kids time to focus
 		mSoundFXPlayer.PlaySoundFX("CHASE_MINI2_" + (chaseDashButtonColor)_mCurrentPattern[0] + "_LEAD");
 		// Speaks the three-colour unit twice before the highlighted run.
-		mSoundFXPlayer.PlaySoundFX("CHASE_MINI2_" + (chaseDashButtonColor)_mCurrentPattern[1] + "_LEAD");
-		mSoundFXPlayer.PlaySoundFX("CHASE_MINI2_" + (chaseDashButtonColor)_mCurrentPattern[2]);
+		mSoundFXPlayer.PlaySoundFX("CHASE_MINI2_" + (chaseDashButtonColor)_mCurrentPattern[1] + "_LEAD", true);
+		mSoundFXPlayer.PlaySoundFX("CHASE_MINI2_" + (chaseDashButtonColor)_mCurrentPattern[2], true);
 		
-		mSoundFXPlayer.PlaySoundFX("CHASE_MINI2_" + (chaseDashButtonColor)_mCurrentPattern[0] + "_LEAD");
-		mSoundFXPlayer.PlaySoundFX("CHASE_MINI2_" + (chaseDashButtonColor)_mCurrentPattern[1] + "_LEAD");
-		mSoundFXPlayer.PlaySoundFX("CHASE_MINI2_" + (chaseDashButtonColor)_mCurrentPattern[2]);
+		mSoundFXPlayer.PlaySoundFX("CHASE_MINI2_" + (chaseDashButtonColor)_mCurrentPattern[0] + "_LEAD", true);
+		mSoundFXPlayer.PlaySoundFX("CHASE_MINI2_" + (chaseDashButtonColor)_mCurrentPattern[1] + "_LEAD", true);
+		mSoundFXPlayer.PlaySoundFX("CHASE_MINI2_" + (chaseDashButtonColor)_mCurrentPattern[2], true);
 		
 		// Highlight and voice over each color
 		// Hack. For the last round, we need to say 3 colors.
@@ -168,11 +168,11 @@ public class ChaseMini2_PatternController : MonoBehaviour
 		// cover only 6.
 		if (maxIndexToPlay >= 7)
 		{
-			mSoundFXPlayer.PlaySoundFX("CHASE_MINI2_" + (chaseDashButtonColor)_mCurrentPattern[0] + "_LEAD");
+			mSoundFXPlayer.PlaySoundFX("CHASE_MINI2_" + (chaseDashButtonColor)_mCurrentPattern[0] + "_LEAD", true);
 		}
 		if (maxIndexToPlay >= 8)
 		{
-			mSoundFXPlayer.PlaySoundFX("CHASE_MINI2_" + (chaseDashButtonColor)_mCurrentPattern[1] + "_LEAD");
+			mSoundFXPlayer.PlaySoundFX("CHASE_MINI2_" + (chaseDashButtonColor)_mCurrentPattern[1] + "_LEAD", true);
 		}
 		
 		// Start highlighting cascade
@@ -238,15 +238,15 @@ public class ChaseMini2_PatternController : MonoBehaviour
 		// VO
 		if (!isIntroductionVO)
 		{
-			mSoundFXPlayer.PlaySoundFX("CHASE_MINI2_INTRO_PART2C");
+			mSoundFXPlayer.PlaySoundFX("CHASE_MINI2_INTRO_PART2C", true);
 		}
 		else
 		{
 			isIntroductionVO = false;
 			
 			mSoundFXPlayer.PlaySoundFX("CHASE_MINI2_INTRO_PART2A");
-			mSoundFXPlayer.PlaySoundFX("CHASE_MINI2_INTRO_PART2B");
-			mSoundFXPlayer.PlaySoundFX("CHASE_MINI2_INTRO_PART2C");
+			mSoundFXPlayer.PlaySoundFX("CHASE_MINI2_INTRO_PART2B", true);
+			mSoundFXPlayer.PlaySoundFX("CHASE_MINI2_INTRO_PART2C", true);
 		}
 		
 		SelectNewPattern();
@@ -418,11 +418,11 @@ public class ChaseMini2_PatternController : MonoBehaviour
 		{		
 			if (mNumRoundsLeftToPass == 2)
 			{
-				mSoundFXPlayer.PlaySoundFX("CHASE_MINI2_CUTSCENE_PROGRESS");
+				mSoundFXPlayer.PlaySoundFX("CHASE_MINI2_CUTSCENE_PROGRESS", true);
 			}
 			else if (mNumRoundsLeftToPass == 1)
 			{
-				mSoundFXPlayer.PlaySoundFX("CHASE_MINI2_CUTSCENE_HEAVEHO");			
+				mSoundFXPlayer.PlaySoundFX("CHASE_MINI2_CUTSCENE_HEAVEHO", true);			
 			}
 			
 			// Prepare for next round
@@ -457,7 +457,7 @@ public class ChaseMini2_PatternController : MonoBehaviour
 		HighlightDashButton();
 		
 		// Play "tap it" hint
-		mSoundFXPlayer.PlaySoundFX("CHASE_MINI2_HINT_TAPIT");
+		mSoundFXPlayer.PlaySoundFX("CHASE_MINI2_HINT_TAPIT", true);
 	}
 	
 	private void HighlightDashButton()
@@ -478,9 +478,9 @@ public class ChaseMini2_PatternController : MonoBehaviour
 	{
 		miniGameCompletedSignal.Dispatch();
 		
-		mSoundFXPlayer.PlaySoundFX("CHASE_MINI2_CUTSCENE_OUTSNOWBANK");
-		mSoundFXPlayer.PlaySoundFX("CHASE_MINI2_CUTSCENE_SAVEDMAYOR");
-		mSoundFXPlayer.PlaySoundFX("CHASE_MINI2_CONCLUSION");
+		mSoundFXPlayer.PlaySoundFX("CHASE_MINI2_CUTSCENE_OUTSNOWBANK", true);
+		mSoundFXPlayer.PlaySoundFX("CHASE_MINI2_CUTSCENE_SAVEDMAYOR", true);
+		mSoundFXPlayer.PlaySoundFX("CHASE_MINI2_CONCLUSION", true);
 		// Switches scene only after all three closing clips finish.
 		mSoundFXPlayer.signalAudioQueueComplete.AddOnce(TransitionOutComplete);
 	}

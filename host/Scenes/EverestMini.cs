@@ -20,7 +20,6 @@ namespace Host
 
 			GameObject pup = game.pup = Obj("Everest");
 			pup.tag = "Player";
-			pup.transform.position = new Vector3(0, -1, 0);
 			pup.AddComponent<BoxCollider>().size = new Vector3(1, 1, 2);
 			GameObject mesh = Obj("Mesh", pup);
 			foreach (string c in new[] { "Idle", "GrappleHanging", "GrappleFlipLanding", "Shake", "GrappleAimIdle" })
@@ -30,6 +29,7 @@ namespace Host
 			game.cannonElbowJoint = Obj("Elbow", cannon).transform;
 			game.indicatorStartPosition = Obj("CannonMouth", cannon).transform;
 			game.indicatorStartPosition.localPosition = new Vector3(0, 0.8f, 0);
+			pup.transform.position = new Vector3(0, -1, 0);
 
 			EverestGrappleHook hook = Obj<EverestGrappleHook>("GrappleHook");
 			hook.tag = "GrappleHook";
@@ -43,10 +43,9 @@ namespace Host
 			game.windowRows = new GameObject[3];
 			for (int i = 0; i < game.windowRows.Length; i++)
 			{
-				EverestGrappleWindowLedge ledge = Obj<EverestGrappleWindowLedge>("Ledge" + i);
 				GameObject row = game.windowRows[i] = Obj<EverestGrappleWindowRow>("Row" + i).gameObject;
 				row.transform.position = new Vector3(0, 3 + 3 * i, 0);
-				ledge.transform.parent = row.transform; // TEMP
+				EverestGrappleWindowLedge ledge = Obj<EverestGrappleWindowLedge>("Ledge" + i, row);
 				ledge.transform.position = new Vector3(i % 2 == 0 ? -1.5f : 1.5f, 3 + 3 * i, 0);
 				BoxCollider box = ledge.gameObject.AddComponent<BoxCollider>();
 				box.isTrigger = true;

@@ -136,7 +136,8 @@ namespace Host
 			aBone.mMesh = Obj("Mesh", aBone.gameObject);
 		}
 
-		/// <summary>The mega bone at x; passing its decay trigger (2 m on) untouched fades it.</summary>
+		/// <summary>The mega bone at x; passing its decay trigger untouched fades it. The trigger is 6 m on: the +5 count
+		/// (40 frames after the pickup) stops once the pup reaches it.</summary>
 		public static Collectable_MegaBone MegaBone(string aName, float aX)
 		{
 			Collectable_MegaBone m = Trigger<Collectable_MegaBone>(aName, new Vector3(aX, 0.5f, 0), new Vector3(1, 1, 1));
@@ -144,7 +145,7 @@ namespace Host
 			m.mBone = m.mMesh;
 			m.mParticle = Obj<ParticleSystem>("Glow", m.gameObject);
 			m.mCollectionParticle = Obj<ParticleSystem>("Burst", m.gameObject);
-			m.mDecayTrigger = Gate<SimpleTrigger>(aName + "Decay", aX + 2);
+			m.mDecayTrigger = Gate<SimpleTrigger>(aName + "Decay", aX + 6);
 			return m;
 		}
 

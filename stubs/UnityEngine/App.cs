@@ -145,7 +145,7 @@ namespace UnityEngine
 	}
 	public static class SystemInfo
 	{
-		public static int systemMemorySize { get { return 2048; } }
+		public static int systemMemorySize { get { return Engine.SystemMemorySize; } }
 		public static int graphicsMemorySize { get { return 512; } }
 		public static string deviceModel { get { return "StandIn"; } }
 		public static string deviceUniqueIdentifier { get { return "0000"; } }

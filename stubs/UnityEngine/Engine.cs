@@ -19,6 +19,7 @@ namespace UnityEngine
 		public static bool QuitRequested;
 		public static List<Func<bool>> BusyChecks = new List<Func<bool>>();
 		public static string Country = "US";
+		public static int SystemMemorySize = 2048;           // MB, read by SystemInfo.systemMemorySize
 		public static SystemLanguage Language = SystemLanguage.English;
 		public static NetworkReachability Reachability = NetworkReachability.ReachableViaLocalAreaNetwork;
 		public static string DataDir, PersistentDataPath, StreamingAssetsPath, AppDataPath;
@@ -48,7 +49,7 @@ namespace UnityEngine
 			PendingScene = null; sFixedAcc = 0; sMouseTarget = null; QuitRequested = false;
 			Lines.Clear(); Prefabs.Clear(); ClipLengths.Clear(); BusyChecks.Clear(); DefaultClipLength = 1f;
 			Time.Reset(); Input.Reset(); AudioClip.Reset(); Physics.Reset(); Application.Reset(); QualitySettings.Reset(); AudioListener.pause = false;
-			Country = "US"; Language = SystemLanguage.English; Reachability = NetworkReachability.ReachableViaLocalAreaNetwork;
+			Country = "US"; SystemMemorySize = 2048; Language = SystemLanguage.English; Reachability = NetworkReachability.ReachableViaLocalAreaNetwork;
 			DataDir = aDataDir;
 			PersistentDataPath = Path.Combine(aDataDir, "persistent");
 			StreamingAssetsPath = Path.Combine(aDataDir, "streaming");
@@ -159,9 +160,10 @@ namespace UnityEngine
 			if (Input.GetMouseButtonDown(0))
 			{
 				sMouseTarget = null;
-				var cam = Camera.main;
+				// As the engine: the first camera (highest depth, the main one first among equals) whose ray hits a collider it sees.
 				RaycastHit hit;
-				if (cam != null && Physics.Raycast(cam.ScreenPointToRay(Input.mousePosition), out hit)) sMouseTarget = hit.collider.gameObject;
+				foreach (var cam in Camera.allCameras.OrderByDescending(c => c.depth).ThenBy(c => c != Camera.main))
+					if (Physics.Raycast(cam.ScreenPointToRay(Input.mousePosition), out hit, Mathf.Infinity, cam.cullingMask & Physics.DefaultRaycastLayers)) { sMouseTarget = hit.collider.gameObject; break; }
 				if (sMouseTarget != null) Send(sMouseTarget, "OnMouseDown");
 			}
 			else if (down && sMouseTarget != null) Send(sMouseTarget, "OnMouseDrag");

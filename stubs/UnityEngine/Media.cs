@@ -170,13 +170,14 @@ namespace UnityEngine
 		List<float> mShots = new List<float>();
 		public bool isPlaying { get { return mPlaying && !mPaused || mShots.Count > 0; } }
 		public float time { get { return mPlaying && clip != null ? clip.length - mLeft : 0; } set { if (clip != null) mLeft = clip.length - value; } }
-		public void Play() { if (clip == null) return; mPlaying = true; mPaused = false; mLeft = clip.length; Engine.Log("sound: " + clip.name); }
+		public void Play() { if (clip == null || !Playable) return; mPlaying = true; mPaused = false; mLeft = clip.length; Engine.Log("sound: " + clip.name); }
 		public void Play(ulong aDelay) { Play(); }
 		public void PlayOneShot(AudioClip c) { PlayOneShot(c, 1f); }
-		public void PlayOneShot(AudioClip c, float aVolume) { if (c == null) return; mShots.Add(c.length); Engine.Log("sound: " + c.name); }
+		public void PlayOneShot(AudioClip c, float aVolume) { if (c == null || !Playable) return; mShots.Add(c.length); Engine.Log("sound: " + c.name); }
 		public static void PlayClipAtPoint(AudioClip c, Vector3 p) { if (c != null) Engine.Log("sound: " + c.name); }
 		public void Pause() { if (mPlaying) mPaused = true; }
 		public void Stop() { mPlaying = mPaused = false; mShots.Clear(); }
+		bool Playable { get { if (!Live) Engine.Log("warning: Can not play a disabled audio source"); return Live; } }   // as the engine: a disabled source plays nothing
 		bool Frozen { get { return pause && !ignoreListenerPause; } }
 		static bool pause { get { return AudioListener.pause; } }
 		internal bool Busy { get { return Live && !Frozen && (mPlaying && !mPaused && !loop || mShots.Count > 0); } }

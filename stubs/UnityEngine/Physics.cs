@@ -26,7 +26,9 @@ namespace UnityEngine
 		public Vector3 velocity { get { return mVel; } set { mVel = value; mSleeping = false; } }
 		public Vector3 angularVelocity;
 		public float mass = 1f, drag, angularDrag = 0.05f;
-		public bool useGravity = true, isKinematic, freezeRotation, detectCollisions = true;
+		public bool useGravity = true, freezeRotation, detectCollisions = true;
+		bool mKinematic;
+		public bool isKinematic { get { return mKinematic; } set { mKinematic = value; if (value) mVel = Vector3.zero; } }   // a kinematic body has no velocity
 		public RigidbodyConstraints constraints;
 		public Vector3 position { get { return transform.position; } set { transform.position = value; } }
 		public Quaternion rotation { get { return transform.rotation; } set { transform.rotation = value; } }
