@@ -302,7 +302,7 @@ public class EverestGrappleGameController : MonoBehaviour
 			);
 
 		// adjust pup facing direction based on the next window ledge position
-		if(_windowIndex + 1 < windowRows.Length - 1)
+		if(_windowIndex + 1 < windowRows.Length)
 		{
 			GameObject next = windowRows[_windowIndex+1].GetComponent<EverestGrappleWindowRow>().GetChosenWindow().gameObject;
 			FixPupFacingDirection(dest.gameObject, next, 2f, 0.7f);

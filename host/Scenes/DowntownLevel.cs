@@ -16,7 +16,7 @@ namespace Host
 		{
 			Scene<Level_DowntownLevel>(190, "prefabs/pups/chase/Chase_LeadPup", "prefabs/pups/everest/LeadPup_Everest");
 			Prefab("prefabs/particle/RunningSnowPrefab").AddComponent<ParticleSystem>();
-			Controller.mShuffleLevel = true;
+			LevelCommon.Controller.mShuffleLevel = true;
 
 			GameObject start = Segment("SegmentStart", 0, 30);
 			start.GetComponent<PawPatrol_LevelSegment>().mIsStart = true;
@@ -44,6 +44,7 @@ namespace Host
 			awning.mChase = Anim("AwningChase", awning.gameObject, "Idle", "Awning_Impasse");
 			awning.mEverest = Anim("AwningEverest", awning.gameObject, "Activate_Switch");
 			awning.mSnowPlug = Obj<MeshRenderer>("SnowPlug", awning.gameObject);
+			awning.mSnowPlug.transform.position = new Vector3(55, 1, 3);
 			awning.mSnowPlug.enabled = false;
 			awning.mSnowAwning = Box(Obj("SnowAwning", awning.gameObject), new Vector3(55, 3, 3), new Vector3(4, 1, 2), true).gameObject;
 			awning.mParticleSnowSplash = MiniCommon.Particles("SnowSplash", awning.gameObject);
@@ -66,6 +67,7 @@ namespace Host
 			wall.mChase = Anim("WallChase", wall.gameObject, "Idle");
 			wall.mEverest = Anim("WallEverest", wall.gameObject, "Snow_Wall_Impasse", "Snow_Wall_Impasse_Idle");
 			wall.mWallPlug = Obj<MeshRenderer>("WallPlug", wall.gameObject);
+			wall.mWallPlug.transform.position = new Vector3(95, 1, 3);
 			wall.mParticleSnowLeft = MiniCommon.Particles("SnowLeft", wall.gameObject);
 			wall.mParticleSnowRight = MiniCommon.Particles("SnowRight", wall.gameObject);
 			wall.mParticleLight = MiniCommon.Particles("Light", wall.gameObject);

@@ -12,12 +12,32 @@ namespace Host
 		public static void Build()
 		{
 			GameObject root = MiniCommon.Shared(new Vector3(0, -3, -10));
+			// Rows 3 units apart, one ledge each, alternating sides; made first, so each ledge's Start (which makes it
+			// inactive) runs before the controller's Start activates row 0.
+			GameObject[] rows = new GameObject[3];
+			for (int i = 0; i < rows.Length; i++)
+			{
+				rows[i] = Obj<EverestGrappleWindowRow>("Row" + i).gameObject;
+				EverestGrappleWindowLedge ledge = Obj<EverestGrappleWindowLedge>("Ledge" + i, rows[i]);
+				ledge.transform.position = new Vector3(i % 2 == 0 ? -1.5f : 1.5f, 3 + 3 * i, 0);
+				BoxCollider box = ledge.gameObject.AddComponent<BoxCollider>();
+				box.isTrigger = true;
+				box.size = new Vector3(2, 0.6f, 1);
+				ledge.everestPlacement = Obj("Placement", ledge.gameObject).transform;
+				ledge.everestPlacement.localPosition = new Vector3(0, 0.2f, 0);
+				ledge.targetIndicator = Obj("TargetIndicator" + i, ledge.gameObject);
+				ledge.grappleLocations = new[] { Obj("GrapplePoint", ledge.gameObject).transform };
+				ledge.grappleLocations[0].localPosition = new Vector3(0, 0.3f, 0);
+			}
+
 			EverestGrappleGameController game = Obj<EverestGrappleGameController>("EverestGame");
 			game.tag = "GameController";
+			game.windowRows = rows;
 			game.mSoundFXPlayer = SoundFX(game.gameObject);
 			game.mMusic = root.transform.Find("Music").GetComponent<PawPatrol_Music>();
 			game.pupSelectedBurst = MiniCommon.Particles("PupBurst", game.gameObject);
 
+			// Everest (the "Player" the aim must start on) with the cannon; the hook rests in the cannon's mouth.
 			GameObject pup = game.pup = Obj("Everest");
 			pup.tag = "Player";
 			pup.AddComponent<BoxCollider>().size = new Vector3(1, 1, 2);
@@ -39,23 +59,6 @@ namespace Host
 			hook.gameObject.AddComponent<Rigidbody>();
 			hook.gameObject.AddComponent<BoxCollider>().size = Vector3.one * 0.3f;
 
-			// Rows 3 units apart, ledges alternating sides; Chickaletta waits above the top one.
-			game.windowRows = new GameObject[3];
-			for (int i = 0; i < game.windowRows.Length; i++)
-			{
-				GameObject row = game.windowRows[i] = Obj<EverestGrappleWindowRow>("Row" + i).gameObject;
-				row.transform.position = new Vector3(0, 3 + 3 * i, 0);
-				EverestGrappleWindowLedge ledge = Obj<EverestGrappleWindowLedge>("Ledge" + i, row);
-				ledge.transform.position = new Vector3(i % 2 == 0 ? -1.5f : 1.5f, 3 + 3 * i, 0);
-				BoxCollider box = ledge.gameObject.AddComponent<BoxCollider>();
-				box.isTrigger = true;
-				box.size = new Vector3(2, 0.6f, 1);
-				ledge.everestPlacement = Obj("Placement", ledge.gameObject).transform;
-				ledge.everestPlacement.localPosition = new Vector3(0, 0.2f, 0);
-				ledge.targetIndicator = Obj("TargetIndicator" + i, ledge.gameObject);
-				ledge.grappleLocations = new[] { Obj("GrapplePoint", ledge.gameObject).transform };
-				ledge.grappleLocations[0].localPosition = new Vector3(0, 0.3f, 0);
-			}
 			game.chickaletta = Obj("Chickaletta");
 			game.lastChickalettaPos = Obj("ChickalettaSpot").transform;
 			game.lastChickalettaPos.position = new Vector3(1.5f, 11.5f, 0);

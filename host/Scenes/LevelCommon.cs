@@ -2,7 +2,6 @@
 // (World with the level class, controller, StartPosition, Root with camera, music, sound player, ground, backdrop and
 // depth trigger, Transition, Hud, PupPad, HudTutorial, HudPauseContainer), the lead-pup and common prefabs, and makers
 // for the pieces placed under Root along the run (x grows to the right, the ground's top at y 0, the lane at z 0).
-using System;
 using UnityEngine;
 using static Host.Build;
 
@@ -12,6 +11,8 @@ namespace Host
 	{
 		/// <summary>The Root of the level being built: level content (pieces) goes under it.</summary>
 		public static GameObject Root;
+		/// <summary>The gameplay controller of the level being built (its depth targets, mShuffleLevel).</summary>
+		public static PawPatrol_GameplayController Controller;
 
 		/// <summary>
 		/// The frame of a runner level of class T whose ground runs from x -10 to aLength; aLeadPups are the lead-pup prefab
@@ -29,7 +30,8 @@ namespace Host
 
 			T level = Obj<T>("World");
 			level.mPauseAudioClipsLocalized = new[] { "/Ryder/pause_line" };
-			Obj<PawPatrol_GameplayController>("GameplayController").mLevel = level;
+			Controller = Obj<PawPatrol_GameplayController>("GameplayController");
+			Controller.mLevel = level;
 			Obj("StartPosition").transform.position = new Vector3(0, 1, 0);
 
 			Root = Obj("Root");

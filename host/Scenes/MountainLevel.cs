@@ -42,7 +42,8 @@ namespace Host
 			logs.mLogExplosion = MiniCommon.Particles("Explosion", logs.gameObject);
 			logs.mHeliSound = HeliSound(logs.gameObject);
 
-			// The cliff lane: a depth trigger above the ground's own, so the feet's ray meets it first.
+			// The cliff lane: a depth trigger above the ground's own, so the feet's ray meets it first; its lane is nearer.
+			LevelCommon.Controller.cliffsTargetZDepth = -0.5f;
 			Trigger<DepthTrigger>("CliffLane", new Vector3(58, -1.5f, 0), new Vector3(6, 1, 10)).zDepthLayer = DepthTrigger.ZDepthLayer.Cliffs;
 			PawPatrol_Mayor mayor = Character<PawPatrol_Mayor>("Mayor", new Vector3(66, 1, 4), PawPatrol_Achievement.MTN_MAYOR, 84);
 			mayor.mAnimatedTexture = mayor.gameObject.AddComponent<AnimatedTextureExtendedUV>();

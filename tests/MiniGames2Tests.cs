@@ -1,0 +1,165 @@
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class MiniGames2Tests
+{
+	const string Vo = "sound: audio/vo/US/";
+
+	/// <summary>The sounds started after input line aFrom and before aTo (or the end).</summary>
+	static List<string> Sounds(List<string> aLines, string aFrom, string aTo = null)
+	{
+		int from = aLines.IndexOf("input: " + aFrom), to = aTo == null ? aLines.Count : aLines.IndexOf("input: " + aTo, from);
+		return aLines.Skip(from).Take(to - from).Where(l => l.StartsWith("sound: ")).ToList();
+	}
+
+	/// <summary>Each of aSounds (Vo + name) is started, in this order.</summary>
+	static void InOrder(List<string> aLines, params string[] aSounds)
+	{
+		int at = 0;
+		foreach (string s in aSounds)
+		{
+			at = aLines.IndexOf(Vo + s, at);
+			Assert.True(at >= 0, s + " not started in order");
+		}
+	}
+
+	static void LevelComplete(List<string> aLines)
+	{
+		Assert.Contains("scene: LoadingScene", aLines);
+		Assert.Equal("LevelComplete", PawPatrol_Globals.LEVEL_TO_LOAD);
+	}
+
+	static T Find<T>(string aName) where T : Component { return GameObject.Find(aName).GetComponent<T>(); }
+
+	[Fact]
+	public void RubbleSortsThePile()
+	{
+		List<string> lines = Harness.Run("mini2-rubble.txt", null, "Rubble_mini_activity");
+		Assert.Equal(3, lines.Count(l => l == "sound: audio/fx/mountain/dozer_bucket_raise_lower"));
+		Assert.DoesNotContain(lines, l => l.Contains("rubble_mini_oops") || l.Contains("rubble_mini_purightleft"));
+		InOrder(lines, "Rubble/rubble_mini_success", "Rubble/rubble_mini_savedjake", "Ryder/ryder_missiongreeting_pawonaroll");
+		LevelComplete(lines);
+	}
+
+	[Fact]
+	public void RubbleByTilt()
+	{
+		List<string> lines = Harness.Run("mini2-rubble-tilt.txt", null, "Rubble_mini_activity");
+		List<string> wrong = Sounds(lines, "tilt -0.5 0 0", "tilt 0.5 0 0");
+		Assert.Contains(wrong, l => l.Contains("rubble_mini_oops") || l.Contains("rubble_mini_purightleft"));
+		Assert.DoesNotContain("sound: audio/fx/mountain/dozer_bucket_raise_lower", wrong);
+		Assert.Contains("sound: audio/fx/mountain/dozer_bucket_raise_lower", Sounds(lines, "tilt 0.5 0 0"));
+		RubbleMini_Controller c = Find<RubbleMini_Controller>("RubbleMini");
+		Assert.Equal(RubbleMini_Controller.RubbleMiniStateType.WaitingForClick, c.GetChaseMiniStateType());
+		Assert.Equal(2, c.mSnowballsLeft.Count);
+		Assert.Null(GameObject.Find("Boulder").transform.parent);   // dropped out of the bucket
+	}
+
+	[Fact]
+	public void SkyeSortsThePile()
+	{
+		List<string> lines = Harness.Run("mini2-skye.txt", null, "Skye_mini_activity_2");
+		Assert.Equal(3, lines.Count(l => l == "sound: audio/fx/mountain/log_impact_1"));
+		Assert.DoesNotContain("log: WRONG", lines);
+		InOrder(lines, "Skye/skye_mini_success", "Ryder/ryder_missiongreeting_pawonaroll");
+		LevelComplete(lines);
+	}
+
+	[Fact]
+	public void SkyeWrongSignKeepsThePiece()
+	{
+		List<string> lines = Harness.Run("mini2-skye-wrong.txt", null, "Skye_mini_activity_2");
+		string[] wrong = { "Skye/skye_mini_oops", "Skye/skye_mini_intro_smalllarge", "Skye/skye_mini_logthere" };
+		Assert.Contains(Sounds(lines, "hold RightSign 0.2"), l => wrong.Any(w => l == Vo + w));
+		SkyeMini_Controller c = Find<SkyeMini_Controller>("SkyeMini");
+		Assert.Equal(SkyeMini_Controller.SkyeMiniStateType.WaitingforSign, c.GetChaseMiniStateType());
+		Assert.Equal("Log", Find<SkyeMiniHelicopter>("Helicopter").mCarryingDebris.name);
+	}
+
+	[Fact]
+	public void ChaseWinchAndPatterns()
+	{
+		List<string> lines = Harness.Run("mini2-chase2.txt", null, "Chase_mini_activity_2");
+		const string C = "Downtown/chase_mini2_";
+		InOrder(lines, C + "intro_A", C + "intro_B", C + "intro_C", C + "dragwinch");
+		Assert.Equal("sound: winch_click", Sounds(lines, "drag WinchContainer WinchDropTarget")[0]);
+		// round 1 (blue, blue, yellow): the pattern is spoken slot by slot, then the closing prompt
+		InOrder(lines, C + "hint_pattern_leading", C + "blue_lead", C + "blue_lead", C + "yellow", C + "blue_lead", C + "blue_lead",
+			C + "yellow", C + "blue_lead", C + "blue_lead", C + "nextcolor1");
+		Assert.Equal(6, lines.Count(l => l == "sound: dash_correct"));
+		Assert.Equal(3, lines.Count(l => l == "sound: car_pull"));
+		InOrder(lines, C + "cutscene_progress", C + "nextcolor2", C + "cutscene_heaveho", C + "nextcolor3", C + "cutscene_outsnowbank",
+			C + "cutscene_savedmayor", C + "conclusion");
+		LevelComplete(lines);
+	}
+
+	[Fact]
+	public void ChaseWinchDroppedElsewhereSpringsBack()
+	{
+		List<string> lines = Harness.Run("mini2-chase2-winch.txt", null, "Chase_mini_activity_2");
+		Assert.DoesNotContain("sound: winch_click", lines);
+		GameObject winch = GameObject.Find("WinchContainer");
+		Assert.Equal(new Vector3(6.2f, 2.2f, -2.5f), winch.transform.position);
+		Assert.Equal("Root", winch.transform.parent.name);
+	}
+
+	[Fact]
+	public void ChaseWrongColourHints()
+	{
+		List<string> lines = Harness.Run("mini2-chase2-wrong.txt", null, "Chase_mini_activity_2");
+		const string C = "Downtown/chase_mini2_";
+		Assert.Equal(new[] { Vo + C + "hint_wrongcolor", "sound: dash_wrong" }, Sounds(lines, "tap button_0", "wait 2"));
+		InOrder(Sounds(lines, "tap button_3", "tap button_2"), C + "hint_oops", C + "hint_pattern_leading", C + "blue_lead", C + "nextcolor1");
+		List<string> third = Sounds(lines, "tap button_2");
+		Assert.StartsWith(Vo + C + "hint_buttonweneed", third[0]);
+		Assert.Equal(Vo + C + "hint_tapit", third.Last());
+		Assert.True(GameObject.Find("button_1").transform.Find("Glow").gameObject.activeSelf);   // yellow, the one needed
+		Assert.DoesNotContain("sound: dash_correct", lines);
+	}
+
+	[Fact]
+	public void EverestClimbs()
+	{
+		List<string> lines = Harness.Run("mini2-everest.txt", null, "Everest_mini_activity");
+		const string E = "Downtown/everest_mini_";
+		InOrder(lines, E + "intro_A", E + "intro_C", E + "instruction_A", E + "instruction_F");
+		Assert.Equal(3, lines.Count(l => l == "sound: audio/fx/misc/grapple_connect"));
+		InOrder(lines, E + "woohoo", E + "safechickaletta", E + "savedchickaletta");
+		LevelComplete(lines);
+	}
+
+	[Fact]
+	public void EverestMissHints()
+	{
+		List<string> lines = Harness.Run("mini2-everest-miss.txt", null, "Everest_mini_activity");
+		Assert.DoesNotContain("sound: audio/fx/misc/grapple_connect", lines);
+		InOrder(Sounds(lines, "tap SkipButton"), "Downtown/everest_mini_hint_dottedline", "Downtown/everest_mini_hint_dottedline2",
+			"Downtown/everest_mini_hint_dottedline3");
+		Assert.NotNull(GameObject.Find("TargetIndicator0"));   // shown on the third miss
+	}
+
+	[Fact]
+	public void EverestTurnsToTheNextLedge()
+	{
+		Harness.Run("mini2-everest-turn.txt", null, "Everest_mini_activity");
+		Assert.Equal(6.2, GameObject.Find("Everest").transform.position.y, 1);   // on the row-1 ledge
+		Assert.Equal(160, GameObject.Find("Everest").transform.eulerAngles.y, 1);   // facing the top ledge, on the left
+	}
+
+	[Theory]
+	[InlineData("Rubble_mini_activity", 3)]
+	[InlineData("Skye_mini_activity_2", 3)]
+	[InlineData("Chase_mini_activity_2", 3)]
+	[InlineData("Everest_mini_activity", 2)]   // no Escape there
+	public void Pause(string aScene, int aPauses)
+	{
+		List<string> lines = Harness.Run("mini2-pause.txt", () => PawPatrol_User.LoadUserData(0), aScene);
+		string paused = Vo + "Ryder/ryder_paused";
+		Assert.Equal(new[] { paused }, Sounds(lines, "tap PauseButton", "tap ResumeButton"));
+		Assert.Equal(aPauses, lines.Count(l => l == paused));
+		Assert.Contains("scene: LoadingScene", lines);
+		Assert.Equal("MissionSelectScreen", PawPatrol_Globals.LEVEL_TO_LOAD);
+	}
+}
