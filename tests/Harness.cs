@@ -8,10 +8,10 @@ using UnityEngine;
 
 static class Harness
 {
-	public static List<string> Run(string aInputFile, Action aSetup = null, string aScene = "LoadingScene", [CallerFilePath] string aHere = "")
+	public static List<string> Run(string aInputFile, Action aSetup = null, string aScene = "LoadingScene", string aDataDir = null, [CallerFilePath] string aHere = "")
 	{
 		Engine.Echo = false;
 		string inputs = Path.Combine(Path.GetDirectoryName(Path.GetDirectoryName(aHere)), "host", "inputs");
-		return Runner.Run(new RunOptions { Input = File.ReadAllText(Path.Combine(inputs, aInputFile)), Setup = aSetup, Scene = aScene });
+		return Runner.Run(new RunOptions { Input = File.ReadAllText(Path.Combine(inputs, aInputFile)), Setup = aSetup, Scene = aScene, DataDir = aDataDir });
 	}
 }

@@ -1,8 +1,8 @@
 // Scene downtownPrototype: the Downtown runner level for Chase or Everest (LevelCommon's frame), built of level segments
-// that the controller shuffles (mShuffleLevel): a start segment (robo pup, cones, penguins), three middle segments with
-// the awning, snow wall and seesaw impasses (the other pup of the two helps), Marshall on the ice, Cali's train, Rubble's
-// sculpture, the turbot angel and the pup boogie, and an end segment with the level-complete trigger and the Pup Pup
-// Boogie store front. Each segment carries bones.
+// that the controller shuffles (mShuffleLevel): a start segment (the robo pup), three middle segments with the awning
+// (Marshall on the ice, the turbot angel, penguins), snow wall (Cali's train) and seesaw (Rubble's sculpture, the pup
+// boogie, cones) impasses, where the other pup of the two helps, and an end segment with the level-complete trigger and
+// the Pup Pup Boogie store front. Each segment carries bones.
 using UnityEngine;
 using static Host.Build;
 using static Host.LevelCommon;
@@ -23,15 +23,7 @@ namespace Host
 			PawPatrol_RoboPup robo = Character<PawPatrol_RoboPup>("RoboPup", new Vector3(12, 1, 4), PawPatrol_Achievement.DWTN_ROBOPUP, 28);
 			robo.mRoboPupAnimator = Obj<Animator>("Robo", robo.gameObject);
 			robo.snowMoundAnimator = Obj<Animator>("Mound", robo.gameObject);
-			PawPatrol_HazardCones cones = Gate<PawPatrol_HazardCones>("Cones", 18);
-			cones.mAnimatorA = Obj<Animator>("ConeA", cones.gameObject);
-			cones.mAnimatorB = Obj<Animator>("ConeB", cones.gameObject);
-			PawPatrol_DwtnPenguins penguins = Gate<PawPatrol_DwtnPenguins>("Penguins", 24);
-			Animator[] p = new Animator[6];
-			for (int i = 0; i < 6; i++) p[i] = Obj<Animator>("Penguin" + (i + 1), penguins.gameObject);
-			penguins.mPenguin1 = p[0]; penguins.mPenguin2 = p[1]; penguins.mPenguin3 = p[2];
-			penguins.mPenguin4 = p[3]; penguins.mPenguin5 = p[4]; penguins.mPenguin6 = p[5];
-			Fill(start, 4, 26, robo, cones, penguins, robo.disableTrigger);
+			Fill(start, 4, 26, robo, robo.disableTrigger);
 
 			GameObject awningSegment = Segment("SegmentAwning", 30, 40);
 			PawPatrol_DwtnMarshall marshall = Character<PawPatrol_DwtnMarshall>("DwtnMarshall", new Vector3(36, 1, 4), PawPatrol_Achievement.DWTN_MARSHALL, 42);
@@ -40,6 +32,11 @@ namespace Host
 			PawPatrol_DwtnTurbotAngel angel = Gate<PawPatrol_DwtnTurbotAngel>("TurbotAngel", 40);
 			angel.mAnim = Obj<Animator>("Turbot", angel.gameObject);
 			angel.angelShapeProjector = Obj<Projector>("AngelShape", angel.gameObject);
+			PawPatrol_DwtnPenguins penguins = Gate<PawPatrol_DwtnPenguins>("Penguins", 43);
+			Animator[] p = new Animator[6];
+			for (int i = 0; i < 6; i++) p[i] = Obj<Animator>("Penguin" + (i + 1), penguins.gameObject);
+			penguins.mPenguin1 = p[0]; penguins.mPenguin2 = p[1]; penguins.mPenguin3 = p[2];
+			penguins.mPenguin4 = p[3]; penguins.mPenguin5 = p[4]; penguins.mPenguin6 = p[5];
 			DowntownAwningImpasse awning = Impasse<DowntownAwningImpasse>("Awning", 46, 54, 60);
 			awning.mChase = Anim("AwningChase", awning.gameObject, "Idle", "Awning_Impasse");
 			awning.mEverest = Anim("AwningEverest", awning.gameObject, "Activate_Switch");
@@ -56,7 +53,7 @@ namespace Host
 			awning._pupPath = new[] { awning.mEverestHook.transform, awning.mSnowAwning.transform };
 			awning.mChaseMegaphone = Obj<Animator>("Megaphone", awning.gameObject, false);
 			awning.mParticleSoundBlast = MiniCommon.Particles("SoundBlast", awning.gameObject);
-			Fill(awningSegment, 31, 14, marshall, angel, awning, marshall.disableTrigger);
+			Fill(awningSegment, 31, 14, marshall, angel, penguins, awning, marshall.disableTrigger);
 			Fill(awningSegment, 61, 8);
 
 			GameObject wallSegment = Segment("SegmentSnowWall", 70, 40);
@@ -90,6 +87,9 @@ namespace Host
 			boogie.mAnim = Anim("Dance", boogie.gameObject, "Dance");
 			boogie.pupBoogie = new AudioClip("pup_pup_boogie", 4);
 			Audio(boogie.gameObject).playOnAwake = false;
+			PawPatrol_HazardCones cones = Gate<PawPatrol_HazardCones>("Cones", 124);
+			cones.mAnimatorA = Obj<Animator>("ConeA", cones.gameObject);
+			cones.mAnimatorB = Obj<Animator>("ConeB", cones.gameObject);
 			DowntownSeesawImpasse seesaw = Impasse<DowntownSeesawImpasse>("Seesaw", 126, 134, 142);
 			seesaw.mChaseSupportPup = SeesawPup("ChaseSeesawPup", seesaw.gameObject);
 			seesaw.mEverestSupportPup = SeesawPup("EverestSeesawPup", seesaw.gameObject);
@@ -107,7 +107,7 @@ namespace Host
 			seesaw.mSeasawBoard.AddComponent<Objects.GenericAnimationComplete>();
 			Anim("SupportPupChase", seesaw.mSeasawBoard, "Idle");
 			Anim("SupportPupEverest", seesaw.mSeasawBoard, "Idle");
-			Fill(seesawSegment, 111, 14, sculpture, boogie, seesaw, sculpture.disableTrigger);
+			Fill(seesawSegment, 111, 14, sculpture, boogie, cones, seesaw, sculpture.disableTrigger);
 			Fill(seesawSegment, 141, 8);
 
 			GameObject end = Segment("SegmentEnd", 150, 40);

@@ -1,6 +1,6 @@
 // Scene Everest_mini_activity: Everest with the grapple cannon, the hook, three window rows of one ledge each, the
 // tutorial (hand, skip button), the aiming area under its UI camera and the shared parts.
-// "Aim0".."Aim2" are no scene objects: they mark where a finger lets go (dragging back from Everest) to hit each row.
+// "Aim0".."Aim2" are input marks, not scene objects: where a finger dragging back from Everest lets go to hit each row.
 using UnityEngine;
 using static Host.Build;
 

@@ -1,0 +1,195 @@
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+using G = PawPatrol_Globals;
+
+public class LevelsTests
+{
+	/// <summary>Notes, at each physics step, the gameplay state, the lead pup's state and its lane (depth, collision with
+	/// buildings and cliffs) when they change.</summary>
+	class Probe : MonoBehaviour
+	{
+		public static List<string> Seen = new List<string>();
+		string mGame, mPup, mLane;
+
+		void FixedUpdate()
+		{
+			LeadPup p = FindObjectOfType<LeadPup>();
+			PawPatrol_GameplayController c = FindObjectOfType<PawPatrol_GameplayController>();
+			if (p == null || c == null) return;
+			Note(ref mGame, c._stateType.ToString());
+			Note(ref mPup, p.currentState.GetType().Name.Substring(9).Replace("State", ""));
+			Note(ref mLane, "z " + (Mathf.Round(p.transform.position.z * 10) / 10 + 0f) + " buildings " + On(PawPatrol_Layers.BUILDINGS_LAYER) + " cliffs " + On(PawPatrol_Layers.CLIFFS_LAYER));
+		}
+
+		static string On(int aLayer) { return Physics.GetIgnoreLayerCollision(PawPatrol_Layers.CHARACTER_LAYER, aLayer) ? "off" : "on"; }
+
+		void Note(ref string aLast, string aNow)
+		{
+			if (aNow != aLast) Seen.Add(aNow);
+			aLast = aNow;
+		}
+	}
+
+	const string Chime = "sound: audio/fx/misc/victory_chime";
+
+	static List<string> Play(string aInput, G.SelectedLevel aLevel, G.SelectedLeadPup aPup, int aMemory = 2048)
+	{
+		string scene = aLevel == G.SelectedLevel.Dock ? "pierPrototype" : aLevel.ToString().ToLower() + "Prototype";
+		return Harness.Run(aInput, () =>
+		{
+			G.SELECTED_LEVEL = aLevel;
+			G.SELECTED_LEAD_PUP = aPup;
+			G.SHOULD_DO_TUTORIAL = false;
+			Engine.SystemMemorySize = aMemory;
+			Probe.Seen.Clear();
+			Object.DontDestroyOnLoad(new GameObject("Probe").AddComponent<Probe>());
+		}, scene);
+	}
+
+	/// <summary>Each item is found in aList after the one before.</summary>
+	static void InOrder(List<string> aList, params string[] aItems)
+	{
+		int at = 0;
+		foreach (string item in aItems)
+		{
+			at = aList.IndexOf(item, at);
+			Assert.True(at >= 0, item + " not in order");
+		}
+	}
+
+	static LeadPup Pup { get { return Object.FindObjectOfType<LeadPup>(); } }
+	static T Find<T>(string aName) where T : Component { return GameObject.Find(aName).GetComponent<T>(); }
+	static PawPatrol_User User { get { return PawPatrol_User.GetCurrentUser(); } }
+
+	static void Achieved(params PawPatrol_Achievement[] aAchievements)
+	{
+		foreach (PawPatrol_Achievement a in aAchievements) Assert.True(User.HasAchievementNew(a), a + " not recorded");
+	}
+
+	[Theory]
+	[InlineData("levels-mountain-rubble.txt", G.SelectedLevel.Mountain, G.SelectedLeadPup.Rubble, 3, 99, PawPatrol_Achievement.MTN_WITH_RUBBLE, "Skye_mini_activity_2")]
+	[InlineData("levels-mountain-skye.txt", G.SelectedLevel.Mountain, G.SelectedLeadPup.Skye, 3, 100, PawPatrol_Achievement.MTN_WITH_SKYE, "Rubble_mini_activity")]
+	[InlineData("levels-pier-rocky.txt", G.SelectedLevel.Dock, G.SelectedLeadPup.Rocky, 4, 100, PawPatrol_Achievement.PIER_WITH_ROCKY, "Zuma_mini_activity")]
+	[InlineData("levels-pier-zuma.txt", G.SelectedLevel.Dock, G.SelectedLeadPup.Zuma, 4, 100, PawPatrol_Achievement.PIER_WITH_ZUMA, "Rocky_mini_activity")]
+	[InlineData("levels-downtown-chase.txt", G.SelectedLevel.Downtown, G.SelectedLeadPup.Chase, 3, 100, PawPatrol_Achievement.DWTN_WITH_CHASE, "Everest_mini_activity")]
+	[InlineData("levels-downtown-everest.txt", G.SelectedLevel.Downtown, G.SelectedLeadPup.Everest, 3, 100, PawPatrol_Achievement.DWTN_WITH_EVEREST, "Chase_mini_activity_2")]
+	public void StartToFinish(string aInput, G.SelectedLevel aLevel, G.SelectedLeadPup aPup, int aImpasses, int aBones, PawPatrol_Achievement aRecord, string aMini)
+	{
+		List<string> lines = Play(aInput, aLevel, aPup);
+		Assert.Equal(aImpasses, lines.Count(l => l == "sound: audio/fx/misc/button_press"));
+		Assert.Equal(aImpasses, Probe.Seen.Count(s => s == "AnimatingSupportPup"));
+		Assert.Equal(aBones, G.BONES_COLLECTED);
+		PawPatrol_BoneBadge badge = aLevel == G.SelectedLevel.Mountain ? User.GetMountainBadge() : aLevel == G.SelectedLevel.Dock ? User.GetPierBadge() : User.GetDowntownBadge();
+		Assert.Equal(PawPatrol_BoneBadge.SILVER, badge);
+		Assert.True(User.HasAchievement(aRecord));
+		InOrder(lines, "java: com.bravavel.ppsab.PawPatrolActivityExt.logAchievement(" + aRecord + ")", "scene: LoadingScene", "scene: " + aMini);
+	}
+
+	[Fact]
+	public void MountainCharactersAndGround()
+	{
+		List<string> lines = Play("levels-mountain-characters.txt", G.SelectedLevel.Mountain, G.SelectedLeadPup.Rubble);
+		Achieved(PawPatrol_Achievement.MTN_CHICKALETTA, PawPatrol_Achievement.MTN_MAYOR, PawPatrol_Achievement.MTN_SNOW_MONSTER, PawPatrol_Achievement.MTN_MARSHALL);
+		Assert.Equal(4, lines.Count(l => l == Chime));
+		InOrder(lines, "input: tap MarshallSled", "sound: audio/vo/US/Marshall/marshall_trainrunner_whoa", "sound: audio/vo/US/Marshall/marshall_jakerunner_achievement_imokay");
+		Assert.True(Find<PawPatrol_Avalanche>("Avalanche").mSnowExplosion.isPlaying);
+		Assert.True(Find<PawPatrol_SnowPile>("SnowPile").mSnowExplosion.isPlaying && Find<UIPanel>("Frost").enabled);
+		Assert.Same(Pup.mHeadLocation.transform, Find<PawPatrol_Snowman>("Snowman").mSnowmanHead.transform.parent);
+		Assert.False(Find<PawPatrol_SnowballRolling>("Snowball").mSnowballModel.activeSelf);
+		Assert.Contains("Shake", Probe.Seen);
+	}
+
+	[Fact]
+	public void PierCharactersAndGround()
+	{
+		List<string> lines = Play("levels-pier-characters.txt", G.SelectedLevel.Dock, G.SelectedLeadPup.Zuma);
+		Achieved(PawPatrol_Achievement.PIER_WALLY, PawPatrol_Achievement.PIER_CAPTAIN, PawPatrol_Achievement.PIER_TURTLES, PawPatrol_Achievement.PIER_MARSHALL);
+		Assert.Equal(4, lines.Count(l => l == Chime));
+		InOrder(lines, "input: tap Wally", "sound: audio/fx/pier/walrus", "sound: audio/fx/pier/metal_bucket", "input: tap MarshallNet",
+			"sound: audio/vo/US/Marshall/marshall_bayrunner_achievement_catch", "sound: audio/fx/pier/whale_spray_loop");
+		Assert.True(GameObject.Find("SeagullFlight").transform.position.y > 2);
+		Assert.True(Find<PawPatrol_Whale>("Whale").mParticles.isPlaying);
+	}
+
+	[Fact]
+	public void DowntownCharactersAndGround()
+	{
+		List<string> lines = Play("levels-downtown-characters.txt", G.SelectedLevel.Downtown, G.SelectedLeadPup.Chase);
+		Achieved(PawPatrol_Achievement.DWTN_ROBOPUP, PawPatrol_Achievement.DWTN_CALI, PawPatrol_Achievement.DWTN_RUBBLE, PawPatrol_Achievement.DWTN_MARSHALL);
+		Assert.Equal(4, lines.Count(l => l == Chime));
+		InOrder(lines, "input: tap RoboPup", "sound: audio/fx/misc/robot_pup", "sound: pup_pup_boogie", "input: tap DwtnMarshall",
+			"sound: audio/vo/US/Marshall/marshall_jakerunner_achievement_imokay");
+		Assert.True(Find<Animator>("ConeA").GetBool("Fall") && Find<Animator>("ConeB").GetBool("Fall"));
+		Assert.Equal("Penguin_6", Find<Animator>("Penguin6").CurrentState);
+		Assert.True(Find<Animator>("Turbot").GetBool("Fall"));
+	}
+
+	[Fact]
+	public void PierWaterSplashesAndSwims()
+	{
+		List<string> lines = Play("levels-pier-water.txt", G.SelectedLevel.Dock, G.SelectedLeadPup.Zuma);
+		InOrder(lines, "sound: audio/fx/pier/rocky_crane_1", "sound: audio/fx/misc/water_dive", "sound: audio/fx/footsteps_impacts/swimming_1");
+		Level_BayLevel level = Find<Level_BayLevel>("World");
+		Assert.True(level.mSwimming && Pup.mInWater && level.mEnterWaterParticle.isPlaying && level.mSwimmingParticle.isPlaying);
+		Assert.Equal(Pup.transform.position.x, level.mSwimmingParticle.transform.position.x, 0.1);
+		Assert.Equal(-0.4f, Pup.transform.position.y, 2);
+		Assert.True(Pup.transform.position.x > 160);
+	}
+
+	[Fact]
+	public void DepthLanes()
+	{
+		Play("levels-mountain-lanes.txt", G.SelectedLevel.Mountain, G.SelectedLeadPup.Rubble);
+		InOrder(Probe.Seen, "z 0 buildings off cliffs off", "z -0.5 buildings on cliffs on", "z 0 buildings off cliffs off");
+		Assert.True(Pup.transform.position.x > 62);
+	}
+
+	[Fact]
+	public void ShuffledSegments()
+	{
+		Play("levels-downtown-segments.txt", G.SelectedLevel.Downtown, G.SelectedLeadPup.Chase);
+		PawPatrol_LevelSegment[] middle = Object.FindObjectsOfType<PawPatrol_LevelSegment>().Where(s => !s.mIsStart && !s.mIsEnd).OrderBy(s => s.transform.position.x).ToArray();
+		Assert.Equal(new[] { "SegmentSnowWall", "SegmentSeesaw", "SegmentAwning" }, middle.Select(s => s.name));
+		Assert.Equal(30, middle[0].mSegmentStart.transform.position.x, 3);
+		for (int i = 1; i < middle.Length; i++) Assert.Equal(middle[i - 1].mSegmentEnd.transform.position.x, middle[i].mSegmentStart.transform.position.x, 3);
+		Assert.Null(GameObject.Find("SegmentStart"));
+		Assert.True(middle[1].transform.GetChild(0).gameObject.activeSelf);
+		Assert.False(middle[2].transform.GetChild(0).gameObject.activeSelf);
+		Assert.Equal("WaitingForInteraction", Probe.Seen.Last(s => s.EndsWith("Interaction") || s == "Playing"));
+	}
+
+	[Theory]
+	[InlineData(256, true)]
+	[InlineData(2048, false)]
+	public void StoreFrontOnLowMemory(int aMemory, bool aRemoved)
+	{
+		Play("levels-downtown-lowmem.txt", G.SelectedLevel.Downtown, G.SelectedLeadPup.Chase, aMemory);
+		PupPupBoogieStoreFront store = GameObject.Find("SegmentEnd").GetComponentsInChildren<PupPupBoogieStoreFront>(true)[0];
+		Assert.Equal(aRemoved, store.mTVRenderPlane.All(t => t == null) && store.mRenderToTextureSetup == null);
+	}
+
+	// Rules the jobs rest on.
+
+	/// <summary>A ground object reacts to the pup coming down on it (gliding), not only to a run over it.</summary>
+	[Fact]
+	public void GroundObjectLandedOn()
+	{
+		List<string> lines = Play("levels-mountain-landed.txt", G.SelectedLevel.Mountain, G.SelectedLeadPup.Rubble);
+		InOrder(lines, "input: tap Backdrop", "sound: audio/fx/mountain/avalanche", "sound: audio/fx/footsteps_impacts/impact_snow_light");
+		Assert.True(Find<PawPatrol_Avalanche>("Avalanche").mSnowExplosion.isPlaying);
+	}
+
+	/// <summary>Support called before the missed trigger: the pup still halts there until the support pup is done, then runs
+	/// on; the impasse does not count as missed (no reminder).</summary>
+	[Fact]
+	public void SupportInTimeHaltsAtTheMissedTrigger()
+	{
+		List<string> lines = Play("levels-mountain-intime.txt", G.SelectedLevel.Mountain, G.SelectedLeadPup.Rubble);
+		InOrder(Probe.Seen, "AnimatingSupportPup", "SlideToStop", "Playing", "AutoWalk");
+		Assert.False(Find<LogJamImpasse>("LogJam").WasMissed());
+		Assert.DoesNotContain("sound: audio/vo/US/Rubble/rubble_jakerunner_support_tapbadge", lines);
+		Assert.True(Pup.transform.position.x > 50);
+	}
+}
