@@ -161,21 +161,20 @@ public class Level_BayLevel : Level
 				mEnterWaterParticle.transform.position.y,
 				mLeadPup.transform.position.z);
 			mEnterWaterParticle.Play();
-			// Only JumpIntoWater sets mInWater here; JumpOutOfWater does not clear it.
 			mLeadPup.mInWater = true;
 			mSoundFXPlayer.PlaySoundFXOneShot("splash");
 		}
 	}
 
 	/// <summary>
-	/// Stops the swimming particle only; the entry splash is left to finish on its own.
+	/// Stops the swimming particle and clears mInWater; the entry splash is left to finish on its own.
 	/// </summary>
 	public void JumpOutOfWater(Collider aCollider, SimpleTrigger s)
 	{
 		if (aCollider.tag == "Player" && mSwimmingParticle != null)
 		{
 			mSwimmingParticle.Stop();
-			mSwimming = false;
+			mSwimming = mLeadPup.mInWater = false;
 		}
 	}
 

@@ -111,6 +111,7 @@ public class LevelsTests
 			"sound: audio/vo/US/Marshall/marshall_bayrunner_achievement_catch", "sound: audio/fx/pier/whale_spray_loop");
 		Assert.True(GameObject.Find("SeagullFlight").transform.position.y > 2);
 		Assert.True(Find<PawPatrol_Whale>("Whale").mParticles.isPlaying);
+		Assert.True(Find<Animator>("ConeA").GetBool("Fall") && Find<Animator>("ConeB").GetBool("Fall"));
 	}
 
 	[Fact]
@@ -121,7 +122,6 @@ public class LevelsTests
 		Assert.Equal(4, lines.Count(l => l == Chime));
 		InOrder(lines, "input: tap RoboPup", "sound: audio/fx/misc/robot_pup", "sound: pup_pup_boogie", "input: tap DwtnMarshall",
 			"sound: audio/vo/US/Marshall/marshall_jakerunner_achievement_imokay");
-		Assert.True(Find<Animator>("ConeA").GetBool("Fall") && Find<Animator>("ConeB").GetBool("Fall"));
 		Assert.Equal("Penguin_6", Find<Animator>("Penguin6").CurrentState);
 		Assert.True(Find<Animator>("Turbot").GetBool("Fall"));
 	}
@@ -130,12 +130,16 @@ public class LevelsTests
 	public void PierWaterSplashesAndSwims()
 	{
 		List<string> lines = Play("levels-pier-water.txt", G.SelectedLevel.Dock, G.SelectedLeadPup.Zuma);
-		InOrder(lines, "sound: audio/fx/pier/rocky_crane_1", "sound: audio/fx/misc/water_dive", "sound: audio/fx/footsteps_impacts/swimming_1");
+		string swim = "sound: audio/fx/footsteps_impacts/swimming_1", run = "sound: audio/fx/footsteps_impacts/running_generic_2";
+		InOrder(lines, "sound: audio/fx/pier/rocky_crane_1", "sound: audio/fx/misc/water_dive", swim, "input: tap SupportButton", run);
+		Assert.Equal(run, lines.Last(l => l == swim || l == run));
+		InOrder(Probe.Seen, "Glide", "Land", "AutoWalk", "WaitingForInteraction");
 		Level_BayLevel level = Find<Level_BayLevel>("World");
-		Assert.True(level.mSwimming && Pup.mInWater && level.mEnterWaterParticle.isPlaying && level.mSwimmingParticle.isPlaying);
-		Assert.Equal(Pup.transform.position.x, level.mSwimmingParticle.transform.position.x, 0.1);
-		Assert.Equal(-0.4f, Pup.transform.position.y, 2);
-		Assert.True(Pup.transform.position.x > 160);
+		Assert.True(level.mEnterWaterParticle.isPlaying && !level.mSwimmingParticle.isPlaying);
+		Assert.InRange(level.mSwimmingParticle.transform.position.x, 165, 170);
+		Assert.False(level.mSwimming || Pup.mInWater);
+		Assert.True(Pup.transform.position.x > 175);
+		Assert.Equal(0, Pup.transform.position.y, 2);
 	}
 
 	[Fact]

@@ -1,7 +1,7 @@
 // Scene downtownPrototype: the Downtown runner level for Chase or Everest (LevelCommon's frame), built of level segments
 // that the controller shuffles (mShuffleLevel): a start segment (the robo pup), three middle segments with the awning
 // (Marshall on the ice, the turbot angel, penguins), snow wall (Cali's train) and seesaw (Rubble's sculpture, the pup
-// boogie, cones) impasses, where the other pup of the two helps, and an end segment with the level-complete trigger and
+// boogie) impasses, where the other pup of the two helps, and an end segment with the level-complete trigger and
 // the Pup Pup Boogie store front. Each segment carries bones.
 using UnityEngine;
 using static Host.Build;
@@ -87,9 +87,6 @@ namespace Host
 			boogie.mAnim = Anim("Dance", boogie.gameObject, "Dance");
 			boogie.pupBoogie = new AudioClip("pup_pup_boogie", 4);
 			Audio(boogie.gameObject).playOnAwake = false;
-			PawPatrol_HazardCones cones = Gate<PawPatrol_HazardCones>("Cones", 124);
-			cones.mAnimatorA = Obj<Animator>("ConeA", cones.gameObject);
-			cones.mAnimatorB = Obj<Animator>("ConeB", cones.gameObject);
 			DowntownSeesawImpasse seesaw = Impasse<DowntownSeesawImpasse>("Seesaw", 126, 134, 142);
 			seesaw.mChaseSupportPup = SeesawPup("ChaseSeesawPup", seesaw.gameObject);
 			seesaw.mEverestSupportPup = SeesawPup("EverestSeesawPup", seesaw.gameObject);
@@ -107,7 +104,7 @@ namespace Host
 			seesaw.mSeasawBoard.AddComponent<Objects.GenericAnimationComplete>();
 			Anim("SupportPupChase", seesaw.mSeasawBoard, "Idle");
 			Anim("SupportPupEverest", seesaw.mSeasawBoard, "Idle");
-			Fill(seesawSegment, 111, 14, sculpture, boogie, cones, seesaw, sculpture.disableTrigger);
+			Fill(seesawSegment, 111, 14, sculpture, boogie, seesaw, sculpture.disableTrigger);
 			Fill(seesawSegment, 141, 8);
 
 			GameObject end = Segment("SegmentEnd", 150, 40);

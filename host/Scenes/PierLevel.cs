@@ -1,7 +1,7 @@
 // Scene pierPrototype: the Bay runner level for Rocky or Zuma (LevelCommon's frame) and its pieces along the run: bone
 // rows, the gear platform, lobster crate, crane and boat impasses (the other pup of the two helps), the tappable
-// characters (Wally, Captain Turbot, the turtles, Marshall's net), the ground objects (seagull, fish bucket, whale), the
-// water at the pier's end (a lower floor the pup swims on) and the level-complete trigger.
+// characters (Wally, Captain Turbot, the turtles, Marshall's net), the ground objects (seagull, fish bucket, whale,
+// cones), the water past the pier's edge (a lower floor the pup swims on, up to the boat) and the level-complete trigger.
 using UnityEngine;
 using static Host.Build;
 using static Host.LevelCommon;
@@ -45,6 +45,9 @@ namespace Host
 			PawPatrol_Whale whale = Gate<PawPatrol_Whale>("Whale", 76);
 			whale.mAnim = Anim("WhaleMesh", whale.gameObject, "Spout");
 			whale.mParticles = MiniCommon.Particles("Spray", whale.gameObject);
+			PawPatrol_HazardCones cones = Gate<PawPatrol_HazardCones>("Cones", 80);
+			cones.mAnimatorA = Obj<Animator>("ConeA", cones.gameObject);
+			cones.mAnimatorB = Obj<Animator>("ConeB", cones.gameObject);
 
 			LobsterCrateImpasse crate = Impasse<LobsterCrateImpasse>("LobsterCrate", 86, 94, 100);
 			crate.mLobsterCrateAnim = Anim("Crate", crate.gameObject, "Tip");
@@ -60,14 +63,16 @@ namespace Host
 			crane.mSupportPupLocation = Obj("SupportPupSpot", crane.gameObject);
 			crane.mSupportPupLocation.transform.position = new Vector3(126, 0, 5);
 
-			// The water: over its depth trigger the pup leaves the pier's floor for the water's, 0.4 lower.
+			// The water: over its depth trigger the pup leaves the pier's floor for the water's, 0.4 lower (which runs on under the
+			// pier, for a pup still swimming when the pier comes back).
 			Trigger<DepthTrigger>("WaterLane", new Vector3(161, -1.5f, 0), new Vector3(16, 1, 10)).zDepthLayer = DepthTrigger.ZDepthLayer.Water;
 			Box(Obj("WaterFloor", Root), new Vector3(175, -0.9f, 0), new Vector3(44, 1, 10)).gameObject.layer = PawPatrol_Layers.WATER_LAYER;
-			level.mWaterCollider = Trigger<SimpleTrigger>("Water", new Vector3(161, -0.3f, 0), new Vector3(16, 1, 10));
+			level.mWaterCollider = Trigger<SimpleTrigger>("Water", new Vector3(160.5f, -0.5f, 0), new Vector3(15, 1, 10));
 			level.mSwimmingParticle = MiniCommon.Particles("Swimming", Root);
 			level.mEnterWaterParticle = MiniCommon.Particles("Splash", Root);
 
-			// Zuma swims to the crane, which lifts him out; Rocky stops at the edge and crosses on Zuma's raft.
+			// Zuma swims to the crane, which lifts him out; Rocky stops at the edge and crosses on Zuma's raft (in the stand-in
+			// the raft's animation moves nothing, so he lands in the water and swims on).
 			BoatImpasse boat = Impasse<BoatImpasse>("Boat", 144, 164, 170);
 			boat.mRockyMissedTrigger = Gate<ImpasseTrigger>("BoatRockyMissed", 149, boat.gameObject);
 			boat.mCraneAnim = Anim("BoatCrane", boat.gameObject, "Lower_Raft", "Raise_Raft");
