@@ -2,9 +2,11 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Runtime.CompilerServices;
 using Host;
 using UnityEngine;
+using Xunit;
 
 static class Harness
 {
@@ -13,5 +15,26 @@ static class Harness
 		Engine.Echo = false;
 		string inputs = Path.Combine(Path.GetDirectoryName(Path.GetDirectoryName(aHere)), "host", "inputs");
 		return Runner.Run(new RunOptions { Input = File.ReadAllText(Path.Combine(inputs, aInputFile)), Setup = aSetup, Scene = aScene, DataDir = aDataDir });
+	}
+
+	/// <summary>Each item (or one of its "a|b" alternatives) is found in aList after the one before.</summary>
+	public static void InOrder(List<string> aList, params string[] aItems)
+	{
+		int at = 0;
+		foreach (string item in aItems)
+		{
+			string[] any = item.Split('|');
+			at = aList.FindIndex(at, l => any.Contains(l));
+			Assert.True(at >= 0, item + " not in order");
+		}
+	}
+
+	public static T Find<T>(string aName) where T : Component { return GameObject.Find(aName).GetComponent<T>(); }
+
+	/// <summary>A mini-game ended: LevelComplete is asked for through LoadingScene.</summary>
+	public static void LevelComplete(List<string> aLines)
+	{
+		Assert.Contains("scene: LoadingScene", aLines);
+		Assert.Equal("LevelComplete", PawPatrol_Globals.LEVEL_TO_LOAD);
 	}
 }

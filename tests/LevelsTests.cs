@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using static Harness;
 using G = PawPatrol_Globals;
 
 public class LevelsTests
@@ -48,19 +49,7 @@ public class LevelsTests
 		}, scene);
 	}
 
-	/// <summary>Each item is found in aList after the one before.</summary>
-	static void InOrder(List<string> aList, params string[] aItems)
-	{
-		int at = 0;
-		foreach (string item in aItems)
-		{
-			at = aList.IndexOf(item, at);
-			Assert.True(at >= 0, item + " not in order");
-		}
-	}
-
 	static LeadPup Pup { get { return Object.FindObjectOfType<LeadPup>(); } }
-	static T Find<T>(string aName) where T : Component { return GameObject.Find(aName).GetComponent<T>(); }
 	static PawPatrol_User User { get { return PawPatrol_User.GetCurrentUser(); } }
 
 	static void Achieved(params PawPatrol_Achievement[] aAchievements)

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using static Harness;
 using G = PawPatrol_Globals;
 
 public class MenusTests
@@ -13,7 +14,6 @@ public class MenusTests
 	static string[] Scenes(List<string> aLines) { return aLines.Where(l => l.StartsWith("scene: ")).Select(l => l.Substring(7)).ToArray(); }
 	static string[] After(List<string> aLines, string aInput) { return Sounds(aLines.Skip(aLines.IndexOf("input: " + aInput)).ToList()); }
 	static bool Asked(List<string> aLines, string aScene) { return aLines.Contains("scene: " + aScene) || aLines.Contains("unknown scene: " + aScene); }
-	static T Find<T>(string aName) where T : Component { return GameObject.Find(aName).GetComponent<T>(); }
 	static MissionSelectScreen Missions { get { return Find<MissionSelectScreen>("MissionSelectScreen"); } }
 
 	/// <summary>A profile saved in aSlot with the progress aProgress gives it; none stays loaded.</summary>

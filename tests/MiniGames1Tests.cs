@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using static Harness;
 
 public class MiniGames1Tests
 {
@@ -14,25 +15,9 @@ public class MiniGames1Tests
 	}
 
 	/// <summary>Each of aSounds (Vo + name) is started, in this order.</summary>
-	static void InOrder(List<string> aLines, params string[] aSounds)
-	{
-		int at = 0;
-		foreach (string s in aSounds)
-		{
-			at = aLines.IndexOf(Vo + s, at);
-			Assert.True(at >= 0, s + " not started in order");
-		}
-	}
+	static void InOrder(List<string> aLines, params string[] aSounds) { Harness.InOrder(aLines, aSounds.Select(s => Vo + s).ToArray()); }
 
 	static bool Any(string aLine, params string[] aSounds) { return aSounds.Any(s => aLine == Vo + s); }
-
-	static void LevelComplete(List<string> aLines)
-	{
-		Assert.Contains("scene: LoadingScene", aLines);
-		Assert.Equal("LevelComplete", PawPatrol_Globals.LEVEL_TO_LOAD);
-	}
-
-	static T Find<T>(string aName) where T : Component { return GameObject.Find(aName).GetComponent<T>(); }
 
 	[Fact]
 	public void ChaseFindsCali()

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using static Harness;
 
 public class MiniGames2Tests
 {
@@ -15,23 +16,7 @@ public class MiniGames2Tests
 	}
 
 	/// <summary>Each of aSounds (Vo + name) is started, in this order.</summary>
-	static void InOrder(List<string> aLines, params string[] aSounds)
-	{
-		int at = 0;
-		foreach (string s in aSounds)
-		{
-			at = aLines.IndexOf(Vo + s, at);
-			Assert.True(at >= 0, s + " not started in order");
-		}
-	}
-
-	static void LevelComplete(List<string> aLines)
-	{
-		Assert.Contains("scene: LoadingScene", aLines);
-		Assert.Equal("LevelComplete", PawPatrol_Globals.LEVEL_TO_LOAD);
-	}
-
-	static T Find<T>(string aName) where T : Component { return GameObject.Find(aName).GetComponent<T>(); }
+	static void InOrder(List<string> aLines, params string[] aSounds) { Harness.InOrder(aLines, aSounds.Select(s => Vo + s).ToArray()); }
 
 	[Fact]
 	public void RubbleSortsThePile()

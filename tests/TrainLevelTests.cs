@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using static Harness;
 using G = PawPatrol_Globals;
 
 public class TrainLevelTests
@@ -61,20 +62,7 @@ public class TrainLevelTests
 		return string.Join("|", aNames.Select(n => Vo + aPup + "/" + aPup.ToLower() + "_trainrunner_" + n));
 	}
 
-	/// <summary>Each item (alternatives split by |) is found in aList after the one before.</summary>
-	static void InOrder(List<string> aList, params string[] aItems)
-	{
-		int at = 0;
-		foreach (string item in aItems)
-		{
-			string[] any = item.Split('|');
-			at = aList.FindIndex(at, l => any.Contains(l));
-			Assert.True(at >= 0, item + " not in order");
-		}
-	}
-
 	static LeadPup Pup { get { return Object.FindObjectOfType<LeadPup>(); } }
-	static T Find<T>(string aName) where T : Component { return GameObject.Find(aName).GetComponent<T>(); }
 	static PawPatrol_User User { get { return PawPatrol_User.GetCurrentUser(); } }
 
 	[Fact]
