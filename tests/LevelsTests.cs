@@ -7,31 +7,7 @@ using G = PawPatrol_Globals;
 
 public class LevelsTests
 {
-	/// <summary>Notes, at each physics step, the gameplay state, the lead pup's state and its lane (depth, collision with
-	/// buildings and cliffs) when they change.</summary>
-	class Probe : MonoBehaviour
-	{
-		public static List<string> Seen = new List<string>();
-		string mGame, mPup, mLane;
-
-		void FixedUpdate()
-		{
-			LeadPup p = FindObjectOfType<LeadPup>();
-			PawPatrol_GameplayController c = FindObjectOfType<PawPatrol_GameplayController>();
-			if (p == null || c == null) return;
-			Note(ref mGame, c._stateType.ToString());
-			Note(ref mPup, p.currentState.GetType().Name.Substring(9).Replace("State", ""));
-			Note(ref mLane, "z " + (Mathf.Round(p.transform.position.z * 10) / 10 + 0f) + " buildings " + On(PawPatrol_Layers.BUILDINGS_LAYER) + " cliffs " + On(PawPatrol_Layers.CLIFFS_LAYER));
-		}
-
-		static string On(int aLayer) { return Physics.GetIgnoreLayerCollision(PawPatrol_Layers.CHARACTER_LAYER, aLayer) ? "off" : "on"; }
-
-		void Note(ref string aLast, string aNow)
-		{
-			if (aNow != aLast) Seen.Add(aNow);
-			aLast = aNow;
-		}
-	}
+	static string On(int aLayer) { return Physics.GetIgnoreLayerCollision(PawPatrol_Layers.CHARACTER_LAYER, aLayer) ? "off" : "on"; }
 
 	const string Chime = "sound: audio/fx/misc/victory_chime";
 
@@ -44,8 +20,7 @@ public class LevelsTests
 			G.SELECTED_LEAD_PUP = aPup;
 			G.SHOULD_DO_TUTORIAL = false;
 			Engine.SystemMemorySize = aMemory;
-			Probe.Seen.Clear();
-			Object.DontDestroyOnLoad(new GameObject("Probe").AddComponent<Probe>());
+			Probe.Begin(p => "z " + (Mathf.Round(p.transform.position.z * 10) / 10 + 0f) + " buildings " + On(PawPatrol_Layers.BUILDINGS_LAYER) + " cliffs " + On(PawPatrol_Layers.CLIFFS_LAYER));
 		}, scene);
 	}
 

@@ -8,37 +8,6 @@ using G = PawPatrol_Globals;
 
 public class TrainLevelTests
 {
-	/// <summary>Notes, at each physics step, the lead pup's state, the gameplay state and the pup's top speed when they change.</summary>
-	class Probe : MonoBehaviour
-	{
-		public static List<string> Seen = new List<string>();
-		public static List<float> At = new List<float>();
-		string mPup, mGame, mMax;
-
-		void FixedUpdate()
-		{
-			LeadPup p = FindObjectOfType<LeadPup>();
-			PawPatrol_GameplayController c = FindObjectOfType<PawPatrol_GameplayController>();
-			if (p == null || c == null) return;
-			Note(ref mGame, c._stateType.ToString());
-			Note(ref mPup, p.currentState.GetType().Name.Substring(9).Replace("State", ""));
-			Note(ref mMax, "max " + p.mMaxXVelocity.ToString("0.#"));
-		}
-
-		void Note(ref string aLast, string aNow)
-		{
-			if (aNow != aLast) { Seen.Add(aNow); At.Add(Time.time); }
-			aLast = aNow;
-		}
-
-		/// <summary>Seconds from the first aFrom to the next aTo.</summary>
-		public static float Between(string aFrom, string aTo)
-		{
-			int i = Seen.IndexOf(aFrom);
-			return At[Seen.IndexOf(aTo, i)] - At[i];
-		}
-	}
-
 	const string Vo = "sound: audio/vo/US/";
 	const string Land = "sound: audio/fx/footsteps_impacts/impact_generic";
 	const string Chime = "sound: audio/fx/misc/victory_chime";
@@ -50,9 +19,7 @@ public class TrainLevelTests
 			G.SELECTED_LEVEL = G.SelectedLevel.Train;
 			G.SELECTED_LEAD_PUP = aPup;
 			G.SHOULD_DO_TUTORIAL = aTutorial;
-			Probe.Seen.Clear();
-			Probe.At.Clear();
-			Object.DontDestroyOnLoad(new GameObject("Probe").AddComponent<Probe>());
+			Probe.Begin(p => "max " + p.mMaxXVelocity.ToString("0.#"));
 		}, "trainPrototype");
 	}
 
