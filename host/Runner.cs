@@ -79,8 +79,13 @@ namespace Host
 			return new List<string>(Engine.Lines);
 		}
 
+		// The Downtown mission is the game's one purchase: its scenes open only once it is bought, as the mission select
+		// lets them, so no start or setting that skips the mission select passes the purchase check.
+		static readonly string[] Paid = { "downtownPrototype", "MissionSetupScreenChase_Downtown", "MissionSetupScreenEverest", "Everest_mini_activity", "Chase_mini_activity_2" };
+
 		static bool LoadScene(string aName)
 		{
+			if (Paid.Contains(aName) && !StoreKitHandler.isDowntownIAPPurchased) { Engine.Log("not purchased: " + aName); return false; }
 			if (!Scenes.TryGetValue(aName, out MethodInfo build)) return false;
 			Build.Begin();
 			build.Invoke(null, null);

@@ -20,6 +20,7 @@ public class LevelsTests
 			G.SELECTED_LEAD_PUP = aPup;
 			G.SHOULD_DO_TUTORIAL = false;
 			Engine.SystemMemorySize = aMemory;
+			if (aLevel == G.SelectedLevel.Downtown) StoreKitHandler.MarkPurchasedForTest();
 			Probe.Begin(p => "z " + (Mathf.Round(p.transform.position.z * 10) / 10 + 0f) + " buildings " + On(PawPatrol_Layers.BUILDINGS_LAYER) + " cliffs " + On(PawPatrol_Layers.CLIFFS_LAYER));
 		}, scene);
 	}
@@ -159,5 +160,14 @@ public class LevelsTests
 		Assert.False(Find<LogJamImpasse>("LogJam").WasMissed());
 		Assert.DoesNotContain("sound: audio/vo/US/Rubble/rubble_jakerunner_support_tapbadge", lines);
 		Assert.True(Pup.transform.position.x > 50);
+	}
+
+	/// <summary>The Downtown mission is the purchase: a start that skips the mission select does not open it unbought.</summary>
+	[Fact]
+	public void DowntownStaysShutUnbought()
+	{
+		List<string> lines = Harness.Run("levels-downtown-unbought.txt", () => G.SELECTED_LEVEL = G.SelectedLevel.Downtown, "downtownPrototype");
+		Assert.Contains("not purchased: downtownPrototype", lines);
+		Assert.DoesNotContain("scene: downtownPrototype", lines);
 	}
 }

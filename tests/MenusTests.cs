@@ -197,7 +197,7 @@ public class MenusTests
 		Assert.Equal(Enumerable.Range(0, 8).Select(i => "sound: setup_Rubble_" + i), Sounds(lines).Take(8));
 		Assert.True(Asked(lines, "mountainPrototype"));
 
-		lines = Harness.Run("menus-briefing.txt", () => G.SELECTED_LEVEL = G.SelectedLevel.Downtown, "MissionSetupScreenEverest");
+		lines = Harness.Run("menus-briefing.txt", () => { StoreKitHandler.MarkPurchasedForTest(); G.SELECTED_LEVEL = G.SelectedLevel.Downtown; }, "MissionSetupScreenEverest");
 		Assert.Equal(Enumerable.Range(0, 8).Select(i => "sound: setup_Everest_" + i), Sounds(lines).Take(8));
 		Assert.True(Asked(lines, "downtownPrototype"));
 		Assert.DoesNotContain(lines, l => l.StartsWith("exception: PawPatrol_Tutorial"));

@@ -66,7 +66,7 @@ public class MiniGames2Tests
 	[Fact]
 	public void ChaseWinchAndPatterns()
 	{
-		List<string> lines = Harness.Run("mini2-chase2.txt", null, "Chase_mini_activity_2");
+		List<string> lines = Harness.Run("mini2-chase2.txt", StoreKitHandler.MarkPurchasedForTest, "Chase_mini_activity_2");
 		const string C = "Downtown/chase_mini2_";
 		InOrder(lines, C + "intro_A", C + "intro_B", C + "intro_C", C + "dragwinch");
 		Assert.Equal("sound: winch_click", Sounds(lines, "drag WinchContainer WinchDropTarget")[0]);
@@ -83,7 +83,7 @@ public class MiniGames2Tests
 	[Fact]
 	public void ChaseWinchDroppedElsewhereSpringsBack()
 	{
-		List<string> lines = Harness.Run("mini2-chase2-winch.txt", null, "Chase_mini_activity_2");
+		List<string> lines = Harness.Run("mini2-chase2-winch.txt", StoreKitHandler.MarkPurchasedForTest, "Chase_mini_activity_2");
 		Assert.DoesNotContain("sound: winch_click", lines);
 		GameObject winch = GameObject.Find("WinchContainer");
 		Assert.Equal(new Vector3(6.2f, 2.2f, -2.5f), winch.transform.position);
@@ -93,7 +93,7 @@ public class MiniGames2Tests
 	[Fact]
 	public void ChaseWrongColourHints()
 	{
-		List<string> lines = Harness.Run("mini2-chase2-wrong.txt", null, "Chase_mini_activity_2");
+		List<string> lines = Harness.Run("mini2-chase2-wrong.txt", StoreKitHandler.MarkPurchasedForTest, "Chase_mini_activity_2");
 		const string C = "Downtown/chase_mini2_";
 		Assert.Equal(new[] { Vo + C + "hint_wrongcolor", "sound: dash_wrong" }, Sounds(lines, "tap button_0", "wait 2"));
 		InOrder(Sounds(lines, "tap button_3", "tap button_2"), C + "hint_oops", C + "hint_pattern_leading", C + "blue_lead", C + "nextcolor1");
@@ -107,7 +107,7 @@ public class MiniGames2Tests
 	[Fact]
 	public void EverestClimbs()
 	{
-		List<string> lines = Harness.Run("mini2-everest.txt", null, "Everest_mini_activity");
+		List<string> lines = Harness.Run("mini2-everest.txt", StoreKitHandler.MarkPurchasedForTest, "Everest_mini_activity");
 		const string E = "Downtown/everest_mini_";
 		InOrder(lines, E + "intro_A", E + "intro_C", E + "instruction_A", E + "instruction_F");
 		Assert.Equal(3, lines.Count(l => l == "sound: audio/fx/misc/grapple_connect"));
@@ -118,7 +118,7 @@ public class MiniGames2Tests
 	[Fact]
 	public void EverestMissHints()
 	{
-		List<string> lines = Harness.Run("mini2-everest-miss.txt", null, "Everest_mini_activity");
+		List<string> lines = Harness.Run("mini2-everest-miss.txt", StoreKitHandler.MarkPurchasedForTest, "Everest_mini_activity");
 		Assert.DoesNotContain("sound: audio/fx/misc/grapple_connect", lines);
 		InOrder(Sounds(lines, "tap SkipButton"), "Downtown/everest_mini_hint_dottedline", "Downtown/everest_mini_hint_dottedline2",
 			"Downtown/everest_mini_hint_dottedline3");
@@ -128,7 +128,7 @@ public class MiniGames2Tests
 	[Fact]
 	public void EverestTurnsToTheNextLedge()
 	{
-		Harness.Run("mini2-everest-turn.txt", null, "Everest_mini_activity");
+		Harness.Run("mini2-everest-turn.txt", StoreKitHandler.MarkPurchasedForTest, "Everest_mini_activity");
 		Assert.Equal(6.2, GameObject.Find("Everest").transform.position.y, 1);   // on the row-1 ledge
 		Assert.Equal(160, GameObject.Find("Everest").transform.eulerAngles.y, 1);   // facing the top ledge, on the left
 	}
@@ -140,7 +140,7 @@ public class MiniGames2Tests
 	[InlineData("Everest_mini_activity", 2)]   // no Escape there
 	public void Pause(string aScene, int aPauses)
 	{
-		List<string> lines = Harness.Run("mini2-pause.txt", () => PawPatrol_User.LoadUserData(0), aScene);
+		List<string> lines = Harness.Run("mini2-pause.txt", () => { StoreKitHandler.MarkPurchasedForTest(); PawPatrol_User.LoadUserData(0); }, aScene);
 		string paused = Vo + "Ryder/ryder_paused";
 		Assert.Equal(new[] { paused }, Sounds(lines, "tap PauseButton", "tap ResumeButton"));
 		Assert.Equal(aPauses, lines.Count(l => l == paused));
