@@ -70,6 +70,41 @@ namespace Host
 			return s;
 		}
 
+		/// <summary>The background music (PawPatrol_Music "Music" under aParent) looping aClip.</summary>
+		public static PawPatrol_Music Music(GameObject aParent, string aClip)
+		{
+			PawPatrol_Music music = Obj<PawPatrol_Music>("Music", aParent);
+			music.mBackgroundMusicSource = Audio(music.gameObject, aClip, 60);
+			music.mBackgroundMusicSource.loop = true;
+			return music;
+		}
+
+		/// <summary>The pause panel "HudPauseContainer" (PAUSE_PANEL, its Resume and Missions buttons hidden until shown, its own
+		/// voice player).</summary>
+		public static PawPatrol_HudPauseContainer PauseContainer()
+		{
+			PawPatrol_HudPauseContainer pause = Obj<PawPatrol_HudPauseContainer>("HudPauseContainer");
+			pause.gameObject.AddComponent<UIPanel>().enabled = false;
+			Obj("PAUSE_PANEL", pause.gameObject);
+			pause.resumeButton = Button("ResumeButton", pause.gameObject);
+			pause.missionsButton = Button("MissionsButton", pause.gameObject);
+			foreach (UIButton b in new[] { pause.resumeButton, pause.missionsButton })
+			{
+				b.enabled = false;
+				b.GetComponent<BoxCollider>().enabled = false;
+			}
+			pause.mSoundFXPlayer = SoundFX(pause.gameObject);
+			return pause;
+		}
+
+		/// <summary>A particle system that waits for the scripts to play it.</summary>
+		public static ParticleSystem Particles(string aName, GameObject aParent)
+		{
+			ParticleSystem s = Obj<ParticleSystem>(aName, aParent);
+			s.playOnAwake = false;
+			return s;
+		}
+
 		/// <summary>A label child whose text TextLocalizer sets from aKey.</summary>
 		public static UILabel Label(string aName, GameObject aParent, LocalizableText aKey)
 		{

@@ -4,7 +4,7 @@ using UnityEngine;
 /// Holds play while a character animation runs: the pup stops, the level keeps updating, and
 /// after mWaitFrames steps play resumes.
 /// </summary>
-public class GameplayState_WatchingAnimation : GameplayState {
+public class GameplayState_WatchingAnimation : GameplayState_UpdateGameplay {
 
 	/// <summary>
 	/// Set by the controller before each entry.
@@ -22,7 +22,6 @@ public class GameplayState_WatchingAnimation : GameplayState {
 
 	public override void Execute(int aStep){
 		base.Execute(aStep);
-		mLevel.Execute(aStep);
 
 		if(aStep >= mWaitFrames)
 			mGameplayController.EnterGameplayState();

@@ -539,8 +539,8 @@ public class LeadPup : Puppet {
 		if(mBuff != null)
 			mBuff.Execute();
 
-		// Any downward speed past the threshold issues FALL on every such step; idle or walking
-		// then enters the falling glide, which itself ignores FALL.
+		// Any downward speed past the threshold issues FALL on every such step, re-entering the
+		// glide state each time.
 		if( rigidbody.velocity.y < mFallingVelocity)
 			Command(LeadPupCommand.FALL);
 

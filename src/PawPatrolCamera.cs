@@ -7,8 +7,8 @@ using UnityEngine;
 public class PawPatrolCamera : MonoBehaviour
 {
 	#region Members
-	public Transform mTracking;
-	public float mEasingValue = 0.05f;
+	private Transform mTracking;
+	private const float EASING_VALUE = 0.05f;
 	private bool mEasing = false;
 	private bool mHasOffset = false;
 	private Vector3 mOffset;
@@ -39,7 +39,7 @@ public class PawPatrolCamera : MonoBehaviour
 			return;
 
 		Vector3 lTarget = mTracking.position + mOffset;
-		transform.position = mEasing ? Vector3.Lerp(transform.position, lTarget, mEasingValue) : lTarget;
+		transform.position = mEasing ? Vector3.Lerp(transform.position, lTarget, EASING_VALUE) : lTarget;
 	}
 	#endregion
 }

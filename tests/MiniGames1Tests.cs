@@ -121,18 +121,23 @@ public class MiniGames1Tests
 		Assert.True(c.mHud.mCountdownNumbers[1].enabled);
 	}
 
+	/// <summary>The pause of every mini-game (Everest's controller reads no Escape, so it pauses twice only).</summary>
 	[Theory]
-	[InlineData("Chase_mini_activity")]
-	[InlineData("Marshall_mini_activity")]
-	[InlineData("Rocky_mini_activity")]
-	[InlineData("Zuma_mini_activity")]
-	public void Pause(string aScene)
+	[InlineData("Chase_mini_activity", 3)]
+	[InlineData("Marshall_mini_activity", 3)]
+	[InlineData("Rocky_mini_activity", 3)]
+	[InlineData("Zuma_mini_activity", 3)]
+	[InlineData("Rubble_mini_activity", 3)]
+	[InlineData("Skye_mini_activity_2", 3)]
+	[InlineData("Chase_mini_activity_2", 3)]
+	[InlineData("Everest_mini_activity", 2)]
+	public void Pause(string aScene, int aPauses)
 	{
-		List<string> lines = Harness.Run("mini1-pause.txt", () => PawPatrol_User.LoadUserData(0), aScene);
+		List<string> lines = Harness.Run("mini-pause.txt", () => { StoreKitHandler.MarkPurchasedForTest(); PawPatrol_User.LoadUserData(0); }, aScene);
 		string paused = Vo + "Ryder/ryder_paused";
 		Assert.Equal(new[] { paused }, Sounds(lines, "tap PauseButton", "tap ResumeButton"));
 		Assert.Contains(Sounds(lines, "tap ResumeButton", "tap MissionsButton"), l => l != paused && l != "sound: music");
-		Assert.Equal(3, lines.Count(l => l == paused));
+		Assert.Equal(aPauses, lines.Count(l => l == paused));
 		Assert.Contains("scene: LoadingScene", lines);
 		Assert.Equal("MissionSelectScreen", PawPatrol_Globals.LEVEL_TO_LOAD);
 	}

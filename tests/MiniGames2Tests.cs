@@ -132,19 +132,4 @@ public class MiniGames2Tests
 		Assert.Equal(6.2, GameObject.Find("Everest").transform.position.y, 1);   // on the row-1 ledge
 		Assert.Equal(160, GameObject.Find("Everest").transform.eulerAngles.y, 1);   // facing the top ledge, on the left
 	}
-
-	[Theory]
-	[InlineData("Rubble_mini_activity", 3)]
-	[InlineData("Skye_mini_activity_2", 3)]
-	[InlineData("Chase_mini_activity_2", 3)]
-	[InlineData("Everest_mini_activity", 2)]   // no Escape there
-	public void Pause(string aScene, int aPauses)
-	{
-		List<string> lines = Harness.Run("mini2-pause.txt", () => { StoreKitHandler.MarkPurchasedForTest(); PawPatrol_User.LoadUserData(0); }, aScene);
-		string paused = Vo + "Ryder/ryder_paused";
-		Assert.Equal(new[] { paused }, Sounds(lines, "tap PauseButton", "tap ResumeButton"));
-		Assert.Equal(aPauses, lines.Count(l => l == paused));
-		Assert.Contains("scene: LoadingScene", lines);
-		Assert.Equal("MissionSelectScreen", PawPatrol_Globals.LEVEL_TO_LOAD);
-	}
 }

@@ -41,9 +41,12 @@ public class TitleScreenTests
 	static void Offline() { Engine.Reachability = NetworkReachability.NotReachable; }
 
 	[Fact]
-	public void PrivacyPagesOffline()
+	public void PrivacyPages()
 	{
-		List<string> lines = Harness.Run("title-privacy.txt", Offline);
+		List<string> lines = Harness.Run("title-privacy.txt");
+		Assert.Equal(new[] { "webview: load http://mobilefiles.example/pp.htm", "webview: load http://mobilefiles.example/eula.htm" }, Starting(lines, "webview: load"));
+
+		lines = Harness.Run("title-privacy.txt", Offline);
 		string dir = Engine.StreamingAssetsPath;
 		Assert.Equal(new[] { "webview: load " + Path.Combine(dir, "pp.htm"), "webview: load " + Path.Combine(dir, "eula.htm") }, Starting(lines, "webview: load"));
 		Assert.Equal("webview: destroy", lines[lines.IndexOf("input: tap PrivacyPolicyCloseButton") + 1]);

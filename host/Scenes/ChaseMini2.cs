@@ -29,8 +29,8 @@ namespace Host
 				slots[i].gameObject.AddComponent<MeshRenderer>();
 				slots[i].buttonMaterials = new Material[6];
 				for (int m = 0; m < 6; m++) slots[i].buttonMaterials[m] = new Material { name = ((chaseDashButtonColor)m).ToString() };
-				MiniCommon.Particles("PatternButtonHighlightPrefab", slots[i].gameObject).gameObject.AddComponent<MeshRenderer>();
-				MiniCommon.Particles("ButtonParticleBurst", slots[i].gameObject);
+				Particles("PatternButtonHighlightPrefab", slots[i].gameObject).gameObject.AddComponent<MeshRenderer>();
+				Particles("ButtonParticleBurst", slots[i].gameObject);
 			}
 
 			ChaseMini2_PatternController pattern = root.AddComponent<ChaseMini2_PatternController>();
@@ -88,7 +88,7 @@ namespace Host
 			GameObject target = Obj("WinchDropTarget");
 			target.transform.position = new Vector3(4.3f, 2.2f, -3.1f);
 			target.AddComponent<BoxCollider>().isTrigger = true;
-			MiniCommon.Particles("WinchBurst", target).loop = false;
+			Particles("WinchBurst", target).loop = false;
 
 			ChaseMini2_TutorialHand hand = Obj<ChaseMini2_TutorialHand>("TutorialHand");
 			hand.handCursor = Obj<TutorialHand>("Hand", hand.gameObject);

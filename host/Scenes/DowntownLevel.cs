@@ -28,7 +28,7 @@ namespace Host
 			GameObject awningSegment = Segment("SegmentAwning", 30, 40);
 			PawPatrol_DwtnMarshall marshall = Character<PawPatrol_DwtnMarshall>("DwtnMarshall", new Vector3(36, 1, 4), PawPatrol_Achievement.DWTN_MARSHALL, 42);
 			marshall.mMarshallAnim = Anim("Marshall", marshall.gameObject, "Ice_Slip");
-			marshall.marshallParticles = MiniCommon.Particles("Ice", marshall.gameObject);
+			marshall.marshallParticles = Particles("Ice", marshall.gameObject);
 			PawPatrol_DwtnTurbotAngel angel = Gate<PawPatrol_DwtnTurbotAngel>("TurbotAngel", 40);
 			angel.mAnim = Obj<Animator>("Turbot", angel.gameObject);
 			angel.angelShapeProjector = Obj<Projector>("AngelShape", angel.gameObject);
@@ -44,7 +44,7 @@ namespace Host
 			awning.mSnowPlug.transform.position = new Vector3(55, 1, 3);
 			awning.mSnowPlug.enabled = false;
 			awning.mSnowAwning = Box(Obj("SnowAwning", awning.gameObject), new Vector3(55, 3, 3), new Vector3(4, 1, 2), true).gameObject;
-			awning.mParticleSnowSplash = MiniCommon.Particles("SnowSplash", awning.gameObject);
+			awning.mParticleSnowSplash = Particles("SnowSplash", awning.gameObject);
 			awning.mSnowChunk = Obj("SnowChunk", awning.gameObject);
 			awning.mChunkEndPosition = Obj("ChunkEnd", awning.gameObject).transform;
 			awning.mEverestCannon = Obj("Cannon", awning.gameObject);
@@ -52,7 +52,7 @@ namespace Host
 			awning.mEverestHook.transform.position = new Vector3(52, 1, 3);
 			awning._pupPath = new[] { awning.mEverestHook.transform, awning.mSnowAwning.transform };
 			awning.mChaseMegaphone = Obj<Animator>("Megaphone", awning.gameObject, false);
-			awning.mParticleSoundBlast = MiniCommon.Particles("SoundBlast", awning.gameObject);
+			awning.mParticleSoundBlast = Particles("SoundBlast", awning.gameObject);
 			Fill(awningSegment, 31, 14, marshall, angel, penguins, awning, marshall.disableTrigger);
 			Fill(awningSegment, 61, 8);
 
@@ -65,9 +65,9 @@ namespace Host
 			wall.mEverest = Anim("WallEverest", wall.gameObject, "Snow_Wall_Impasse", "Snow_Wall_Impasse_Idle");
 			wall.mWallPlug = Obj<MeshRenderer>("WallPlug", wall.gameObject);
 			wall.mWallPlug.transform.position = new Vector3(95, 1, 3);
-			wall.mParticleSnowLeft = MiniCommon.Particles("SnowLeft", wall.gameObject);
-			wall.mParticleSnowRight = MiniCommon.Particles("SnowRight", wall.gameObject);
-			wall.mParticleLight = MiniCommon.Particles("Light", wall.gameObject);
+			wall.mParticleSnowLeft = Particles("SnowLeft", wall.gameObject);
+			wall.mParticleSnowRight = Particles("SnowRight", wall.gameObject);
+			wall.mParticleLight = Particles("Light", wall.gameObject);
 			wall.mChaseMegaphone = Obj<Animator>("Megaphone", wall.gameObject, false);
 			wall.mChaseBeam = Obj("Beam", wall.gameObject, false);
 			Fill(wallSegment, 71, 14, cali, wall, cali.disableTrigger);
@@ -81,8 +81,8 @@ namespace Host
 			sculpture.mRubbleDrill = Obj("Drill", sculpture.gameObject);
 			sculpture.mRubbleDrillAnimation = Obj<Animator>("DrillAnim", sculpture.mRubbleDrill);
 			sculpture.IceBlockAnimated = Obj<Animator>("IceBlock", sculpture.gameObject);
-			sculpture.IceChips = MiniCommon.Particles("IceChips", sculpture.gameObject);
-			sculpture.SnowSplosion = MiniCommon.Particles("SnowSplosion", sculpture.gameObject);
+			sculpture.IceChips = Particles("IceChips", sculpture.gameObject);
+			sculpture.SnowSplosion = Particles("SnowSplosion", sculpture.gameObject);
 			PawPatrol_DwtnPupBoogie boogie = Gate<PawPatrol_DwtnPupBoogie>("PupBoogie", 120);
 			boogie.mAnim = Anim("Dance", boogie.gameObject, "Dance");
 			boogie.pupBoogie = new AudioClip("pup_pup_boogie", 4);

@@ -35,7 +35,7 @@ namespace Host
 			game.windowRows = rows;
 			game.mSoundFXPlayer = SoundFX(game.gameObject);
 			game.mMusic = root.transform.Find("Music").GetComponent<PawPatrol_Music>();
-			game.pupSelectedBurst = MiniCommon.Particles("PupBurst", game.gameObject);
+			game.pupSelectedBurst = Particles("PupBurst", game.gameObject);
 
 			// Everest (the "Player" the aim must start on) with the cannon; the hook rests in the cannon's mouth.
 			GameObject pup = game.pup = Obj("Everest");
@@ -54,7 +54,7 @@ namespace Host
 			EverestGrappleHook hook = Obj<EverestGrappleHook>("GrappleHook");
 			hook.tag = "GrappleHook";
 			hook.startingPos = game.indicatorStartPosition;
-			hook.particles = MiniCommon.Particles("HookParticles", hook.gameObject);
+			hook.particles = Particles("HookParticles", hook.gameObject);
 			hook.cannonAnimator = cannonAnimator;
 			hook.gameObject.AddComponent<Rigidbody>();
 			hook.gameObject.AddComponent<BoxCollider>().size = Vector3.one * 0.3f;

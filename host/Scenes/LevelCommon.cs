@@ -38,9 +38,7 @@ namespace Host
 			Camera cam = MainCamera(new Vector3(0, 2, -10));
 			cam.transform.parent = Root.transform;
 			cam.gameObject.AddComponent<PawPatrolCamera>();
-			PawPatrol_Music music = Obj<PawPatrol_Music>("Music", Root);
-			music.mBackgroundMusicSource = Audio(music.gameObject, "level_music", 60);
-			music.mBackgroundMusicSource.loop = true;
+			Music(Root, "level_music");
 			PawPatrol_SoundFXPlayer sfx = SoundFX(Root);
 			Box(Obj("Ground", Root), new Vector3(aLength / 2 - 5, -0.5f, 0), new Vector3(aLength + 10, 1, 10)).gameObject.layer = PawPatrol_Layers.GROUND_LAYER;
 			Trigger<DepthTrigger>("DepthTrigger", new Vector3(aLength / 2 - 5, -3, 0), new Vector3(aLength + 10, 1, 10));
@@ -54,12 +52,7 @@ namespace Host
 			Audio(pad.mRyder.gameObject);
 			pad.mSoundFXPlayer = sfx;
 			GameObject tutorial = HudTutorial();
-			PawPatrol_HudPauseContainer pause = Obj<PawPatrol_HudPauseContainer>("HudPauseContainer");
-			pause.gameObject.AddComponent<UIPanel>().enabled = false;
-			pause.resumeButton = Hidden(Button("ResumeButton", pause.gameObject));
-			pause.missionsButton = Hidden(Button("MissionsButton", pause.gameObject));
-			Obj("PAUSE_PANEL", pause.gameObject);
-			pause.mSoundFXPlayer = SoundFX(pause.gameObject);
+			PawPatrol_HudPauseContainer pause = PauseContainer();
 			// The interface (buttons with colliders) stays out of the pup's way, as on its own camera.
 			foreach (GameObject ui in new[] { hud, pad.gameObject, tutorial, pause.gameObject }) ui.transform.position = new Vector3(0, -100, 0);
 			return level;
@@ -200,13 +193,6 @@ namespace Host
 		public static LevelCompleteTrigger Finish(float aX)
 		{
 			return Gate<LevelCompleteTrigger>("LevelComplete", aX);
-		}
-
-		static UIButton Hidden(UIButton aButton)
-		{
-			aButton.enabled = false;
-			aButton.GetComponent<BoxCollider>().enabled = false;
-			return aButton;
 		}
 
 		static GameObject Hud()

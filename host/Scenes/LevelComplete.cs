@@ -39,16 +39,9 @@ namespace Host
 			// Indexed by PawPatrol_BoneBadge: NONE, BRONZE, SILVER, GOLD.
 			t.mBoneMedalSprites = new UISprite[4];
 			for (int i = 0; i < 4; i++) t.mBoneMedalSprites[i] = Obj<UISprite>("Medal" + (PawPatrol_BoneBadge)i, t.gameObject);
-			t.mBonesplosionBronze = Burst("BurstBronze", t.gameObject);
-			t.mBonesplosionSilver = Burst("BurstSilver", t.gameObject);
-			t.mBonesplosionGold = Burst("BurstGold", t.gameObject);
-		}
-
-		static ParticleSystem Burst(string aName, GameObject aParent)
-		{
-			ParticleSystem p = Obj<ParticleSystem>(aName, aParent);
-			p.playOnAwake = false;
-			return p;
+			t.mBonesplosionBronze = Particles("BurstBronze", t.gameObject);
+			t.mBonesplosionSilver = Particles("BurstSilver", t.gameObject);
+			t.mBonesplosionGold = Particles("BurstGold", t.gameObject);
 		}
 	}
 }

@@ -12,20 +12,12 @@ namespace Host
 		public static GameObject Shared(Vector3 aCamera, bool aHud = true)
 		{
 			GameObject root = Obj("Root");
-			PawPatrol_Music music = Obj<PawPatrol_Music>("Music", root);
-			music.mBackgroundMusicSource = Audio(music.gameObject, "music", 60);
-			music.mBackgroundMusicSource.loop = true;
+			Music(root, "music");
 			MainCamera(aCamera).transform.parent = root.transform;
 			Obj<Level>("World").mPauseAudioClipsLocalized = new[] { "/Ryder/ryder_paused" };
 			Transition().mTransition.duration = 0.5f;
 
-			PawPatrol_HudPauseContainer pause = Obj<PawPatrol_HudPauseContainer>("HudPauseContainer");
-			pause.gameObject.AddComponent<UIPanel>().enabled = false;
-			Obj("PAUSE_PANEL", pause.gameObject);
-			pause.resumeButton = Button("ResumeButton", pause.gameObject);
-			pause.missionsButton = Button("MissionsButton", pause.gameObject);
-			pause.resumeButton.GetComponent<BoxCollider>().enabled = pause.missionsButton.GetComponent<BoxCollider>().enabled = false;
-			pause.mSoundFXPlayer = SoundFX(pause.gameObject);
+			PawPatrol_HudPauseContainer pause = PauseContainer();
 
 			if (aHud)
 			{
@@ -76,11 +68,5 @@ namespace Host
 		}
 
 		/// <summary>A particle system that waits for the script's Play.</summary>
-		public static ParticleSystem Particles(string aName, GameObject aParent)
-		{
-			ParticleSystem s = Obj<ParticleSystem>(aName, aParent);
-			s.playOnAwake = false;
-			return s;
-		}
 	}
 }

@@ -107,8 +107,7 @@ namespace Host
 			LeadPupSelect_Pup s = Obj<LeadPupSelect_Pup>(aName, aParent);
 			s.transform.position = new Vector3(aX, -2, 0);
 			s.gameObject.AddComponent<BoxCollider>();
-			s.selectParticleBurst = Obj<ParticleSystem>(aName + "Burst", s.gameObject);
-			s.selectParticleBurst.playOnAwake = false;
+			s.selectParticleBurst = Particles(aName + "Burst", s.gameObject);
 			s.mSelect = aSelect;
 			return s;
 		}

@@ -27,11 +27,11 @@ namespace Host
 			chicken.mRigidBody = chicken.gameObject.AddComponent<Rigidbody>();
 			chicken.mRigidBody.constraints = RigidbodyConstraints.FreezeAll;
 			PawPatrol_Avalanche avalanche = Gate<PawPatrol_Avalanche>("Avalanche", 20);
-			avalanche.mSnowExplosion = MiniCommon.Particles("Burst", avalanche.gameObject);
+			avalanche.mSnowExplosion = Particles("Burst", avalanche.gameObject);
 			avalanche.mSnowAnim = Anim("Snow", avalanche.gameObject, "Fall");
 			PawPatrol_SnowPile pile = Gate<PawPatrol_SnowPile>("SnowPile", 26);
 			pile.mFrostContainer = frost.gameObject;
-			pile.mSnowExplosion = MiniCommon.Particles("Burst", pile.gameObject);
+			pile.mSnowExplosion = Particles("Burst", pile.gameObject);
 
 			LogJamImpasse logs = Impasse<LogJamImpasse>("LogJam", 38, 46, 52);
 			logs.mRubbleDozer = Anim("Dozer", logs.gameObject, "Drill_Rock");
@@ -39,7 +39,7 @@ namespace Host
 			logs.mHookRef = Obj("Hook", logs.mSkyeHelicopter.gameObject);
 			logs.mRock = Obj("Rock", logs.gameObject);
 			logs.mLogJamAnimation = Anim("Logs", logs.gameObject, "Roll");
-			logs.mLogExplosion = MiniCommon.Particles("Explosion", logs.gameObject);
+			logs.mLogExplosion = Particles("Explosion", logs.gameObject);
 			logs.mHeliSound = HeliSound(logs.gameObject);
 
 			// The cliff lane: a depth trigger above the ground's own, so the feet's ray meets it first; its lane is nearer.
@@ -49,11 +49,11 @@ namespace Host
 			mayor.mAnimatedTexture = mayor.gameObject.AddComponent<AnimatedTextureExtendedUV>();
 			PawPatrol_SnowMonster monster = Character<PawPatrol_SnowMonster>("SnowMonster", new Vector3(72, 1, 4), PawPatrol_Achievement.MTN_SNOW_MONSTER, 84);
 			monster.mAnimatedTexture = monster.gameObject.AddComponent<AnimatedTextureExtendedUV>();
-			monster.mSnowParticles = MiniCommon.Particles("Snow", monster.gameObject);
+			monster.mSnowParticles = Particles("Snow", monster.gameObject);
 			PawPatrol_Snowman snowman = Gate<PawPatrol_Snowman>("Snowman", 78);
 			snowman.mFrostContainer = frost.gameObject;
-			snowman.mSnowExplosion = MiniCommon.Particles("Burst", snowman.gameObject);
-			snowman.mHeadExplosion = MiniCommon.Particles("HeadBurst", snowman.gameObject);
+			snowman.mSnowExplosion = Particles("Burst", snowman.gameObject);
+			snowman.mHeadExplosion = Particles("HeadBurst", snowman.gameObject);
 			snowman.mSnowmanHead = Obj("Head", snowman.gameObject);
 			snowman.mHeadVisible = Obj("HeadMesh", snowman.mSnowmanHead);
 			snowman.mSnowmanBodyUpper = Obj("BodyUpper", snowman.gameObject);
@@ -70,14 +70,14 @@ namespace Host
 			PawPatrol_MarshallSled sled = Character<PawPatrol_MarshallSled>("MarshallSled", new Vector3(108, 1, 4), PawPatrol_Achievement.MTN_MARSHALL, 128);
 			sled.mMarshallAnim = Anim("Marshall", sled.gameObject, "RidingSled");
 			sled.mSledAnim = Anim("Sled", sled.gameObject, "Slide");
-			sled.mSnowParticles = MiniCommon.Particles("Snow", sled.gameObject);
+			sled.mSnowParticles = Particles("Snow", sled.gameObject);
 			// The snowball rolls toward the pup (its parent moves) once the pup passes its start trigger.
 			PawPatrol_SnowballRolling ball = Gate<PawPatrol_SnowballRolling>("Snowball", 124, Obj("SnowballRoll", Root));
 			ball.mCollider = ball.GetComponent<Collider>();
 			ball.mStartTrigger = Gate<SimpleTrigger>("SnowballStart", 112);
 			ball.mSnowballModel = Obj("Model", ball.gameObject);
 			ball.mFrostContainer = frost.gameObject;
-			MiniCommon.Particles("Burst", ball.gameObject);
+			Particles("Burst", ball.gameObject);
 
 			// Skye's helicopter carries Rubble over the rough ground: it closes on the pup (hook below it), then flies
 			// to the carry target and drops him beyond.
@@ -89,7 +89,7 @@ namespace Host
 			rough.mHookRef.transform.localPosition = new Vector3(-0.3f, -3.5f, 0.2f);
 			rough.mCarryTarget = Obj("CarryTarget", rough.gameObject);
 			rough.mCarryTarget.transform.position = new Vector3(156, 5, -0.2f);
-			rough.mSnowParticle = MiniCommon.Particles("Snow", rough.gameObject);
+			rough.mSnowParticle = Particles("Snow", rough.gameObject);
 			rough.mSnowballAnimation = Anim("Snowball", rough.gameObject, "Fall");
 			rough.mHeliSound = HeliSound(rough.gameObject);
 

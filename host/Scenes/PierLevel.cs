@@ -44,7 +44,7 @@ namespace Host
 			net.mNetAnim = Anim("Net", net.gameObject, "Catch");
 			PawPatrol_Whale whale = Gate<PawPatrol_Whale>("Whale", 76);
 			whale.mAnim = Anim("WhaleMesh", whale.gameObject, "Spout");
-			whale.mParticles = MiniCommon.Particles("Spray", whale.gameObject);
+			whale.mParticles = Particles("Spray", whale.gameObject);
 			PawPatrol_HazardCones cones = Gate<PawPatrol_HazardCones>("Cones", 80);
 			cones.mAnimatorA = Obj<Animator>("ConeA", cones.gameObject);
 			cones.mAnimatorB = Obj<Animator>("ConeB", cones.gameObject);
@@ -68,8 +68,8 @@ namespace Host
 			Trigger<DepthTrigger>("WaterLane", new Vector3(161, -1.5f, 0), new Vector3(16, 1, 10)).zDepthLayer = DepthTrigger.ZDepthLayer.Water;
 			Box(Obj("WaterFloor", Root), new Vector3(175, -0.9f, 0), new Vector3(44, 1, 10)).gameObject.layer = PawPatrol_Layers.WATER_LAYER;
 			level.mWaterCollider = Trigger<SimpleTrigger>("Water", new Vector3(160.5f, -0.5f, 0), new Vector3(15, 1, 10));
-			level.mSwimmingParticle = MiniCommon.Particles("Swimming", Root);
-			level.mEnterWaterParticle = MiniCommon.Particles("Splash", Root);
+			level.mSwimmingParticle = Particles("Swimming", Root);
+			level.mEnterWaterParticle = Particles("Splash", Root);
 
 			// Zuma swims to the crane, which lifts him out; Rocky stops at the edge and crosses on Zuma's raft (in the stand-in
 			// the raft's animation moves nothing, so he lands in the water and swims on).

@@ -13,7 +13,7 @@ namespace Host
 			MiniCommon.Shared(new Vector3(0, 4, -12));
 			SkyeMini_Controller game = Obj<SkyeMini_Controller>("SkyeMini");
 			game.mSoundFXPlayer = SoundFX(game.gameObject);
-			game.mCompleteParticles = MiniCommon.Particles("CompleteParticles", game.gameObject);
+			game.mCompleteParticles = Particles("CompleteParticles", game.gameObject);
 			game.mLevelCompleteMusic = new AudioClip("level_complete_music", 3f);
 			game.mLeftSign = Sign("LeftSign", -8f, false);
 			game.mRightSign = Sign("RightSign", 4f, true);

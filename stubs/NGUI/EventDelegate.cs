@@ -17,12 +17,4 @@ public class EventDelegate
 		if (aList == null) return;
 		foreach (EventDelegate d in aList.ToArray()) if (d != null) d.Execute();
 	}
-
-	public static void Add(List<EventDelegate> aList, Callback aCallback) { aList.Add(new EventDelegate(aCallback)); }
-
-	public static void Set(List<EventDelegate> aList, Callback aCallback)
-	{
-		aList.Clear();
-		aList.Add(new EventDelegate(aCallback));
-	}
 }

@@ -4,33 +4,22 @@ using UnityEngine;
 
 public class UIButtonColor : MonoBehaviour
 {
-	public enum State { Normal, Hover, Pressed, Disabled }
+	public enum State { Normal, Pressed, Disabled }
 
-	public GameObject tweenTarget;     // the widget whose colour changes (this object when not set)
-	public Color hover = new Color(225f / 255f, 200f / 255f, 150f / 255f, 1f);
 	public Color pressed = new Color(183f / 255f, 163f / 255f, 123f / 255f, 1f);
 	public Color disabledColor = Color.grey;
 	public bool allowColorChange = true;   // project addition: false keeps the widget colour as the scripts set it
 
-	protected State mState = State.Normal;
 	bool mInit;
 	Color mDefaultColor;
 
-	public State state { get { return mState; } }
-
-	// The widget colour at Start (or when first needed before that), as NGUI takes it.
-	public Color defaultColor
-	{
-		get { Init(); return mDefaultColor; }
-		set { Init(); mDefaultColor = value; }
-	}
-
 	public virtual bool isEnabled { get { return enabled; } set { enabled = value; } }
 
-	UIWidget Widget { get { return (tweenTarget != null ? tweenTarget : gameObject).GetComponent<UIWidget>(); } }
+	UIWidget Widget { get { return GetComponent<UIWidget>(); } }
 
 	protected virtual void Start() { Init(); }
 
+	// The widget colour at Start (or when first needed before that), as NGUI takes it.
 	void Init()
 	{
 		if (mInit) return;
@@ -42,12 +31,10 @@ public class UIButtonColor : MonoBehaviour
 	public virtual void SetState(State aState, bool aInstant)
 	{
 		Init();
-		mState = aState;
 		UIWidget w = Widget;
 		if (!allowColorChange || w == null) return;
 		switch (aState)
 		{
-		case State.Hover: w.color = hover; break;
 		case State.Pressed: w.color = pressed; break;
 		case State.Disabled: w.color = disabledColor; break;
 		default: w.color = mDefaultColor; break;

@@ -4,9 +4,6 @@ using UnityEngine;
 
 public abstract class UITweener : MonoBehaviour
 {
-	public enum Style { Once, Loop, PingPong }
-
-	public Style style = Style.Once;
 	public float delay;
 	public float duration = 1f;
 	public bool ignoreTimeScale = true;   // NGUI's default: tweens run on real time, also while the game is paused
@@ -41,17 +38,8 @@ public abstract class UITweener : MonoBehaviour
 		if (mDelayLeft > 0f) { mDelayLeft -= delta; return; }
 
 		mFactor += amountPerDelta * delta;
-		if (style == Style.Loop)
-		{
-			if (mFactor > 1f) mFactor -= Mathf.Floor(mFactor);
-		}
-		else if (style == Style.PingPong)
-		{
-			if (mFactor > 1f) { mFactor = 1f - (mFactor - Mathf.Floor(mFactor)); mAmountPerDelta = -mAmountPerDelta; }
-			else if (mFactor < 0f) { mFactor = -mFactor; mFactor -= Mathf.Floor(mFactor); mAmountPerDelta = -mAmountPerDelta; }
-		}
 
-		if (style == Style.Once && (duration == 0f || mFactor > 1f || mFactor < 0f))
+		if (duration == 0f || mFactor > 1f || mFactor < 0f)
 		{
 			mFactor = Mathf.Clamp01(mFactor);
 			Sample(mFactor, true);
@@ -61,7 +49,7 @@ public abstract class UITweener : MonoBehaviour
 		else Sample(mFactor, false);
 	}
 
-	bool IsRunning() { return this != null && enabled && gameObject.activeInHierarchy && style == Style.Once; }
+	bool IsRunning() { return this != null && enabled && gameObject.activeInHierarchy; }
 
 	public void Sample(float aFactor, bool aIsFinished) { OnUpdate(aFactor, aIsFinished); }
 

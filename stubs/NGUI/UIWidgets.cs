@@ -3,12 +3,7 @@ using UnityEngine;
 
 public abstract class UIRect : MonoBehaviour
 {
-	public class AnchorPoint
-	{
-		public Transform target;
-		public float relative;
-		public int absolute;
-	}
+	public class AnchorPoint { }
 
 	public AnchorPoint leftAnchor = new AnchorPoint();
 	public AnchorPoint rightAnchor = new AnchorPoint();
@@ -20,7 +15,6 @@ public class UIWidget : UIRect
 {
 	public Color color = Color.white;
 	public int width = 100;
-	public int height = 100;
 
 	public override float alpha
 	{

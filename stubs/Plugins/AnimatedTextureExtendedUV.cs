@@ -2,11 +2,11 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-// A clip starts at (row, column) and runs frameCount cells along the rows; at its end it loops, goes on to its
-// next clip, or holds its last cell. The current cell is readable (currentAnimation, currentFrame, currentRow/Col).
+// A clip runs frameCount cells (where on the sheet is not kept); at its end it loops, goes on to its
+// next clip, or holds its last cell. The current cell is readable (currentAnimation, currentFrame).
 public class AnimatedTextureExtendedUV : MonoBehaviour
 {
-	class Clip { public int row, col, frames; public bool loop; public string next; }
+	class Clip { public int frames; public bool loop; public string next; }
 
 	public int fps = 25;
 	public int rowCount = 1;
@@ -19,7 +19,7 @@ public class AnimatedTextureExtendedUV : MonoBehaviour
 
 	public void AddAnimation(string aName, int aRow, int aCol, int aFrameCount, bool aLoop, string aNext)
 	{
-		mClips[aName] = new Clip { row = aRow, col = aCol, frames = aFrameCount, loop = aLoop, next = aNext };
+		mClips[aName] = new Clip { frames = aFrameCount, loop = aLoop, next = aNext };
 	}
 
 	public void PlayAnimation(string aName)
@@ -28,10 +28,6 @@ public class AnimatedTextureExtendedUV : MonoBehaviour
 		currentFrame = 0;
 		mTime = 0f;
 	}
-
-	int Cell { get { Clip c = mClips[currentAnimation]; return c.row * colCount + c.col + currentFrame; } }
-	public int currentRow { get { return Cell / colCount; } }
-	public int currentCol { get { return Cell % colCount; } }
 
 	void Update()
 	{

@@ -1,13 +1,12 @@
-// Stand-in for the expansion-file downloader (GooglePlayDownloader): the expansion folder is a host-set path; FetchOBB puts the file there.
+// Stand-in for the expansion-file downloader (GooglePlayDownloader): the expansion folder is <data dir>/obb; FetchOBB puts the file there.
 using System.IO;
 using UnityEngine;
 
 public static class GooglePlayDownloader
 {
-	public static string ExpansionFolder;   // set by the host; default <data dir>/obb
 	public const string NOOK_EXPANSION_URL = "http://nook.example/expansion/";
 
-	public static string GetExpansionFilePath() { return ExpansionFolder ?? Path.Combine(Engine.DataDir, "obb"); }
+	public static string GetExpansionFilePath() { return Path.Combine(Engine.DataDir, "obb"); }
 
 	public static string GetMainOBBName() { return "main.1.game.obb"; }
 

@@ -4,7 +4,8 @@ using UnityEngine;
 
 // QueryInventory answers with the price (productsReceivedSignal; productListErrorSignal when offline),
 // PurchaseDowntown is declined (no signal), RestorePurchases reports false. The purchase is the PlayerPrefs key
-// DOWNTOWN_IAP_PREF = "1", read anew on every access; only MarkPurchasedForTest writes it.
+// DOWNTOWN_IAP_PREF, read anew on every access; only MarkPurchasedForTest writes it, with a token of this process, so no
+// saved or hand-written prefs file passes for a purchase.
 public class StoreKitHandler : MonoBehaviour
 {
 	public const string DOWNTOWN_IAP_PREF = "DowntownIAP";
@@ -15,10 +16,12 @@ public class StoreKitHandler : MonoBehaviour
 	public Signal productPurchasedSignal = new Signal();
 	public Signal<bool> restorePurchasesSignal = new Signal<bool>();
 
-	public static bool isDowntownIAPPurchased { get { return PlayerPrefs.GetString(DOWNTOWN_IAP_PREF) == "1"; } }
+	static readonly string sTestToken = System.Guid.NewGuid().ToString();
+
+	public static bool isDowntownIAPPurchased { get { return PlayerPrefs.GetString(DOWNTOWN_IAP_PREF) == sTestToken; } }
 
 	// For tests only: the purchase as the real store would record it.
-	public static void MarkPurchasedForTest() { PlayerPrefs.SetString(DOWNTOWN_IAP_PREF, "1"); }
+	public static void MarkPurchasedForTest() { PlayerPrefs.SetString(DOWNTOWN_IAP_PREF, sTestToken); }
 
 	public void QueryInventory()
 	{

@@ -14,8 +14,6 @@ namespace UnityEngine
 		public static bool Echo = true;
 		public static Func<string, bool> SceneLoader;
 		public static Dictionary<string, GameObject> Prefabs = new Dictionary<string, GameObject>();
-		public static Dictionary<string, float> ClipLengths = new Dictionary<string, float>();
-		public static float DefaultClipLength = 1f;
 		public static bool QuitRequested;
 		public static List<Func<bool>> BusyChecks = new List<Func<bool>>();
 		public static string Country = "US";
@@ -23,8 +21,7 @@ namespace UnityEngine
 		public static SystemLanguage Language = SystemLanguage.English;
 		public static NetworkReachability Reachability = NetworkReachability.ReachableViaLocalAreaNetwork;
 		public static string DataDir, PersistentDataPath, StreamingAssetsPath, AppDataPath;
-		static int sSeed;
-		public static int Seed { get { return sSeed; } set { sSeed = value; Random.seed = value; } }
+		public static int Seed;
 
 		// the world
 		internal static List<GameObject> Objects = new List<GameObject>();
@@ -47,7 +44,7 @@ namespace UnityEngine
 			foreach (var go in Objects.ToArray()) go.Kill();
 			Objects.Clear(); All.Clear(); Coroutines.Clear(); Doomed.Clear();
 			PendingScene = null; sFixedAcc = 0; sMouseTarget = null; QuitRequested = false;
-			Lines.Clear(); Prefabs.Clear(); ClipLengths.Clear(); BusyChecks.Clear(); DefaultClipLength = 1f;
+			Lines.Clear(); Prefabs.Clear(); BusyChecks.Clear();
 			Time.Reset(); Input.Reset(); AudioClip.Reset(); Physics.Reset(); Application.Reset(); QualitySettings.Reset(); AudioListener.pause = false;
 			Country = "US"; SystemMemorySize = 2048; Language = SystemLanguage.English; Reachability = NetworkReachability.ReachableViaLocalAreaNetwork;
 			DataDir = aDataDir;

@@ -14,7 +14,6 @@ namespace UnityEngine
 		string mTag = "Untagged";
 		public int layer;
 
-		public GameObject() : this("New Game Object") { }
 		public GameObject(string aName, params Type[] aComponents)
 		{
 			mName = aName;
@@ -30,7 +29,6 @@ namespace UnityEngine
 		public bool CompareTag(string t) { return mTag == t; }
 		public bool activeSelf { get { return mActive; } }
 		public bool activeInHierarchy { get { return mActive && !mDead && (mTransform.mParent == null || mTransform.mParent.gameObject.activeInHierarchy); } }
-		public bool active { get { return activeInHierarchy; } set { SetActive(value); } }
 		public void SetActive(bool v)
 		{
 			if (mActive == v) return;
@@ -65,7 +63,6 @@ namespace UnityEngine
 		}
 
 		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
-		public Component AddComponent(string aClass) { return AddComponent(Engine.FindType(aClass)); }
 		public Component AddComponent(Type t)
 		{
 			var c = (Component)Activator.CreateInstance(t, true);
@@ -77,7 +74,6 @@ namespace UnityEngine
 		}
 
 		public T GetComponent<T>() { foreach (var c in mComponents) if (c is T x) return x; return default(T); }
-		public Component GetComponent(Type t) { return mComponents.FirstOrDefault(c => t.IsInstanceOfType(c)); }
 		public Component GetComponent(string t) { return mComponents.FirstOrDefault(c => c.GetType().Name == t); }
 		public T[] GetComponents<T>() { return mComponents.OfType<T>().ToArray(); }
 		public T GetComponentInChildren<T>() { return GetComponentsInChildren<T>(false).FirstOrDefault(); }
@@ -92,21 +88,8 @@ namespace UnityEngine
 			return default(T);
 		}
 
-		public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
 		public Collider collider { get { return GetComponent<Collider>(); } }
-		public Animation animation { get { return GetComponent<Animation>(); } }
-		public AudioSource audio { get { return GetComponent<AudioSource>(); } }
 		public Renderer renderer { get { return GetComponent<Renderer>(); } }
-		public Camera camera { get { return GetComponent<Camera>(); } }
-		public ParticleSystem particleSystem { get { return GetComponent<ParticleSystem>(); } }
-		public Light light { get { return GetComponent<Light>(); } }
-
-		public void SendMessage(string m, object arg = null, SendMessageOptions o = SendMessageOptions.RequireReceiver) { Engine.Send(this, m, arg); }
-		public void SendMessage(string m, SendMessageOptions o) { Engine.Send(this, m, null); }
-		public void BroadcastMessage(string m, object arg = null, SendMessageOptions o = SendMessageOptions.RequireReceiver)
-		{
-			foreach (var t in transform.Walk().ToArray()) Engine.Send(t.gameObject, m, arg);
-		}
 
 		public static GameObject Find(string aName)
 		{
@@ -124,8 +107,6 @@ namespace UnityEngine
 			return Engine.Objects.FirstOrDefault(g => g.mName == aName && g.activeInHierarchy);
 		}
 		public static GameObject FindGameObjectWithTag(string t) { return Engine.Objects.FirstOrDefault(g => g.mTag == t && g.activeInHierarchy); }
-		public static GameObject FindWithTag(string t) { return FindGameObjectWithTag(t); }
-		public static GameObject[] FindGameObjectsWithTag(string t) { return Engine.Objects.Where(g => g.mTag == t && g.activeInHierarchy).ToArray(); }
 
 		internal override void DestroyNow()
 		{
@@ -174,8 +155,6 @@ namespace UnityEngine
 		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
 		public Vector3 lossyScale { get { return mParent == null ? mScale : Vector3.Scale(mParent.lossyScale, mScale); } }
 		public Vector3 forward { get { return rotation * Vector3.forward; } set { rotation = Quaternion.LookRotation(value); } }
-		public Vector3 right { get { return rotation * Vector3.right; } }
-		public Vector3 up { get { return rotation * Vector3.up; } }
 
 		public Vector3 TransformPoint(Vector3 p)
 		{
@@ -188,11 +167,8 @@ namespace UnityEngine
 			return new Vector3(Div(q.x, mScale.x), Div(q.y, mScale.y), Div(q.z, mScale.z));
 		}
 		static float Div(float a, float b) { return b == 0 ? 0 : a / b; }
-		public Vector3 TransformDirection(Vector3 d) { return rotation * d; }
-		public Vector3 InverseTransformDirection(Vector3 d) { return Quaternion.Inverse(rotation) * d; }
 
 		public Transform parent { get { return mParent; } set { SetParent(value, true); } }
-		public void SetParent(Transform p) { SetParent(p, true); }
 		public void SetParent(Transform p, bool aWorldStays)
 		{
 			if (p == mParent) return;
@@ -212,8 +188,6 @@ namespace UnityEngine
 		public Transform root { get { return mParent == null ? this : mParent.root; } }
 		public int childCount { get { return mChildren.Count; } }
 		public Transform GetChild(int i) { return mChildren[i]; }
-		public bool IsChildOf(Transform p) { for (var t = this; t != null; t = t.mParent) if (t == p) return true; return false; }
-		public void DetachChildren() { foreach (var c in mChildren.ToArray()) c.parent = null; }
 		public Transform Find(string aPath)
 		{
 			var t = this;
@@ -227,16 +201,8 @@ namespace UnityEngine
 		public Transform FindChild(string aPath) { return Find(aPath); }
 
 		public void Translate(Vector3 v) { position += rotation * v; }
-		public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z)); }
 		public void Rotate(Vector3 aEuler) { mRot = mRot * Quaternion.Euler(aEuler); }
-		public void Rotate(float x, float y, float z) { Rotate(new Vector3(x, y, z)); }
 		public void Rotate(Vector3 aAxis, float aAngle) { mRot = mRot * Quaternion.AngleAxis(aAngle, aAxis); }
-		public void RotateAround(Vector3 aPoint, Vector3 aAxis, float aAngle)
-		{
-			var q = Quaternion.AngleAxis(aAngle, aAxis);
-			position = aPoint + q * (position - aPoint);
-			rotation = q * rotation;
-		}
 		public void LookAt(Transform t) { LookAt(t.position, Vector3.up); }
 		public void LookAt(Vector3 p) { LookAt(p, Vector3.up); }
 		public void LookAt(Vector3 p, Vector3 aUp) { var d = p - position; if (d.sqrMagnitude > 0) rotation = Quaternion.LookRotation(d, aUp); }

@@ -6,28 +6,25 @@ using System.Linq;
 
 namespace UnityEngine
 {
-	public enum WrapMode { Default = 0, Once = 1, Clamp = 1, Loop = 2, PingPong = 4, ClampForever = 8 }
-	public enum PlayMode { StopSameLayer = 0, StopAll = 4 }
+	public enum WrapMode { Default = 0, Once = 1, Loop = 2, PingPong = 4, ClampForever = 8 }
+	public enum PlayMode { StopSameLayer = 0 }
 	public enum QueueMode { CompleteOthers = 0, PlayNow = 2 }
 
 	public sealed class AnimationState
 	{
 		internal List<(float time, string fn, object arg)> mEvents = new List<(float, string, object)>();
 		public string name { get; internal set; }
-		public float speed = 1f, time, length = 1f, weight = 1f;
+		public float speed = 1f, time, length = 1f;
 		public WrapMode wrapMode;
 		public bool enabled;
-		public int layer;
-		public float normalizedTime { get { return length > 0 ? time / length : 0; } set { time = value * length; } }
 		internal AnimationState Copy() { var s = (AnimationState)MemberwiseClone(); s.mEvents = mEvents.ToList(); return s; }
 	}
 
 	// Clips are names with lengths (Animation.AddClip from the host; a clip not given is made on first use, 1 s long).
-	public class Animation : Behaviour, IEnumerable
+	public class Animation : Behaviour
 	{
 		List<AnimationState> mStates = new List<AnimationState>();
 		string mQueued;
-		public bool playAutomatically = true;
 		public WrapMode wrapMode;
 
 		// host helpers
@@ -41,13 +38,10 @@ namespace UnityEngine
 			return s;
 		}
 		public AnimationState this[string aName] { get { return State(aName); } }
-		public IEnumerator GetEnumerator() { return mStates.ToList().GetEnumerator(); }
-		public int GetClipCount() { return mStates.Count; }
 		public bool isPlaying { get { return mStates.Any(s => s.enabled); } }
 		public bool IsPlaying(string aName) { return mStates.Any(s => s.name == aName && s.enabled); }
 
 		public bool Play() { return mStates.Count > 0 && Play(mStates[0].name); }
-		public bool Play(PlayMode m) { return Play(); }
 		public bool Play(string aName, PlayMode m = PlayMode.StopSameLayer)
 		{
 			var s = State(aName);
@@ -57,7 +51,6 @@ namespace UnityEngine
 			return true;
 		}
 		public void CrossFade(string aName, float aFade = 0.3f, PlayMode m = PlayMode.StopSameLayer) { Play(aName); }
-		public void Blend(string aName, float aWeight = 1f, float aFade = 0.3f) { State(aName).enabled = true; }
 		public AnimationState CrossFadeQueued(string aName, float aFade = 0.3f, QueueMode q = QueueMode.CompleteOthers, PlayMode m = PlayMode.StopSameLayer)
 		{
 			return PlayQueued(aName, q, m);
@@ -68,11 +61,7 @@ namespace UnityEngine
 			return State(aName);
 		}
 		public void Stop() { foreach (var s in mStates) Halt(s); mQueued = null; }
-		public void Stop(string aName) { Halt(State(aName)); }
 		static void Halt(AnimationState s) { s.enabled = false; s.time = 0; }
-		public void Rewind() { foreach (var s in mStates) s.time = 0; }
-		public void Rewind(string aName) { State(aName).time = 0; }
-		public void Sample() { }
 
 		internal override void OnCloned() { mStates = mStates.Select(s => s.Copy()).ToList(); }
 		internal override void EngineStep()
@@ -120,18 +109,10 @@ namespace UnityEngine
 	{
 		public string CurrentState = "";
 		Dictionary<string, object> mParams = new Dictionary<string, object>();
-		public float speed = 1f;
-		public bool applyRootMotion;
 		public void Play(string aState, int aLayer = -1, float aNormalizedTime = float.NegativeInfinity) { CurrentState = aState; }
-		public void CrossFade(string aState, float aFade, int aLayer = -1, float aNormalizedTime = float.NegativeInfinity) { CurrentState = aState; }
 		public void SetBool(string n, bool v) { mParams[n] = v; }
 		public bool GetBool(string n) { return mParams.TryGetValue(n, out var v) && (bool)v; }
 		public void SetTrigger(string n) { mParams[n] = true; }
-		public void ResetTrigger(string n) { mParams.Remove(n); }
-		public void SetInteger(string n, int v) { mParams[n] = v; }
-		public int GetInteger(string n) { return mParams.TryGetValue(n, out var v) ? (int)v : 0; }
-		public void SetFloat(string n, float v) { mParams[n] = v; }
-		public float GetFloat(string n) { return mParams.TryGetValue(n, out var v) ? (float)v : 0; }
 	}
 
 	public sealed class AudioClip : Object
@@ -139,16 +120,11 @@ namespace UnityEngine
 		static Dictionary<string, AudioClip> sLoaded = new Dictionary<string, AudioClip>();
 		float mLength;
 		public float length { get { return mLength; } }
-		public int frequency = 44100, channels = 1;
-		public int samples { get { return (int)(mLength * frequency); } }
 		public AudioClip(string aName, float aLength) { mName = aName; mLength = aLength; }
 		internal static AudioClip ForPath(string aPath)
 		{
 			if (sLoaded.TryGetValue(aPath, out var c)) return c;
-			var n = aPath.Substring(aPath.LastIndexOf('/') + 1);
-			float l;
-			if (!Engine.ClipLengths.TryGetValue(aPath, out l) && !Engine.ClipLengths.TryGetValue(n, out l)) l = Engine.DefaultClipLength;
-			return sLoaded[aPath] = new AudioClip(aPath, l);
+			return sLoaded[aPath] = new AudioClip(aPath, 1f);
 		}
 		internal static void Reset() { sLoaded.Clear(); }
 	}
@@ -156,39 +132,30 @@ namespace UnityEngine
 	public class AudioListener : Behaviour
 	{
 		public static bool pause;
-		public static float volume = 1f;
 	}
 
 	// Plays for the clip's length in unscaled time; "sound: NAME" is logged at each start.
 	public class AudioSource : Behaviour
 	{
 		public AudioClip clip;
-		public float volume = 1f, pitch = 1f, minDistance = 1f, maxDistance = 500f;
-		public bool loop, mute, playOnAwake = true, ignoreListenerPause, bypassEffects;
+		public float volume = 1f;
+		public bool loop, playOnAwake = true, ignoreListenerPause;
 		bool mPlaying, mPaused;
 		float mLeft;
-		List<float> mShots = new List<float>();
-		public bool isPlaying { get { return mPlaying && !mPaused || mShots.Count > 0; } }
-		public float time { get { return mPlaying && clip != null ? clip.length - mLeft : 0; } set { if (clip != null) mLeft = clip.length - value; } }
+		public bool isPlaying { get { return mPlaying && !mPaused; } }
 		public void Play() { if (clip == null || !Playable) return; mPlaying = true; mPaused = false; mLeft = clip.length; Engine.Log("sound: " + clip.name); }
-		public void Play(ulong aDelay) { Play(); }
-		public void PlayOneShot(AudioClip c) { PlayOneShot(c, 1f); }
-		public void PlayOneShot(AudioClip c, float aVolume) { if (c == null || !Playable) return; mShots.Add(c.length); Engine.Log("sound: " + c.name); }
-		public static void PlayClipAtPoint(AudioClip c, Vector3 p) { if (c != null) Engine.Log("sound: " + c.name); }
 		public void Pause() { if (mPlaying) mPaused = true; }
-		public void Stop() { mPlaying = mPaused = false; mShots.Clear(); }
+		public void Stop() { mPlaying = mPaused = false; }
 		bool Playable { get { if (!Live) Engine.Log("warning: Can not play a disabled audio source"); return Live; } }   // as the engine: a disabled source plays nothing
 		bool Frozen { get { return pause && !ignoreListenerPause; } }
 		static bool pause { get { return AudioListener.pause; } }
-		internal bool Busy { get { return Live && !Frozen && (mPlaying && !mPaused && !loop || mShots.Count > 0); } }
+		internal bool Busy { get { return Live && !Frozen && mPlaying && !mPaused && !loop; } }
 		internal override void EngineAwake() { if (playOnAwake && clip != null) Play(); }
-		internal override void OnCloned() { mPlaying = mPaused = false; mShots = new List<float>(); }
+		internal override void OnCloned() { mPlaying = mPaused = false; }
 		internal override void EngineStep()
 		{
 			if (Frozen) return;
-			float dt = Time.unscaledDeltaTime;
-			for (int i = mShots.Count - 1; i >= 0; i--) if ((mShots[i] -= dt) <= 0) mShots.RemoveAt(i);
-			if (!mPlaying || mPaused || (mLeft -= dt) > 0) return;
+			if (!mPlaying || mPaused || (mLeft -= Time.unscaledDeltaTime) > 0) return;
 			if (loop) mLeft += Mathf.Max(clip.length, 0.01f); else mPlaying = false;
 		}
 	}
@@ -199,18 +166,14 @@ namespace UnityEngine
 		bool mPlaying, mPaused;
 		double mAliveUntil;
 		public bool loop = true, playOnAwake = true, enableEmission = true;
-		public float duration = 5f, startLifetime = 5f, startSpeed = 5f, startSize = 1f, emissionRate = 10f, playbackSpeed = 1f, time, startDelay;
-		public Color startColor = Color.white;
-		public int particleCount, maxParticles = 1000;
+		public float duration = 5f, startLifetime = 5f, startSpeed = 5f, playbackSpeed = 1f, time, startDelay;
+		public int particleCount;
 		public bool isPlaying { get { return mPlaying && !mPaused; } }
-		public bool isPaused { get { return mPaused; } }
-		public bool isStopped { get { return !mPlaying; } }
 		IEnumerable<ParticleSystem> All(bool aChildren) { return aChildren ? gameObject.GetComponentsInChildren<ParticleSystem>(true) : new[] { this }; }
 		public void Play(bool aChildren = true) { foreach (var p in All(aChildren)) { if (!p.mPlaying) p.time = 0; p.mPlaying = true; p.mPaused = false; } }
 		public void Stop(bool aChildren = true) { foreach (var p in All(aChildren)) if (p.mPlaying) { p.mPlaying = p.mPaused = false; p.mAliveUntil = Time.sTime + p.startLifetime; } }
 		public void Pause(bool aChildren = true) { foreach (var p in All(aChildren)) if (p.mPlaying) p.mPaused = true; }
 		public void Clear(bool aChildren = true) { foreach (var p in All(aChildren)) { p.particleCount = 0; p.mAliveUntil = 0; } }
-		public void Emit(int aCount) { particleCount += aCount; mAliveUntil = Math.Max(mAliveUntil, Time.sTime + startLifetime); }
 		public void Simulate(float t, bool aChildren = true, bool aRestart = true) { foreach (var p in All(aChildren)) { p.mPlaying = p.mPaused = true; p.time = t; } }
 		public bool IsAlive(bool aChildren = true) { return All(aChildren).Any(p => p.mPlaying || Time.sTime < p.mAliveUntil); }
 		internal override void EngineAwake() { if (playOnAwake) Play(false); }
@@ -222,22 +185,14 @@ namespace UnityEngine
 		}
 	}
 
-	public class Texture : Object { public int width = 64, height = 64; }
-	public class Texture2D : Texture { public Texture2D(int w, int h) { width = w; height = h; } }
+	public class Texture : Object { }
 
 	public class Material : Object
 	{
-		Dictionary<string, Texture> mTextures = new Dictionary<string, Texture>();
 		public Color color = Color.white;
-		public Vector2 mainTextureOffset, mainTextureScale = Vector2.one;
 		public Material() { }
-		public Material(Material m) { color = m.color; mTextures = new Dictionary<string, Texture>(m.mTextures); mName = m.mName; }
-		public Texture mainTexture { get { return GetTexture("_MainTex"); } set { SetTexture("_MainTex", value); } }
-		public void SetTexture(string n, Texture t) { mTextures[n] = t; }
-		public Texture GetTexture(string n) { return mTextures.TryGetValue(n, out var t) ? t : null; }
-		public void SetTextureOffset(string n, Vector2 v) { mainTextureOffset = v; }
-		public void SetTextureScale(string n, Vector2 v) { mainTextureScale = v; }
-		public void SetColor(string n, Color c) { color = c; }
+		public Material(Material m) { color = m.color; mName = m.mName; }
+		public void SetTexture(string n, Texture t) { }
 	}
 
 	public class Renderer : Component
@@ -245,34 +200,25 @@ namespace UnityEngine
 		bool mEnabled = true;
 		Material mMaterial;
 		public bool enabled { get { return mEnabled; } set { mEnabled = value; } }
-		public bool castShadows, receiveShadows;
 		public Material material { get { return mMaterial ?? (mMaterial = new Material()); } set { mMaterial = value; } }
-		public Material sharedMaterial { get { return material; } set { material = value; } }
-		public Material[] materials { get { return new[] { material }; } set { material = value.FirstOrDefault(); } }
-		public bool isVisible { get { return mEnabled && Live; } }
 		public Bounds MeshBounds = new Bounds(Vector3.zero, Vector3.one);   // host helper: the mesh's box in local space (unit cube unless set)
 		public Bounds bounds { get { return Collider.WorldBox(transform, MeshBounds); } }
 		internal override void OnCloned() { if (mMaterial != null) mMaterial = new Material(mMaterial); }
 	}
 	public class MeshRenderer : Renderer { }
-	public class SkinnedMeshRenderer : Renderer { }
 
-	public class Light : Behaviour { public float intensity = 1f, range = 10f; public Color color = Color.white; }
-	public class Projector : Behaviour { public float nearClipPlane = 0.1f, farClipPlane = 100f, fieldOfView = 60f, orthographicSize = 10f; public bool orthographic; public Material material; }
+	public class Light : Behaviour { }
+	public class Projector : Behaviour { public float farClipPlane = 100f; }
 
 	// Camera looks along its +z; screen is Screen.width x Screen.height, origin bottom-left.
 	public class Camera : Behaviour
 	{
-		public float fieldOfView = 60f, orthographicSize = 5f, nearClipPlane = 0.3f, farClipPlane = 1000f, depth;
+		public float fieldOfView = 60f, orthographicSize = 5f, nearClipPlane = 0.3f, depth;
 		public bool orthographic;
 		public int cullingMask = -1;
-		public Color backgroundColor = Color.black;
 		public static Camera main { get { return Engine.All.OfType<Camera>().FirstOrDefault(c => c.Live && c.CompareTag("MainCamera")); } }
-		public static Camera current { get { return main; } }
 		public static Camera[] allCameras { get { return Engine.All.OfType<Camera>().Where(c => c.Live).ToArray(); } }
 		public float aspect { get { return (float)Screen.width / Screen.height; } }
-		public int pixelWidth { get { return Screen.width; } }
-		public int pixelHeight { get { return Screen.height; } }
 		float HalfHeight(float z) { return orthographic ? orthographicSize : Mathf.Tan(fieldOfView * Mathf.Deg2Rad / 2) * z; }
 		Vector3 Local(Vector3 s, float z)
 		{
@@ -293,7 +239,5 @@ namespace UnityEngine
 			if (orthographic) return new Ray(Eye(Local(s, nearClipPlane)), transform.forward);
 			return new Ray(transform.position, transform.rotation * Local(s, 1));
 		}
-		public Vector3 WorldToViewportPoint(Vector3 p) { var s = WorldToScreenPoint(p); return new Vector3(s.x / Screen.width, s.y / Screen.height, s.z); }
-		public Vector3 ViewportToWorldPoint(Vector3 v) { return ScreenToWorldPoint(new Vector3(v.x * Screen.width, v.y * Screen.height, v.z)); }
 	}
 }

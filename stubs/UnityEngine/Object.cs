@@ -24,7 +24,6 @@ namespace UnityEngine
 
 		public static void Destroy(Object o) { Destroy(o, 0f); }
 		public static void Destroy(Object o, float t) { if (!Gone(o)) Engine.Doomed.Add(new KeyValuePair<Object, float>(o, Time.time + t)); }
-		public static void DestroyImmediate(Object o) { if (!Gone(o)) o.DestroyNow(); }
 		internal virtual void DestroyNow() { mDead = true; }
 		public static void DontDestroyOnLoad(Object o)
 		{
@@ -135,8 +134,6 @@ namespace UnityEngine
 		}
 	}
 
-	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
-
 	public class Component : Object
 	{
 		internal GameObject mGameObject;
@@ -152,19 +149,11 @@ namespace UnityEngine
 		public AudioSource audio { get { return GetComponent<AudioSource>(); } }
 		public Renderer renderer { get { return GetComponent<Renderer>(); } }
 		public Camera camera { get { return GetComponent<Camera>(); } }
-		public ParticleSystem particleSystem { get { return GetComponent<ParticleSystem>(); } }
-		public Light light { get { return GetComponent<Light>(); } }
 		public T GetComponent<T>() { return mGameObject.GetComponent<T>(); }
-		public Component GetComponent(Type t) { return mGameObject.GetComponent(t); }
-		public Component GetComponent(string t) { return mGameObject.GetComponent(t); }
 		public T[] GetComponents<T>() { return mGameObject.GetComponents<T>(); }
 		public T GetComponentInChildren<T>() { return mGameObject.GetComponentInChildren<T>(); }
 		public T[] GetComponentsInChildren<T>() { return mGameObject.GetComponentsInChildren<T>(false); }
-		public T[] GetComponentsInChildren<T>(bool aInactive) { return mGameObject.GetComponentsInChildren<T>(aInactive); }
 		public T GetComponentInParent<T>() { return mGameObject.GetComponentInParent<T>(); }
-		public void SendMessage(string m, object arg = null, SendMessageOptions o = SendMessageOptions.RequireReceiver) { mGameObject.SendMessage(m, arg, o); }
-		public void SendMessage(string m, SendMessageOptions o) { mGameObject.SendMessage(m, null, o); }
-		public void BroadcastMessage(string m, object arg = null, SendMessageOptions o = SendMessageOptions.RequireReceiver) { mGameObject.BroadcastMessage(m, arg, o); }
 
 		// engine hooks
 		internal virtual bool Live { get { return !mDead && mGameObject.activeInHierarchy; } }
@@ -196,14 +185,11 @@ namespace UnityEngine
 				if (mAwake && !mDead && mGameObject.activeInHierarchy && this is MonoBehaviour) Engine.Call(this, value ? "OnEnable" : "OnDisable");
 			}
 		}
-		public bool isActiveAndEnabled { get { return Live; } }
 		internal override bool Live { get { return mEnabled && base.Live; } }
 	}
 
 	public class MonoBehaviour : Behaviour
 	{
-		public bool useGUILayout = true;
-		public static void print(object m) { Debug.Log(m); }
 		public Coroutine StartCoroutine(IEnumerator e) { return new Coroutine(this, Coroutine.NameOf(e), e); }
 		public Coroutine StartCoroutine(string aName) { return StartCoroutine(aName, null); }
 		public Coroutine StartCoroutine(string aName, object aArg)
@@ -214,29 +200,6 @@ namespace UnityEngine
 			return e == null ? null : new Coroutine(this, aName, e) { mByName = true };
 		}
 		public void StopCoroutine(string aName) { foreach (var c in Engine.Coroutines) if (c.mOwner == this && c.mByName && c.mName == aName) c.Done = true; }
-		public void StopCoroutine(IEnumerator e) { foreach (var c in Engine.Coroutines) if (c.mOwner == this && c.mRoot == e) c.Done = true; }
-		public void StopCoroutine(Coroutine r) { if (r != null) r.Done = true; }
-		public void StopAllCoroutines() { foreach (var c in Engine.Coroutines) if (c.mOwner == this && !c.mInvoke) c.Done = true; }
-
-		public void Invoke(string aName, float aTime) { InvokeRepeating(aName, aTime, -1); }
-		public void InvokeRepeating(string aName, float aTime, float aRate)
-		{
-			new Coroutine(this, aName, Invoker(aName, aTime, aRate)) { mInvoke = true };
-		}
-		IEnumerator Invoker(string aName, float aTime, float aRate)
-		{
-			if (aTime > 0) yield return new WaitForSeconds(aTime); else yield return null;
-			while (true)
-			{
-				Engine.Call(this, aName);
-				if (aRate < 0) yield break;
-				yield return new WaitForSeconds(aRate);
-			}
-		}
-		public void CancelInvoke() { foreach (var c in Engine.Coroutines) if (c.mOwner == this && c.mInvoke) c.Done = true; }
-		public void CancelInvoke(string aName) { foreach (var c in Engine.Coroutines) if (c.mOwner == this && c.mInvoke && c.mName == aName) c.Done = true; }
-		public bool IsInvoking() { return Engine.Coroutines.Any(c => c.mOwner == this && c.mInvoke && !c.Done); }
-		public bool IsInvoking(string aName) { return Engine.Coroutines.Any(c => c.mOwner == this && c.mInvoke && c.mName == aName && !c.Done); }
 	}
 
 	public class ScriptableObject : Object
@@ -266,16 +229,13 @@ namespace UnityEngine
 	public class AsyncOperation : YieldInstruction
 	{
 		public bool isDone { get { return Engine.PendingScene == null; } }
-		public float progress { get { return isDone ? 1f : 0f; } }
-		public bool allowSceneActivation = true;
 	}
 
 	public sealed class Coroutine : YieldInstruction
 	{
 		internal MonoBehaviour mOwner;
 		internal string mName;
-		internal IEnumerator mRoot;
-		internal bool mByName, mInvoke, Done;
+		internal bool mByName, Done;
 		Stack<IEnumerator> mStack = new Stack<IEnumerator>();
 		double mUntil = -1;
 		object mWait;
@@ -290,7 +250,7 @@ namespace UnityEngine
 
 		internal Coroutine(MonoBehaviour aOwner, string aName, IEnumerator e)
 		{
-			mOwner = aOwner; mName = aName; mRoot = e; mStack.Push(e);
+			mOwner = aOwner; mName = aName; mStack.Push(e);
 			Engine.Coroutines.Add(this);
 			Run();
 		}

@@ -10,13 +10,11 @@ namespace UnityEngine
 	public enum RigidbodyConstraints
 	{
 		None = 0, FreezePositionX = 2, FreezePositionY = 4, FreezePositionZ = 8, FreezeRotationX = 16, FreezeRotationY = 32,
-		FreezeRotationZ = 64, FreezePosition = 14, FreezeRotation = 112, FreezeAll = 126
+		FreezeRotationZ = 64, FreezeRotation = 112, FreezeAll = 126
 	}
 	public class PhysicMaterial : Object
 	{
-		public float dynamicFriction = 0.6f, staticFriction = 0.6f, bounciness;
-		public PhysicMaterial() { }
-		public PhysicMaterial(string aName) { mName = aName; }
+		public float dynamicFriction = 0.6f;
 	}
 
 	public class Rigidbody : Component
@@ -24,15 +22,11 @@ namespace UnityEngine
 		internal Vector3 mVel;
 		internal bool mSleeping;
 		public Vector3 velocity { get { return mVel; } set { mVel = value; mSleeping = false; } }
-		public Vector3 angularVelocity;
-		public float mass = 1f, drag, angularDrag = 0.05f;
-		public bool useGravity = true, freezeRotation, detectCollisions = true;
+		public float mass = 1f, drag;
+		public bool useGravity = true;
 		bool mKinematic;
 		public bool isKinematic { get { return mKinematic; } set { mKinematic = value; if (value) mVel = Vector3.zero; } }   // a kinematic body has no velocity
 		public RigidbodyConstraints constraints;
-		public Vector3 position { get { return transform.position; } set { transform.position = value; } }
-		public Quaternion rotation { get { return transform.rotation; } set { transform.rotation = value; } }
-		public void AddForce(float x, float y, float z) { AddForce(new Vector3(x, y, z)); }
 		public void AddForce(Vector3 f) { AddForce(f, ForceMode.Force); }
 		public void AddForce(Vector3 f, ForceMode aMode)
 		{
@@ -40,12 +34,8 @@ namespace UnityEngine
 			float m = Mathf.Max(mass, 1e-4f), dt = Time.fixedDeltaTime;
 			velocity += aMode == ForceMode.Force ? f * (dt / m) : aMode == ForceMode.Acceleration ? f * dt : aMode == ForceMode.Impulse ? f / m : f;
 		}
-		public void AddRelativeForce(Vector3 f, ForceMode aMode = ForceMode.Force) { AddForce(transform.TransformDirection(f), aMode); }
 		public void Sleep() { mSleeping = true; mVel = Vector3.zero; }
 		public void WakeUp() { mSleeping = false; }
-		public bool IsSleeping() { return mSleeping; }
-		public void MovePosition(Vector3 p) { transform.position = p; }
-		public void MoveRotation(Quaternion r) { transform.rotation = r; }
 	}
 
 	public class Collider : Component
@@ -65,7 +55,6 @@ namespace UnityEngine
 				b.Encapsulate(t.TransformPoint(l.center + Vector3.Scale(l.extents, new Vector3((i & 1) == 0 ? -1 : 1, (i & 2) == 0 ? -1 : 1, (i & 4) == 0 ? -1 : 1))));
 			return b;
 		}
-		public bool Raycast(Ray r, out RaycastHit hit, float aDistance) { return Physics.Hit(this, r, aDistance, out hit); }
 	}
 	public class BoxCollider : Collider
 	{
@@ -85,7 +74,6 @@ namespace UnityEngine
 			get { var s = Vector3.one * radius * 2; s[direction] = Mathf.Max(height, radius * 2); return new Bounds(center, s); }
 		}
 	}
-	public class MeshCollider : Collider { }
 
 	public struct RaycastHit
 	{
@@ -94,12 +82,11 @@ namespace UnityEngine
 		public Vector3 normal { get; internal set; }
 		public float distance { get; internal set; }
 		public Transform transform { get { return collider == null ? null : collider.transform; } }
-		public Rigidbody rigidbody { get { return collider == null ? null : collider.attachedRigidbody; } }
 	}
 
 	public static class Physics
 	{
-		public const int IgnoreRaycastLayer = 4, DefaultRaycastLayers = ~4, AllLayers = -1;
+		public const int DefaultRaycastLayers = ~4;
 		public static Vector3 gravity = new Vector3(0, -9.81f, 0);
 		static bool[,] sIgnoreLayers = new bool[32, 32];
 		static HashSet<(Collider, Collider)> sIgnorePairs = new HashSet<(Collider, Collider)>(), sTouching = new HashSet<(Collider, Collider)>();
@@ -118,9 +105,7 @@ namespace UnityEngine
 				if (c.Live && (aMask & (1 << c.gameObject.layer)) != 0 && Hit(c, r, aDistance, out var h) && (!any || h.distance < hit.distance)) { hit = h; any = true; }
 			return any;
 		}
-		public static bool Raycast(Ray r, float aDistance = Mathf.Infinity, int aMask = DefaultRaycastLayers) { return Raycast(r, out RaycastHit h, aDistance, aMask); }
 		public static bool Raycast(Vector3 o, Vector3 d, out RaycastHit hit, float aDistance = Mathf.Infinity, int aMask = DefaultRaycastLayers) { return Raycast(new Ray(o, d), out hit, aDistance, aMask); }
-		public static bool Raycast(Vector3 o, Vector3 d, float aDistance = Mathf.Infinity, int aMask = DefaultRaycastLayers) { return Raycast(new Ray(o, d), out RaycastHit h, aDistance, aMask); }
 
 		internal static bool Hit(Collider c, Ray r, float aMax, out RaycastHit hit)
 		{
