@@ -7,14 +7,27 @@ namespace Host
 {
 	public static class Build
 	{
-		static List<KeyValuePair<GameObject, bool>> sMade = new List<KeyValuePair<GameObject, bool>>();
+		/// <summary>The UI layer: a UI camera sees only it, the main camera all but it.</summary>
+		public const int UI = 5;
 
-		public static void Begin() { sMade.Clear(); }
+		static List<KeyValuePair<GameObject, bool>> sMade = new List<KeyValuePair<GameObject, bool>>();
+		static List<KeyValuePair<Transform, Vector3>> sUIRoots = new List<KeyValuePair<Transform, Vector3>>();
+
+		public static void Begin() { sMade.Clear(); sUIRoots.Clear(); }
 
 		public static void End()
 		{
 			List<KeyValuePair<GameObject, bool>> made = new List<KeyValuePair<GameObject, bool>>(sMade);
 			sMade.Clear();
+			// The UI's children are UI too (each parent was made before its children).
+			foreach (KeyValuePair<GameObject, bool> m in made)
+				if (m.Key.transform.parent != null && m.Key.transform.parent.gameObject.layer == UI) m.Key.layer = UI;
+			// Each UI root is placed and scaled once its children are laid out in pixels.
+			foreach (KeyValuePair<Transform, Vector3> r in sUIRoots)
+			{
+				r.Key.position = r.Value;
+				r.Key.localScale = Vector3.one * (10f / Screen.height);
+			}
 			// Children first (they sleep while their top object is inactive), so each tree wakes whole, as in a loaded scene.
 			foreach (KeyValuePair<GameObject, bool> m in made)
 				if (m.Value && m.Key.transform.parent != null) m.Key.SetActive(true);
@@ -37,18 +50,52 @@ namespace Host
 			return Obj(aName, aParent, aActive).AddComponent<T>();
 		}
 
+		/// <summary>aThing at (aX, aY, aZ) in its parent.</summary>
+		public static T At<T>(this T aThing, float aX, float aY, float aZ = 0) where T : Component
+		{
+			aThing.transform.localPosition = new Vector3(aX, aY, aZ);
+			return aThing;
+		}
+
+		/// <summary>A UI root at aAt, as the UI plug-in lays one out: on the UI layer, scaled so that a unit in it is a pixel
+		/// of the screen (1024 x 768, centred on it), seen by its own camera ("UICamera": orthographic, over the other cameras).</summary>
+		public static GameObject UIRoot(string aName, Vector3 aAt = default)
+		{
+			GameObject root = Obj(aName);
+			root.layer = UI;
+			sUIRoots.Add(new KeyValuePair<Transform, Vector3>(root.transform, aAt));
+			Camera cam = Obj<Camera>("UICamera", root).At(0, 0, -1000);
+			cam.orthographic = true;
+			cam.cullingMask = 1 << UI;
+			cam.depth = 1;
+			return root;
+		}
+
+		/// <summary>A box collider on aObj over the screen of a UI root from aBottom (pixels from its centre; the bottom edge
+		/// by default) to the top, in front of the rest, that stops the touches meant for what lies behind it.</summary>
+		public static BoxCollider Blocker(GameObject aObj, float aBottom = float.NegativeInfinity)
+		{
+			float top = Screen.height / 2, bottom = Mathf.Max(aBottom, -top);
+			BoxCollider b = Get<BoxCollider>(aObj);
+			b.size = new Vector3(Screen.width, top - bottom, 1);
+			b.center = new Vector3(0, (top + bottom) / 2, 0);
+			b.transform.localPosition = new Vector3(0, 0, -100);
+			return b;
+		}
+
 		public static T Get<T>(GameObject aObj) where T : Component
 		{
 			T c = aObj.GetComponent<T>();
 			return c != null ? c : aObj.AddComponent<T>();
 		}
 
-		/// <summary>A UI button (sprite, box collider, UIButton) whose onClick runs aOnClick in order, as wired in the inspector.</summary>
+		/// <summary>A UI button (sprite, box collider 100 pixels square, UIButton) whose onClick runs aOnClick in order, as wired
+		/// in the inspector.</summary>
 		public static UIButton Button(string aName, GameObject aParent, params EventDelegate.Callback[] aOnClick)
 		{
 			GameObject o = Obj(aName, aParent);
 			o.AddComponent<UISprite>();
-			o.AddComponent<BoxCollider>();
+			o.AddComponent<BoxCollider>().size = new Vector3(100, 100, 1);
 			UIButton b = o.AddComponent<UIButton>();
 			foreach (EventDelegate.Callback c in aOnClick) b.onClick.Add(new EventDelegate(c));
 			return b;
@@ -86,8 +133,8 @@ namespace Host
 			PawPatrol_HudPauseContainer pause = Obj<PawPatrol_HudPauseContainer>("HudPauseContainer");
 			pause.gameObject.AddComponent<UIPanel>().enabled = false;
 			Obj("PAUSE_PANEL", pause.gameObject);
-			pause.resumeButton = Button("ResumeButton", pause.gameObject);
-			pause.missionsButton = Button("MissionsButton", pause.gameObject);
+			pause.resumeButton = Button("ResumeButton", pause.gameObject).At(-150, 0);
+			pause.missionsButton = Button("MissionsButton", pause.gameObject).At(150, 0);
 			foreach (UIButton b in new[] { pause.resumeButton, pause.missionsButton })
 			{
 				b.enabled = false;
@@ -118,7 +165,9 @@ namespace Host
 			GameObject o = Obj("Main Camera");
 			o.tag = "MainCamera";
 			o.transform.position = aPosition;
-			return o.AddComponent<Camera>();
+			Camera cam = o.AddComponent<Camera>();
+			cam.cullingMask = ~(1 << UI);
+			return cam;
 		}
 
 		/// <summary>The voice player: PawPatrol_SoundFXPlayer with its AudioSource.</summary>

@@ -143,15 +143,16 @@ namespace Host
 					break;
 				case "tap":
 					GameObject o = Find(c[1]);
-					Collider col = o == null ? null : o.GetComponent<Collider>();
-					if (col == null || !col.enabled) { Engine.Log("input: tap " + c[1] + ": nothing to tap"); break; }
+					if (o == null) break;
+					if (!Point(o, out Vector3 at)) { Nothing(c); break; }
+					if ((o = Pressed(c, o, at)) == null) break;
 					Engine.Send(o, "OnPress", true);
 					Engine.Send(o, "OnPress", false);
 					Engine.Send(o, "OnClick");
 					Frames(1);
 					break;
-				case "hold": Mouse(c[1], c[1], Seconds(c[2])); break;
-				case "drag": Mouse(c[1], c[2], 30); break;
+				case "hold": Mouse(c, c[1], Seconds(c[2])); break;
+				case "drag": Mouse(c, c[2], 30); break;
 				case "key":
 				case "holdkey":
 					KeyCode k = Enum.Parse<KeyCode>(c[1], true);
@@ -170,26 +171,61 @@ namespace Host
 			}
 		}
 
-		/// <summary>Mouse pressed at A's screen point, moved to B's over aFrames frames, released; A (if it has an enabled
-		/// collider) also gets the UI plug-in's OnPress(true) at the press and OnPress(false) at the release.</summary>
-		static void Mouse(string aFrom, string aTo, int aFrames)
+		/// <summary>Mouse pressed at A's screen point, moved to B's over aFrames frames, released; what the press lands on (see
+		/// Pressed) also gets the UI plug-in's OnPress(true) at the press and OnPress(false) at the release. A point off the
+		/// screen is not touched: the frames pass with no press.</summary>
+		static void Mouse(string[] c, string aTo, int aFrames)
 		{
-			GameObject a = Find(aFrom), b = Find(aTo);
+			GameObject a = Find(c[1]), b = Find(aTo);
 			if (a == null || b == null) return;
-			if (Camera.main == null) { Engine.Log("input: no main camera"); return; }
-			Vector3 p = Camera.main.WorldToScreenPoint(a.transform.position), q = Camera.main.WorldToScreenPoint(b.transform.position);
-			Collider col = a.GetComponent<Collider>();
-			bool press = col != null && col.enabled;
+			Point(b, out Vector3 q);
+			if (!Point(a, out Vector3 p)) { Nothing(c); Frames(aFrames + 1); return; }
+			GameObject pressed = null;
 			for (int f = 0; f <= aFrames && !Engine.QuitRequested; f++)
 			{
 				Input.SetMouse(true, Vector3.Lerp(p, q, (float)f / Math.Max(aFrames, 1)));
-				if (f == 0 && press) Engine.Send(a, "OnPress", true);
+				if (f == 0 && (pressed = Pressed(c, a, p)) != null) Engine.Send(pressed, "OnPress", true);
 				Engine.Frame();
 			}
 			Input.SetMouse(false, q);
-			if (press) Engine.Send(a, "OnPress", false);
+			if (pressed != null) Engine.Send(pressed, "OnPress", false);
 			Frames(1);
 		}
+
+		/// <summary>aObj's screen point through the deepest camera that sees its layer and shows it, as the UI plug-in's camera
+		/// finds it: the middle of the part of its collider on the screen (else its position); false when it is on no screen.</summary>
+		static bool Point(GameObject aObj, out Vector3 aPoint)
+		{
+			aPoint = Vector3.zero;
+			foreach (Camera cam in Camera.allCameras.Where(k => (k.cullingMask & (1 << aObj.layer)) != 0).OrderByDescending(k => k.depth).ThenBy(k => k != Camera.main))
+				if (Point(aObj, cam, out aPoint)) return true;
+			return false;
+		}
+
+		static bool Point(GameObject aObj, Camera cam, out Vector3 aPoint)
+		{
+			aPoint = Vector3.zero;
+			Collider col = aObj.GetComponent<Collider>();
+			Bounds b = col != null ? col.bounds : new Bounds(aObj.transform.position, Vector3.zero);
+			Vector3[] corners = Enumerable.Range(0, 8).Select(i => cam.WorldToScreenPoint(new Vector3((i & 1) == 0 ? b.min.x : b.max.x, (i & 2) == 0 ? b.min.y : b.max.y, (i & 4) == 0 ? b.min.z : b.max.z))).ToArray();
+			if (corners.Any(p => p.z <= 0)) return false;
+			float x0 = Math.Max(corners.Min(p => p.x), 0), x1 = Math.Min(corners.Max(p => p.x), Screen.width);
+			float y0 = Math.Max(corners.Min(p => p.y), 0), y1 = Math.Min(corners.Max(p => p.y), Screen.height);
+			aPoint = new Vector3((x0 + x1) / 2, (y0 + y1) / 2, 0);
+			return x0 <= x1 && y0 <= y1;
+		}
+
+		/// <summary>What a finger at aPoint presses: the first collider under it, a disabled widget passed over, as the UI
+		/// plug-in's camera does. Logs when that is not the named object, or nothing.</summary>
+		static GameObject Pressed(string[] c, GameObject aTarget, Vector3 aPoint)
+		{
+			GameObject hit = Engine.Pick(aPoint, k => { UIWidget w = k.GetComponent<UIWidget>(); return w == null || w.enabled; });
+			if (hit == null) Nothing(c);
+			else if (hit != aTarget) Engine.Log("input: " + c[0] + " " + c[1] + ": hit " + hit.name);
+			return hit;
+		}
+
+		static void Nothing(string[] c) { Engine.Log("input: " + c[0] + " " + c[1] + ": nothing to tap"); }
 
 		static GameObject Find(string aName)
 		{

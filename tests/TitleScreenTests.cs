@@ -68,10 +68,11 @@ public class TitleScreenTests
 	}
 
 	[Fact]
-	public void MoreSlotAsksOnlyOnline()
+	public void MoreSlotHiddenUnderCredits()
 	{
-		Assert.Contains("ad: request more_games", Harness.Run("title-more.txt"));
-		Assert.Empty(Starting(Harness.Run("title-more.txt", Offline), "ad: "));
+		List<string> lines = Harness.Run("title-more.txt");
+		Assert.Contains("input: tap MoreButton: hit CreditsButton", lines);
+		Assert.Empty(Starting(lines, "ad: "));
 	}
 
 	[Fact]

@@ -27,7 +27,9 @@ namespace Host
 			Ground();
 			ChaseMini_Controller c = Obj<ChaseMini_Controller>("ChaseMini_Controller");
 			c.mSoundFXPlayer = SoundFX(root);
-			c.mTreeBlocker = Place("TreeBlocker", null, 0, 1000, 0).AddComponent<BoxCollider>();
+			// The blocker (on while paused) stands before all the trees, between them and the camera.
+			c.mTreeBlocker = Place("TreeBlocker", null, 10, 1.5f, -3).AddComponent<BoxCollider>();
+			c.mTreeBlocker.size = new Vector3(40, 10, 0.1f);
 			c.mLevelCompleteMusic = new AudioClip("level_complete_music", 3f);
 			c.mCaliClothespinLocation = Place("ClothespinLocation", null, 21, 0.5f, -1);
 			c.mFallingLeavesPrefab = Obj("FallingLeaves", null, false);

@@ -45,7 +45,9 @@ namespace Host
 			{
 				chaseDashButtonColor c = Colors[k];
 				UIButton b = Button("button_" + k, dash, () => pattern.ButtonPressed(c));
-				b.transform.position = new Vector3(k, -5, 0);
+				// On the dashboard, in a row before the cockpit view (the camera's last path point, turned to +x and down).
+				b.transform.position = new Vector3(2.5f, 1.25f, -2.5f + 0.3f * (k - 2));
+				b.GetComponent<BoxCollider>().size = Vector3.one * 0.25f;
 				b.gameObject.AddComponent<MeshRenderer>();
 				b.gameObject.AddComponent<ChaseMini2DashButton>().buttonColor = c;
 				Obj("Glow", b.gameObject, false);

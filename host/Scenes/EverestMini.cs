@@ -18,6 +18,7 @@ namespace Host
 			for (int i = 0; i < rows.Length; i++)
 			{
 				rows[i] = Obj<EverestGrappleWindowRow>("Row" + i).gameObject;
+				rows[i].transform.position = new Vector3(0, 3 + 3 * i, 0);   // the camera rises to each row
 				EverestGrappleWindowLedge ledge = Obj<EverestGrappleWindowLedge>("Ledge" + i, rows[i]);
 				ledge.transform.position = new Vector3(i % 2 == 0 ? -1.5f : 1.5f, 3 + 3 * i, 0);
 				BoxCollider box = ledge.gameObject.AddComponent<BoxCollider>();
@@ -65,14 +66,18 @@ namespace Host
 			float[,] aims = { { 0.457f, -2.212f }, { -2.646f, 2.395f }, { 2.646f, 5.395f } };
 			for (int i = 0; i < 3; i++) Obj("Aim" + i).transform.position = new Vector3(aims[i, 0], aims[i, 1], 0);
 
-			EverestMiniInstructions tutorial = game.instructions = Obj<EverestMiniInstructions>("Instructions");
+			// The tutorial is a UI root of its own (it wakes after the game controller, which it looks up).
+			EverestMiniInstructions tutorial = game.instructions = UIRoot("Instructions", new Vector3(0, 2000, 0)).AddComponent<EverestMiniInstructions>();
 			tutorial.handCursor = Obj<TutorialHand>("Hand", tutorial.gameObject);
 			tutorial.handCursor.gameObject.AddComponent<UISprite>();
 			tutorial.handCursor.gameObject.AddComponent<TweenAlpha>();
-			tutorial.skipButton = Button("SkipButton", tutorial.gameObject, tutorial.SkipTutorial).gameObject;
+			tutorial.skipButton = Button("SkipButton", tutorial.gameObject, tutorial.SkipTutorial).At(430, 320).gameObject;
 
-			// The aiming area: a full-screen collider before a UI camera that maps the screen 1:1 onto the world at z 0.
+			// The aiming area: a full-screen collider on the UI layer before a UI camera that maps the screen 1:1 onto the world
+			// at z 0; a touch on Everest lands on it.
 			Camera ui = Obj<Camera>("UICamera");
+			ui.gameObject.layer = UI;
+			ui.cullingMask = 1 << UI;
 			ui.depth = 1;
 			ui.transform.position = new Vector3(100, 0, -10);
 			DragIndicator aim = Obj<DragIndicator>("AimArea", ui.gameObject);

@@ -9,7 +9,7 @@ namespace Host
 	{
 		public static void Build()
 		{
-			GameObject root = Obj("UI Root");
+			GameObject root = UIRoot("UI Root");
 			IntroCutScene intro = Obj<IntroCutScene>("IntroCutScene", root);
 			// Line k waits delay k after line k-1; the 8th step stops the voice, the 9th ends the scene.
 			intro.audioClipDelays = new float[] { 0, 0.5f, 0.5f, 0.5f, 0.5f, 0.5f, 0.5f, 0.5f, 0.5f };
@@ -18,7 +18,7 @@ namespace Host
 			intro.mScreenTransition = Transition(root);
 			// The press animation sits on the intro object, so its end event reaches IntroCutScene.
 			Animation press = Clip(intro.gameObject, "SkipButton_Press", 0.5f, "SkipButtonAniComplete");
-			intro.mSkipButton = Button("SkipButton", root, intro.SkipButtonClicked, () => press.Play("SkipButton_Press"));
+			intro.mSkipButton = Button("SkipButton", root, intro.SkipButtonClicked, () => press.Play("SkipButton_Press")).At(430, -320);
 			Label("SkipLabel", intro.mSkipButton.gameObject, LocalizableText.SKIP);
 		}
 	}

@@ -38,6 +38,7 @@ namespace Host
 			Camera cam = MainCamera(new Vector3(0, 2, -10));
 			cam.transform.parent = Root.transform;
 			cam.gameObject.AddComponent<PawPatrolCamera>();
+			cam.eventMask = 1 << PawPatrol_Layers.CLICKABLES_LAYER;   // touches reach the clickables (characters, backdrop), not the triggers
 			Music(Root, "level_music");
 			PawPatrol_SoundFXPlayer sfx = SoundFX(Root);
 			Box(Obj("Ground", Root), new Vector3(aLength / 2 - 5, -0.5f, 0), new Vector3(aLength + 10, 1, 10)).gameObject.layer = PawPatrol_Layers.GROUND_LAYER;
@@ -53,8 +54,9 @@ namespace Host
 			pad.mSoundFXPlayer = sfx;
 			GameObject tutorial = HudTutorial();
 			PawPatrol_HudPauseContainer pause = PauseContainer();
-			// The interface (buttons with colliders) stays out of the pup's way, as on its own camera.
-			foreach (GameObject ui in new[] { hud, pad.gameObject, tutorial, pause.gameObject }) ui.transform.position = new Vector3(0, -100, 0);
+			// The interface (buttons with colliders) stays out of the pup's way, on its own camera.
+			GameObject ui = UIRoot("UI Root", new Vector3(0, -100, 0));
+			foreach (GameObject o in new[] { hud, pad.gameObject, tutorial, pause.gameObject }) o.transform.SetParent(ui.transform, false);
 			return level;
 		}
 
@@ -198,11 +200,11 @@ namespace Host
 		static GameObject Hud()
 		{
 			PawPatrol_Hud hud = Obj<PawPatrol_Hud>("Hud");
-			hud.mPausePlayButton = Button("PauseButton", hud.gameObject);
+			hud.mPausePlayButton = Button("PauseButton", hud.gameObject).At(-430, 320);
 			hud.mPlayIcon = Obj<UISprite>("PlayIcon", hud.gameObject);
 			hud.mPauseIcon = Obj<UISprite>("PauseIcon", hud.gameObject);
 			hud.mBonesCollectedLabel = Obj<UILabel>("BonesLabel", hud.gameObject);
-			hud.mSupportButton = Button("SupportButton", hud.gameObject);
+			hud.mSupportButton = Button("SupportButton", hud.gameObject).At(430, -300);
 			GameObject b = hud.mSupportButton.gameObject;
 			PawPatrol_SupportButton s = hud.mSupportButtonScript = b.AddComponent<PawPatrol_SupportButton>();
 			s.mSupportButton = hud.mSupportButton;
@@ -223,8 +225,8 @@ namespace Host
 		static GameObject HudTutorial()
 		{
 			PawPatrol_HudTutorial t = Obj<PawPatrol_HudTutorial>("HudTutorial");
-			t.mSkipButton = Button("SkipButton", t.gameObject);
-			t.mSupportBadge = Button("SupportBadge", t.gameObject);
+			t.mSkipButton = Button("SkipButton", t.gameObject).At(430, 320);
+			t.mSupportBadge = Button("SupportBadge", t.gameObject).At(0, -200);
 			t.mCheckMark = Obj<UISprite>("CheckMark", t.gameObject);
 			Tween<TweenAlpha>(t.mCheckMark.gameObject, null);
 			t.mStepIcons = new UISprite[3];

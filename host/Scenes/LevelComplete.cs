@@ -1,5 +1,5 @@
 // Scene LevelComplete: the results (LevelCompleteScreen), the pup pair and the mission's awards view, the treat counter and
-// its medals (TreatCounterAward), Lookout and Play Again behind the click blocker.
+// its medals (TreatCounterAward), Lookout and Play Again behind the click blocker, which lies over the whole screen.
 using UnityEngine;
 using static Host.Build;
 using static Host.MenusCommon;
@@ -11,7 +11,7 @@ namespace Host
 	{
 		public static void Build()
 		{
-			GameObject root = Obj("UI Root");
+			GameObject root = UIRoot("UI Root");
 			LevelCompleteScreen s = Obj<LevelCompleteScreen>("LevelCompleteScreen", root);
 			s.mScreenTransition = Transition(root);
 			s.mSoundFXPlayer = SoundFX(root);
@@ -26,13 +26,13 @@ namespace Host
 			s.pupZuma = Clip(Obj("PupZuma", root), "Select_Idle", 2f);
 			s.pupRocky = Clip(Obj("PupRocky", root), "Select_Idle", 2f);
 			s.pupEverest = Clip(Obj("PupEverest", root), "Select_Idle", 2f);
-			UIButton lookout = Button("LookoutButton", root, s.LookoutButtonClick);
+			UIButton lookout = Button("LookoutButton", root, s.LookoutButtonClick).At(-200, -280);
 			Label("LookoutLabel", lookout.gameObject, LocalizableText.LOOKOUT);
 			s.lookoutCollider = lookout.GetComponent<BoxCollider>();
-			UIButton again = Button("PlayAgainButton", root, s.PlayAgainButtonClick);
+			UIButton again = Button("PlayAgainButton", root, s.PlayAgainButtonClick).At(200, -280);
 			Label("PlayAgainLabel", again.gameObject, LocalizableText.PLAY_AGAIN);
 			s.playAgainCollider = again.GetComponent<BoxCollider>();
-			s.clickBlocker = Obj<BoxCollider>("ClickBlocker", root);
+			s.clickBlocker = Blocker(Obj("ClickBlocker", root));
 
 			TreatCounterAward t = Obj<TreatCounterAward>("TreatCounter", root);
 			t.mTreatCountLabel = Obj<UILabel>("TreatCount", t.gameObject);

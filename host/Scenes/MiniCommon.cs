@@ -7,8 +7,11 @@ namespace Host
 {
 	public static class MiniCommon
 	{
+		/// <summary>The scene's "UI Root", made by Shared.</summary>
+		public static GameObject SharedUI;
+
 		/// <summary>The shared objects; returns "Root", holding PawPatrol_Music ("Music") and the main camera ("Main Camera", at
-		/// aCamera, looking along +z). aHud false leaves out "Hud".</summary>
+		/// aCamera, looking along +z). The pause panel and "Hud" lie in "UI Root". aHud false leaves out "Hud".</summary>
 		public static GameObject Shared(Vector3 aCamera, bool aHud = true)
 		{
 			GameObject root = Obj("Root");
@@ -17,18 +20,17 @@ namespace Host
 			Obj<Level>("World").mPauseAudioClipsLocalized = new[] { "/Ryder/ryder_paused" };
 			Transition().mTransition.duration = 0.5f;
 
-			PawPatrol_HudPauseContainer pause = PauseContainer();
+			// The UI sits far from the world, so its colliders meet nothing there.
+			GameObject ui = SharedUI = UIRoot("UI Root", new Vector3(0, 1000, 0));
+			PauseContainer().transform.SetParent(ui.transform, false);
 
 			if (aHud)
 			{
-				PawPatrol_Hud hud = Obj<PawPatrol_Hud>("Hud");
-				hud.mPausePlayButton = Button("PauseButton", hud.gameObject);
+				PawPatrol_Hud hud = Obj<PawPatrol_Hud>("Hud", ui);
+				hud.mPausePlayButton = Button("PauseButton", hud.gameObject).At(-430, 320);
 				hud.mPlayIcon = Obj<UISprite>("PlayIcon", hud.gameObject);
 				hud.mPauseIcon = Obj<UISprite>("PauseIcon", hud.gameObject);
-				hud.transform.position = new Vector3(0, 1000, 0);
 			}
-			// The UI sits far from the world, so its colliders meet nothing there.
-			pause.transform.position = new Vector3(0, 1000, 0);
 			return root;
 		}
 

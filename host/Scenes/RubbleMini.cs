@@ -10,7 +10,7 @@ namespace Host
 	{
 		public static void Build()
 		{
-			MiniCommon.Shared(new Vector3(0, 4, -12));
+			GameObject root = MiniCommon.Shared(new Vector3(0, 4, -12));
 			RubbleMini_Controller game = Obj<RubbleMini_Controller>("RubbleMini");
 			game.mSoundFXPlayer = SoundFX(game.gameObject);
 			game.mCompleteParticles = Particles("CompleteParticles", game.gameObject);
@@ -23,6 +23,9 @@ namespace Host
 			dozer.gameObject.AddComponent<BoxCollider>();
 			dozer.gameObject.AddComponent<RubbleMini_BulldozerClickable>().mBulldozer = dozer;
 			dozer.mBucketLocation = Obj("Bucket", dozer.gameObject);
+			// The camera keeps 4 above and 3 right of its mark, 12 units before the pile (a mark on the bulldozer would swing
+			// round with it as it turns).
+			root.transform.Find("Main Camera").gameObject.AddComponent<RubbleMini_Camera>().mTracking = Obj("CameraTarget").transform.At(-3, 0, -12);
 			foreach (string c in new[] { "Idle", "Raise_Front", "Lower_Front" })
 			{
 				dozer.mAnimation = Clip(dozer.gameObject, c, 1f);

@@ -10,7 +10,7 @@ namespace Host
 	{
 		public static void Build()
 		{
-			MiniCommon.Shared(new Vector3(0, 4, -12));
+			GameObject root = MiniCommon.Shared(new Vector3(0, 4, -12));
 			SkyeMini_Controller game = Obj<SkyeMini_Controller>("SkyeMini");
 			game.mSoundFXPlayer = SoundFX(game.gameObject);
 			game.mCompleteParticles = Particles("CompleteParticles", game.gameObject);
@@ -24,6 +24,9 @@ namespace Host
 			copter.gameObject.AddComponent<BoxCollider>();
 			copter.mClawLocation = Obj("Claw", copter.gameObject);
 			copter.mClawLocation.transform.localPosition = new Vector3(0, -2, 0);
+			// The camera keeps 4 above and 3 right of its mark, 12 units before the pile (a mark on the helicopter would swing
+			// round with it as it turns).
+			root.transform.Find("Main Camera").gameObject.AddComponent<SkyeMini_Camera>().mTracking = Obj("CameraTarget").transform.At(-3, 0, -12);
 			foreach (string c in new[] { "Idle", "Lower_Hook", "Raise_Hook", "Carry_Idle", "Drop" })
 			{
 				copter.mAnimation = Clip(copter.gameObject, c, 1f);

@@ -11,7 +11,7 @@ namespace Host
 	{
 		public static void Build()
 		{
-			GameObject root = Obj("UI Root");
+			GameObject root = UIRoot("UI Root");
 			TitleScreen title = Obj<TitleScreen>("TitleScreen", root);
 			// 10 delays: the 8 cues play, then the 9th step stops the voice and the 10th ends the sequence.
 			title.audioClipDelays = new float[] { 0, 1, 3, 3, 3, 3, 3, 3, 1, 1 };
@@ -22,11 +22,12 @@ namespace Host
 
 			// The press animation sits on the title object, so its end event reaches TitleScreen.
 			Animation press = Clip(title.gameObject, "PlayButton_Press", 0.5f, "PlayButtonAniComplete");
-			title.playButton = Button("PlayButton", root, title.PlayButtonClicked, () => press.Play("PlayButton_Press"));
+			title.playButton = Button("PlayButton", root, title.PlayButtonClicked, () => press.Play("PlayButton_Press")).At(0, -250);
 			Label("PlayLabel", title.playButton.gameObject, LocalizableText.PLAY);
-			title.privacyButton = Button("PrivacyButton", root);
+			title.privacyButton = Button("PrivacyButton", root).At(-430, -320);
 			Label("PrivacyLabel", title.privacyButton.gameObject, LocalizableText.PRIVACY);
-			title.moreDordaTixButton = Button("MoreButton", root);
+			// The "more" button is hidden at start, and the credits button takes its place.
+			title.moreDordaTixButton = Button("MoreButton", root).At(-430, 320);
 			title.mContentRequester = Obj<PlayHavenContentRequester>("ContentRequester", root);
 			title.mContentRequester.placement = "more_games";
 			title.ryder = Obj<Animator>("Ryder", root);
@@ -47,19 +48,19 @@ namespace Host
 			TweenAlpha policyFade = Fade(policy.gameObject);
 			policy.webViewFactory = policy.gameObject.AddComponent<WebViewFactory>();
 			policy.mPrivacyModal = modal;
-			policy.closeButton = Button("PrivacyPolicyCloseButton", policy.gameObject, policy.CloseButtonClicked, policyFade.PlayReverse);
+			policy.closeButton = Button("PrivacyPolicyCloseButton", policy.gameObject, policy.CloseButtonClicked, policyFade.PlayReverse).At(430, 200);
 			EULAScreen eula = Obj<EULAScreen>("EULAScreen", modal.gameObject);
 			TweenAlpha eulaFade = Fade(eula.gameObject);
 			eula.webViewFactory = eula.gameObject.AddComponent<WebViewFactory>();
 			eula.mPrivacyModal = modal;
-			eula.closeButton = Button("EULACloseButton", eula.gameObject, eula.CloseButtonClicked, eulaFade.PlayReverse);
+			eula.closeButton = Button("EULACloseButton", eula.gameObject, eula.CloseButtonClicked, eulaFade.PlayReverse).At(430, 60);
 			modal.privacyPolicyScreen = policy;
 			modal.eulaScreen = eula;
-			modal.privacyButton = Button("PrivacyPolicyButton", modal.gameObject, modal.PrivacyButtonClicked, policy.Show, policyFade.PlayForward);
+			modal.privacyButton = Button("PrivacyPolicyButton", modal.gameObject, modal.PrivacyButtonClicked, policy.Show, policyFade.PlayForward).At(-150, 0);
 			Label("PrivacyPolicyLabel", modal.privacyButton.gameObject, LocalizableText.PRIVACY_POLICY);
-			modal.eulaButton = Button("EULAButton", modal.gameObject, modal.EULAButtonClicked, eula.Show, eulaFade.PlayForward);
+			modal.eulaButton = Button("EULAButton", modal.gameObject, modal.EULAButtonClicked, eula.Show, eulaFade.PlayForward).At(150, 0);
 			Label("EULALabel", modal.eulaButton.gameObject, LocalizableText.EULA);
-			modal.closeButton = Button("PrivacyCloseButton", modal.gameObject, modal.CloseButtonClicked, modalFade.PlayReverse);
+			modal.closeButton = Button("PrivacyCloseButton", modal.gameObject, modal.CloseButtonClicked, modalFade.PlayReverse).At(300, 200);
 			title.privacyModal = modal;
 
 			CreditsScreen credits = Obj<CreditsScreen>("CreditsScreen", root);
@@ -68,11 +69,11 @@ namespace Host
 			credits.mScrollView = Obj<UIScrollView>("CreditsScrollView", credits.gameObject);
 			Obj("ContentContainer", credits.mScrollView.gameObject);
 			credits.source = title.bgMusicSource;
-			UIButton close = Button("CreditsCloseButton", credits.gameObject, credits.CloseButtonClicked, creditsFade.PlayReverse);
+			UIButton close = Button("CreditsCloseButton", credits.gameObject, credits.CloseButtonClicked, creditsFade.PlayReverse).At(430, 320);
 			credits.mBtnPress = Audio(close.gameObject, "audio/fx/button_press", 0.3f);
 			credits.mBtnPress.playOnAwake = false;
 			title.creditsScreen = credits;
-			title.creditsButton = Button("CreditsButton", root, credits.Show, creditsFade.PlayForward);
+			title.creditsButton = Button("CreditsButton", root, credits.Show, creditsFade.PlayForward).At(-430, 320);
 			Label("CreditsLabel", title.creditsButton.gameObject, LocalizableText.CREDITS);
 		}
 

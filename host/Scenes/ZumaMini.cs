@@ -24,14 +24,13 @@ namespace Host
 			LeadPup pup = Pup("LeadPup", Vector3.zero, "Swim", "JetSwim", "Swim_Flip");
 			pup.rigidbody.useGravity = false;
 
-			GameObject ui = Obj("ZumaHud");
-			c.mPauseButton = Button("PauseButton", ui);
+			GameObject ui = Obj("ZumaHud", SharedUI);
+			c.mPauseButton = Button("PauseButton", ui).At(-430, 320);
 			c.mHud = ui.AddComponent<ZumaMini_Hud>();
 			c.mHud.mItemSprites = new UISprite[5];
 			for (int i = 0; i < 5; i++) c.mHud.mItemSprites[i] = Obj<UISprite>("Item" + i, ui);
 			c.mHud.mCountdownNumbers = new UISprite[6];
 			for (int i = 0; i < 6; i++) c.mHud.mCountdownNumbers[i] = Obj<UISprite>("Count" + i, ui);
-			ui.transform.position = new Vector3(0, 1000, 0);
 
 			// The twelve kinds of trash in two rows; the ones not listed are removed at start.
 			GameObject set = Obj<ZumaMini_ItemSet>("ItemSet", root).gameObject;

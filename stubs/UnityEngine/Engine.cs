@@ -156,15 +156,21 @@ namespace UnityEngine
 			bool down = Input.GetMouseButton(0);
 			if (Input.GetMouseButtonDown(0))
 			{
-				sMouseTarget = null;
-				// As the engine: the first camera (highest depth, the main one first among equals) whose ray hits a collider it sees.
-				RaycastHit hit;
-				foreach (var cam in Camera.allCameras.OrderByDescending(c => c.depth).ThenBy(c => c != Camera.main))
-					if (Physics.Raycast(cam.ScreenPointToRay(Input.mousePosition), out hit, Mathf.Infinity, cam.cullingMask & Physics.DefaultRaycastLayers)) { sMouseTarget = hit.collider.gameObject; break; }
+				sMouseTarget = Pick(Input.mousePosition);
 				if (sMouseTarget != null) Send(sMouseTarget, "OnMouseDown");
 			}
 			else if (down && sMouseTarget != null) Send(sMouseTarget, "OnMouseDrag");
 			if (Input.GetMouseButtonUp(0) && sMouseTarget != null) { Send(sMouseTarget, "OnMouseUp"); sMouseTarget = null; }
+		}
+
+		/// <summary>What a touch at aScreen lands on, as the engine finds it: the first camera (highest depth, the main one first
+		/// among equals) whose ray hits a collider it sees on its event layers and aTakes (null: any) accepts; null when none does.</summary>
+		public static GameObject Pick(Vector3 aScreen, Func<Collider, bool> aTakes = null)
+		{
+			RaycastHit hit;
+			foreach (var cam in Camera.allCameras.OrderByDescending(c => c.depth).ThenBy(c => c != Camera.main))
+				if (Physics.Raycast(cam.ScreenPointToRay(aScreen), out hit, Mathf.Infinity, cam.cullingMask & cam.eventMask & Physics.DefaultRaycastLayers, aTakes)) return hit.collider.gameObject;
+			return null;
 		}
 
 		static void LoadScene()

@@ -215,7 +215,7 @@ namespace UnityEngine
 	{
 		public float fieldOfView = 60f, orthographicSize = 5f, nearClipPlane = 0.3f, depth;
 		public bool orthographic;
-		public int cullingMask = -1;
+		public int cullingMask = -1, eventMask = -1;   // eventMask: the layers whose colliders take touches through it
 		public static Camera main { get { return Engine.All.OfType<Camera>().FirstOrDefault(c => c.Live && c.CompareTag("MainCamera")); } }
 		public static Camera[] allCameras { get { return Engine.All.OfType<Camera>().Where(c => c.Live).ToArray(); } }
 		public float aspect { get { return (float)Screen.width / Screen.height; } }

@@ -98,11 +98,13 @@ namespace UnityEngine
 		static (Collider, Collider) Pair(Collider a, Collider b) { return a.mId < b.mId ? (a, b) : (b, a); }
 		static bool Collide(Collider a, Collider b) { return !sIgnoreLayers[a.gameObject.layer, b.gameObject.layer] && !sIgnorePairs.Contains(Pair(a, b)); }
 
-		public static bool Raycast(Ray r, out RaycastHit hit, float aDistance = Mathf.Infinity, int aMask = DefaultRaycastLayers)
+		public static bool Raycast(Ray r, out RaycastHit hit, float aDistance = Mathf.Infinity, int aMask = DefaultRaycastLayers) { return Raycast(r, out hit, aDistance, aMask, null); }
+		/// <summary>The nearest hit among the colliders that aTakes (null: all) accepts.</summary>
+		internal static bool Raycast(Ray r, out RaycastHit hit, float aDistance, int aMask, Func<Collider, bool> aTakes)
 		{
 			hit = new RaycastHit(); bool any = false;
 			foreach (var c in Engine.All.OfType<Collider>().ToArray())
-				if (c.Live && (aMask & (1 << c.gameObject.layer)) != 0 && Hit(c, r, aDistance, out var h) && (!any || h.distance < hit.distance)) { hit = h; any = true; }
+				if (c.Live && (aMask & (1 << c.gameObject.layer)) != 0 && (aTakes == null || aTakes(c)) && Hit(c, r, aDistance, out var h) && (!any || h.distance < hit.distance)) { hit = h; any = true; }
 			return any;
 		}
 		public static bool Raycast(Vector3 o, Vector3 d, out RaycastHit hit, float aDistance = Mathf.Infinity, int aMask = DefaultRaycastLayers) { return Raycast(new Ray(o, d), out hit, aDistance, aMask); }
