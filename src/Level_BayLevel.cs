@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Level with a water trigger: entering it plays splash effects and marks the lead pup as in water,
-/// leaving it stops the swimming particles.
+/// leaving it stops the swimming particles and marks the lead pup as out of the water.
 /// </summary>
 public class Level_BayLevel : Level
 {
@@ -174,7 +174,8 @@ public class Level_BayLevel : Level
 		if (aCollider.tag == "Player" && mSwimmingParticle != null)
 		{
 			mSwimmingParticle.Stop();
-			mSwimming = mLeadPup.mInWater = false;
+			mSwimming = false;
+			mLeadPup.mInWater = false;
 		}
 	}
 

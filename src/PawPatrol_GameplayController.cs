@@ -173,7 +173,7 @@ public class PawPatrol_GameplayController : Controller {
 					segment.CalculateBounds();
 				}
 				else
-					middleSegments.Insert(Random.Range(0, middleSegments.Count), segment);
+					middleSegments.Insert(Random.Range(0, middleSegments.Count + 1), segment);
 			} 
 		}
 		

@@ -26,7 +26,7 @@ public class PupState_BackpedalForJump : PupState
 		// Check if we have room for a jump
 		if (aStep % 1 == 0)
 		{
-			if (mPup.RoomToForwardJump())
+			if (mPup.RoomToForwardJump()!= null)
 			{
 				mPuppet.Command("resetState");
 				mPuppet.Command("waiting_for_jump");

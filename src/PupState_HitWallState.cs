@@ -20,7 +20,7 @@ public class PupState_HitWallState : PupState
 		}
 		else
 		{
-			if (mPup.RoomToForwardJump())
+			if (mPup.RoomToForwardJump() != null)
 			{
 				mPuppet.Command("resetState");
 				mPuppet.Command("waiting_for_jump");
@@ -49,7 +49,7 @@ public class PupState_HitWallState : PupState
 		}
 		else if (aStep >= mPup.mSlideToStopFrameCount)
 		{
-			if (mPup.RoomToForwardJump())
+			if (mPup.RoomToForwardJump() != null)
 			{
 				mPuppet.Command("resetState");
 				mPuppet.Command("waiting_for_jump");

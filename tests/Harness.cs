@@ -29,6 +29,24 @@ static class Harness
 		}
 	}
 
+	/// <summary>The sounds started after input line aFrom (or the start) and before aTo (or the end).</summary>
+	public static List<string> Sounds(List<string> aLines, string aFrom = null, string aTo = null)
+	{
+		int from = aFrom == null ? 0 : aLines.IndexOf("input: " + aFrom), to = aTo == null ? aLines.Count : aLines.IndexOf("input: " + aTo, from);
+		return aLines.Skip(from).Take(to - from).Where(l => l.StartsWith("sound: ")).ToList();
+	}
+
+	/// <summary>The sounds started after input line aInput.</summary>
+	public static List<string> After(List<string> aLines, string aInput) { return Sounds(aLines, aInput); }
+
+	/// <summary>The scenes loaded, in order.</summary>
+	public static string[] Scenes(List<string> aLines) { return aLines.Where(l => l.StartsWith("scene: ")).Select(l => l.Substring(7)).ToArray(); }
+
+	public const string Vo = "sound: audio/vo/US/";
+
+	/// <summary>Each of aSounds (Vo + name) is started, in this order.</summary>
+	public static void VoInOrder(List<string> aLines, params string[] aSounds) { InOrder(aLines, aSounds.Select(s => Vo + s).ToArray()); }
+
 	public static T Find<T>(string aName) where T : Component { return GameObject.Find(aName).GetComponent<T>(); }
 
 	/// <summary>A mini-game ended: LevelComplete is asked for through LoadingScene.</summary>

@@ -11,7 +11,9 @@ public class LevelsTests
 
 	const string Chime = "sound: audio/fx/misc/victory_chime";
 
-	static List<string> Play(string aInput, G.SelectedLevel aLevel, G.SelectedLeadPup aPup, int aMemory = 2048)
+	/// <summary>Downtown is marked paid and shuffled with aSeed: its scripts are written for seed 8's order (the snow wall,
+	/// seesaw and awning).</summary>
+	static List<string> Play(string aInput, G.SelectedLevel aLevel, G.SelectedLeadPup aPup, int aMemory = 2048, int aSeed = 8)
 	{
 		string scene = aLevel == G.SelectedLevel.Dock ? "pierPrototype" : aLevel.ToString().ToLower() + "Prototype";
 		return Harness.Run(aInput, () =>
@@ -20,7 +22,7 @@ public class LevelsTests
 			G.SELECTED_LEAD_PUP = aPup;
 			G.SHOULD_DO_TUTORIAL = false;
 			Engine.SystemMemorySize = aMemory;
-			if (aLevel == G.SelectedLevel.Downtown) StoreKitHandler.MarkPurchasedForTest();
+			if (aLevel == G.SelectedLevel.Downtown) { StoreKitHandler.MarkPurchasedForTest(); Random.seed = aSeed; }
 			Probe.Begin(p => "z " + (Mathf.Round(p.transform.position.z * 10) / 10 + 0f) + " buildings " + On(PawPatrol_Layers.BUILDINGS_LAYER) + " cliffs " + On(PawPatrol_Layers.CLIFFS_LAYER));
 		}, scene);
 	}
@@ -52,43 +54,43 @@ public class LevelsTests
 		InOrder(lines, "java: com.bravavel.ppsab.PawPatrolActivityExt.logAchievement(" + aRecord + ")", "scene: LoadingScene", "scene: " + aMini);
 	}
 
-	[Fact]
-	public void MountainCharactersAndGround()
+	[Theory]
+	[InlineData("levels-mountain-characters.txt", G.SelectedLevel.Mountain, G.SelectedLeadPup.Rubble,
+		new[] { PawPatrol_Achievement.MTN_CHICKALETTA, PawPatrol_Achievement.MTN_MAYOR, PawPatrol_Achievement.MTN_SNOW_MONSTER, PawPatrol_Achievement.MTN_MARSHALL },
+		new[] { "input: tap MarshallSled", "sound: audio/vo/US/Marshall/marshall_trainrunner_whoa", "sound: audio/vo/US/Marshall/marshall_jakerunner_achievement_imokay" })]
+	[InlineData("levels-pier-characters.txt", G.SelectedLevel.Dock, G.SelectedLeadPup.Zuma,
+		new[] { PawPatrol_Achievement.PIER_WALLY, PawPatrol_Achievement.PIER_CAPTAIN, PawPatrol_Achievement.PIER_TURTLES, PawPatrol_Achievement.PIER_MARSHALL },
+		new[] { "input: tap Wally", "sound: audio/fx/pier/walrus", "sound: audio/fx/pier/metal_bucket", "input: tap MarshallNet",
+			"sound: audio/vo/US/Marshall/marshall_bayrunner_achievement_catch", "sound: audio/fx/pier/whale_spray_loop" })]
+	[InlineData("levels-downtown-characters.txt", G.SelectedLevel.Downtown, G.SelectedLeadPup.Chase,
+		new[] { PawPatrol_Achievement.DWTN_ROBOPUP, PawPatrol_Achievement.DWTN_CALI, PawPatrol_Achievement.DWTN_RUBBLE, PawPatrol_Achievement.DWTN_MARSHALL },
+		new[] { "input: tap RoboPup", "sound: audio/fx/misc/robot_pup", "sound: pup_pup_boogie", "input: tap DwtnMarshall",
+			"sound: audio/vo/US/Marshall/marshall_jakerunner_achievement_imokay" })]
+	public void CharactersAndGround(string aInput, G.SelectedLevel aLevel, G.SelectedLeadPup aPup, PawPatrol_Achievement[] aRecords, string[] aOrder)
 	{
-		List<string> lines = Play("levels-mountain-characters.txt", G.SelectedLevel.Mountain, G.SelectedLeadPup.Rubble);
-		Achieved(PawPatrol_Achievement.MTN_CHICKALETTA, PawPatrol_Achievement.MTN_MAYOR, PawPatrol_Achievement.MTN_SNOW_MONSTER, PawPatrol_Achievement.MTN_MARSHALL);
+		List<string> lines = Play(aInput, aLevel, aPup);
+		Achieved(aRecords);
 		Assert.Equal(4, lines.Count(l => l == Chime));
-		InOrder(lines, "input: tap MarshallSled", "sound: audio/vo/US/Marshall/marshall_trainrunner_whoa", "sound: audio/vo/US/Marshall/marshall_jakerunner_achievement_imokay");
-		Assert.True(Find<PawPatrol_Avalanche>("Avalanche").mSnowExplosion.isPlaying);
-		Assert.True(Find<PawPatrol_SnowPile>("SnowPile").mSnowExplosion.isPlaying && Find<UIPanel>("Frost").enabled);
-		Assert.Same(Pup.mHeadLocation.transform, Find<PawPatrol_Snowman>("Snowman").mSnowmanHead.transform.parent);
-		Assert.False(Find<PawPatrol_SnowballRolling>("Snowball").mSnowballModel.activeSelf);
-		Assert.Contains("Shake", Probe.Seen);
-	}
-
-	[Fact]
-	public void PierCharactersAndGround()
-	{
-		List<string> lines = Play("levels-pier-characters.txt", G.SelectedLevel.Dock, G.SelectedLeadPup.Zuma);
-		Achieved(PawPatrol_Achievement.PIER_WALLY, PawPatrol_Achievement.PIER_CAPTAIN, PawPatrol_Achievement.PIER_TURTLES, PawPatrol_Achievement.PIER_MARSHALL);
-		Assert.Equal(4, lines.Count(l => l == Chime));
-		InOrder(lines, "input: tap Wally", "sound: audio/fx/pier/walrus", "sound: audio/fx/pier/metal_bucket", "input: tap MarshallNet",
-			"sound: audio/vo/US/Marshall/marshall_bayrunner_achievement_catch", "sound: audio/fx/pier/whale_spray_loop");
-		Assert.True(GameObject.Find("SeagullFlight").transform.position.y > 2);
-		Assert.True(Find<PawPatrol_Whale>("Whale").mParticles.isPlaying);
-		Assert.True(Find<Animator>("ConeA").GetBool("Fall") && Find<Animator>("ConeB").GetBool("Fall"));
-	}
-
-	[Fact]
-	public void DowntownCharactersAndGround()
-	{
-		List<string> lines = Play("levels-downtown-characters.txt", G.SelectedLevel.Downtown, G.SelectedLeadPup.Chase);
-		Achieved(PawPatrol_Achievement.DWTN_ROBOPUP, PawPatrol_Achievement.DWTN_CALI, PawPatrol_Achievement.DWTN_RUBBLE, PawPatrol_Achievement.DWTN_MARSHALL);
-		Assert.Equal(4, lines.Count(l => l == Chime));
-		InOrder(lines, "input: tap RoboPup", "sound: audio/fx/misc/robot_pup", "sound: pup_pup_boogie", "input: tap DwtnMarshall",
-			"sound: audio/vo/US/Marshall/marshall_jakerunner_achievement_imokay");
-		Assert.Equal("Penguin_6", Find<Animator>("Penguin6").CurrentState);
-		Assert.True(Find<Animator>("Turbot").GetBool("Fall"));
+		InOrder(lines, aOrder);
+		if (aLevel == G.SelectedLevel.Mountain)
+		{
+			Assert.True(Find<PawPatrol_Avalanche>("Avalanche").mSnowExplosion.isPlaying);
+			Assert.True(Find<PawPatrol_SnowPile>("SnowPile").mSnowExplosion.isPlaying && Find<UIPanel>("Frost").enabled);
+			Assert.Same(Pup.mHeadLocation.transform, Find<PawPatrol_Snowman>("Snowman").mSnowmanHead.transform.parent);
+			Assert.False(Find<PawPatrol_SnowballRolling>("Snowball").mSnowballModel.activeSelf);
+			Assert.Contains("Shake", Probe.Seen);
+		}
+		else if (aLevel == G.SelectedLevel.Dock)
+		{
+			Assert.True(GameObject.Find("SeagullFlight").transform.position.y > 2);
+			Assert.True(Find<PawPatrol_Whale>("Whale").mParticles.isPlaying);
+			Assert.True(Find<Animator>("ConeA").GetBool("Fall") && Find<Animator>("ConeB").GetBool("Fall"));
+		}
+		else
+		{
+			Assert.Equal("Penguin_6", Find<Animator>("Penguin6").CurrentState);
+			Assert.True(Find<Animator>("Turbot").GetBool("Fall"));
+		}
 	}
 
 	[Fact]
@@ -127,6 +129,9 @@ public class LevelsTests
 		Assert.True(middle[1].transform.GetChild(0).gameObject.activeSelf);
 		Assert.False(middle[2].transform.GetChild(0).gameObject.activeSelf);
 		Assert.Equal("WaitingForInteraction", Probe.Seen.Last(s => s.EndsWith("Interaction") || s == "Playing"));
+		// Another seed lays another segment last, not always the first middle one (the awning).
+		Play("levels-downtown-segments.txt", G.SelectedLevel.Downtown, G.SelectedLeadPup.Chase, aSeed: 0);
+		Assert.Equal("SegmentSeesaw", Object.FindObjectsOfType<PawPatrol_LevelSegment>().Where(s => !s.mIsStart && !s.mIsEnd).OrderBy(s => s.transform.position.x).Last().name);
 	}
 
 	[Theory]

@@ -10,9 +10,6 @@ public class MenusTests
 {
 	const string Ryder = "sound: audio/vo/US/Ryder/ryder_";
 
-	static string[] Sounds(List<string> aLines) { return aLines.Where(l => l.StartsWith("sound: ")).ToArray(); }
-	static string[] Scenes(List<string> aLines) { return aLines.Where(l => l.StartsWith("scene: ")).Select(l => l.Substring(7)).ToArray(); }
-	static string[] After(List<string> aLines, string aInput) { return Sounds(aLines.Skip(aLines.IndexOf("input: " + aInput)).ToList()); }
 	static bool Asked(List<string> aLines, string aScene) { return aLines.Contains("scene: " + aScene) || aLines.Contains("unknown scene: " + aScene); }
 	static MissionSelectScreen Missions { get { return Find<MissionSelectScreen>("MissionSelectScreen"); } }
 
@@ -65,7 +62,7 @@ public class MenusTests
 
 		lines = Harness.Run("menus-intro-escape.txt", null, "IntroScene");
 		Assert.Equal(new[] { "IntroScene", "LoadingScene", "ProfileSelectScreen" }, Scenes(lines));
-		Assert.Equal(2, Sounds(lines).Length);
+		Assert.Equal(2, Sounds(lines).Count);
 	}
 
 	[Fact]
@@ -211,7 +208,7 @@ public class MenusTests
 		List<string> lines = Harness.Run("menus-results.txt", () => { G.SELECTED_LEVEL = G.SelectedLevel.Train; G.BONES_COLLECTED = aBones; }, "LevelComplete");
 		Assert.Equal(aBones.ToString(), Find<UILabel>("TreatCount").text);
 		Assert.Equal(Enumerable.Range(0, 4).Select(i => i == (int)aMedal), Find<TreatCounterAward>("TreatCounter").mBoneMedalSprites.Select(s => s.enabled));
-		string[] said = Sounds(lines);
+		List<string> said = Sounds(lines);
 		Assert.Equal(Ryder + "results_train", said[0]);
 		// "treats" holds both the Ryder line and the chime: either may play.
 		Assert.Contains(said[1], new[] { Ryder + "results_treats", "sound: audio/fx/misc/victory_chime" });

@@ -6,24 +6,13 @@ using static Harness;
 
 public class MiniGames1Tests
 {
-	const string Vo = "sound: audio/vo/US/";
-
-	static List<string> Sounds(List<string> aLines, string aFrom = null, string aTo = null)
-	{
-		int from = aFrom == null ? 0 : aLines.IndexOf("input: " + aFrom), to = aTo == null ? aLines.Count : aLines.IndexOf("input: " + aTo);
-		return aLines.Skip(from).Take(to - from).Where(l => l.StartsWith("sound: ")).ToList();
-	}
-
-	/// <summary>Each of aSounds (Vo + name) is started, in this order.</summary>
-	static void InOrder(List<string> aLines, params string[] aSounds) { Harness.InOrder(aLines, aSounds.Select(s => Vo + s).ToArray()); }
-
 	static bool Any(string aLine, params string[] aSounds) { return aSounds.Any(s => aLine == Vo + s); }
 
 	[Fact]
 	public void ChaseFindsCali()
 	{
 		List<string> lines = Harness.Run("mini1-chase.txt", null, "Chase_mini_activity");
-		InOrder(lines, "Chase/chase_mini_intro_cali", "Chase/chase_mini_intro_B", "Chase/chase_mini_intro_C", "Chase/chase_mini_5",
+		VoInOrder(lines, "Chase/chase_mini_intro_cali", "Chase/chase_mini_intro_B", "Chase/chase_mini_intro_C", "Chase/chase_mini_5",
 			"Chase/chase_mini_greenapples", "Chase/chase_mini_sniff", "Chase/chase_mini_aacchoooo", "Chase/chase_mini_6",
 			"Chase/chase_mini_greenapples", "Chase/chase_mini_sniff", "Chase/chase_mini_ahhh_relief", "Chase/chase_mini_wefoundcali",
 			"Ryder/ryder_missiongreeting_pawonaroll");
@@ -48,7 +37,7 @@ public class MiniGames1Tests
 	public void MarshallHosesBoulders()
 	{
 		List<string> lines = Harness.Run("mini1-marshall.txt", null, "Marshall_mini_activity");
-		InOrder(lines, "Marshall/marshall_mini_intro_drag", "Marshall/marshall_mini_morerocks", "Marshall/marshall_mini_success",
+		VoInOrder(lines, "Marshall/marshall_mini_intro_drag", "Marshall/marshall_mini_morerocks", "Marshall/marshall_mini_success",
 			"Ryder/ryder_missiongreeting_pawonaroll");
 		Assert.Single(lines, Vo + "Marshall/marshall_mini_morerocks");   // not after the last segment
 		Assert.Contains(lines, l => Any(l, "Marshall/marshall_mini_dragupanddown_alt", "Marshall/marshall_mini_doyourbest", "Marshall/marshall_mini_hosingaround"));
@@ -75,7 +64,7 @@ public class MiniGames1Tests
 		Assert.True(Any(Sounds(lines, "hold Turtle 0.02")[0], RockyWrong));
 		Assert.True(Any(Sounds(lines, "hold Fish 0.02")[0], RockyWrong));
 		Assert.Equal(5, lines.Count(l => Any(l, RockyGood)));
-		InOrder(lines, "Rocky/rocky_mini_youdidit", "Rocky/rocky_mini_shipshape", "Ryder/ryder_missiongreeting_pawonaroll");
+		VoInOrder(lines, "Rocky/rocky_mini_youdidit", "Rocky/rocky_mini_shipshape", "Ryder/ryder_missiongreeting_pawonaroll");
 		LevelComplete(lines);
 	}
 
@@ -99,7 +88,7 @@ public class MiniGames1Tests
 	{
 		List<string> lines = Harness.Run("mini1-zuma.txt", null, "Zuma_mini_activity");
 		Assert.Equal(5, lines.Count(l => Any(l, ZumaGood)));
-		InOrder(lines, "Zuma/zuma_mini_greatjob", "Zuma/zuma_mini_success", "Ryder/ryder_missiongreeting_pawonaroll");
+		VoInOrder(lines, "Zuma/zuma_mini_greatjob", "Zuma/zuma_mini_success", "Ryder/ryder_missiongreeting_pawonaroll");
 		LevelComplete(lines);
 	}
 

@@ -6,25 +6,13 @@ using static Harness;
 
 public class MiniGames2Tests
 {
-	const string Vo = "sound: audio/vo/US/";
-
-	/// <summary>The sounds started after input line aFrom and before aTo (or the end).</summary>
-	static List<string> Sounds(List<string> aLines, string aFrom, string aTo = null)
-	{
-		int from = aLines.IndexOf("input: " + aFrom), to = aTo == null ? aLines.Count : aLines.IndexOf("input: " + aTo, from);
-		return aLines.Skip(from).Take(to - from).Where(l => l.StartsWith("sound: ")).ToList();
-	}
-
-	/// <summary>Each of aSounds (Vo + name) is started, in this order.</summary>
-	static void InOrder(List<string> aLines, params string[] aSounds) { Harness.InOrder(aLines, aSounds.Select(s => Vo + s).ToArray()); }
-
 	[Fact]
 	public void RubbleSortsThePile()
 	{
 		List<string> lines = Harness.Run("mini2-rubble.txt", null, "Rubble_mini_activity");
 		Assert.Equal(3, lines.Count(l => l == "sound: audio/fx/mountain/dozer_bucket_raise_lower"));
 		Assert.DoesNotContain(lines, l => l.Contains("rubble_mini_oops") || l.Contains("rubble_mini_purightleft"));
-		InOrder(lines, "Rubble/rubble_mini_success", "Rubble/rubble_mini_savedjake", "Ryder/ryder_missiongreeting_pawonaroll");
+		VoInOrder(lines, "Rubble/rubble_mini_success", "Rubble/rubble_mini_savedjake", "Ryder/ryder_missiongreeting_pawonaroll");
 		LevelComplete(lines);
 	}
 
@@ -48,7 +36,7 @@ public class MiniGames2Tests
 		List<string> lines = Harness.Run("mini2-skye.txt", null, "Skye_mini_activity_2");
 		Assert.Equal(3, lines.Count(l => l == "sound: audio/fx/mountain/log_impact_1"));
 		Assert.DoesNotContain("log: WRONG", lines);
-		InOrder(lines, "Skye/skye_mini_success", "Ryder/ryder_missiongreeting_pawonaroll");
+		VoInOrder(lines, "Skye/skye_mini_success", "Ryder/ryder_missiongreeting_pawonaroll");
 		LevelComplete(lines);
 	}
 
@@ -68,14 +56,14 @@ public class MiniGames2Tests
 	{
 		List<string> lines = Harness.Run("mini2-chase2.txt", StoreKitHandler.MarkPurchasedForTest, "Chase_mini_activity_2");
 		const string C = "Downtown/chase_mini2_";
-		InOrder(lines, C + "intro_A", C + "intro_B", C + "intro_C", C + "dragwinch");
+		VoInOrder(lines, C + "intro_A", C + "intro_B", C + "intro_C", C + "dragwinch");
 		Assert.Equal("sound: winch_click", Sounds(lines, "drag WinchContainer WinchDropTarget")[0]);
 		// round 1 (blue, blue, yellow): the pattern is spoken slot by slot, then the closing prompt
-		InOrder(lines, C + "hint_pattern_leading", C + "blue_lead", C + "blue_lead", C + "yellow", C + "blue_lead", C + "blue_lead",
+		VoInOrder(lines, C + "hint_pattern_leading", C + "blue_lead", C + "blue_lead", C + "yellow", C + "blue_lead", C + "blue_lead",
 			C + "yellow", C + "blue_lead", C + "blue_lead", C + "nextcolor1");
 		Assert.Equal(6, lines.Count(l => l == "sound: dash_correct"));
 		Assert.Equal(3, lines.Count(l => l == "sound: car_pull"));
-		InOrder(lines, C + "cutscene_progress", C + "nextcolor2", C + "cutscene_heaveho", C + "nextcolor3", C + "cutscene_outsnowbank",
+		VoInOrder(lines, C + "cutscene_progress", C + "nextcolor2", C + "cutscene_heaveho", C + "nextcolor3", C + "cutscene_outsnowbank",
 			C + "cutscene_savedmayor", C + "conclusion");
 		LevelComplete(lines);
 	}
@@ -96,7 +84,7 @@ public class MiniGames2Tests
 		List<string> lines = Harness.Run("mini2-chase2-wrong.txt", StoreKitHandler.MarkPurchasedForTest, "Chase_mini_activity_2");
 		const string C = "Downtown/chase_mini2_";
 		Assert.Equal(new[] { Vo + C + "hint_wrongcolor", "sound: dash_wrong" }, Sounds(lines, "tap button_0", "wait 2"));
-		InOrder(Sounds(lines, "tap button_3", "tap button_2"), C + "hint_oops", C + "hint_pattern_leading", C + "blue_lead", C + "nextcolor1");
+		VoInOrder(Sounds(lines, "tap button_3", "tap button_2"), C + "hint_oops", C + "hint_pattern_leading", C + "blue_lead", C + "nextcolor1");
 		List<string> third = Sounds(lines, "tap button_2");
 		Assert.StartsWith(Vo + C + "hint_buttonweneed", third[0]);
 		Assert.Equal(Vo + C + "hint_tapit", third.Last());
@@ -109,9 +97,9 @@ public class MiniGames2Tests
 	{
 		List<string> lines = Harness.Run("mini2-everest.txt", StoreKitHandler.MarkPurchasedForTest, "Everest_mini_activity");
 		const string E = "Downtown/everest_mini_";
-		InOrder(lines, E + "intro_A", E + "intro_C", E + "instruction_A", E + "instruction_F");
+		VoInOrder(lines, E + "intro_A", E + "intro_C", E + "instruction_A", E + "instruction_F");
 		Assert.Equal(3, lines.Count(l => l == "sound: audio/fx/misc/grapple_connect"));
-		InOrder(lines, E + "woohoo", E + "safechickaletta", E + "savedchickaletta");
+		VoInOrder(lines, E + "woohoo", E + "safechickaletta", E + "savedchickaletta");
 		LevelComplete(lines);
 	}
 
@@ -120,7 +108,7 @@ public class MiniGames2Tests
 	{
 		List<string> lines = Harness.Run("mini2-everest-miss.txt", StoreKitHandler.MarkPurchasedForTest, "Everest_mini_activity");
 		Assert.DoesNotContain("sound: audio/fx/misc/grapple_connect", lines);
-		InOrder(Sounds(lines, "tap SkipButton"), "Downtown/everest_mini_hint_dottedline", "Downtown/everest_mini_hint_dottedline2",
+		VoInOrder(Sounds(lines, "tap SkipButton"), "Downtown/everest_mini_hint_dottedline", "Downtown/everest_mini_hint_dottedline2",
 			"Downtown/everest_mini_hint_dottedline3");
 		Assert.NotNull(GameObject.Find("TargetIndicator0"));   // shown on the third miss
 	}

@@ -66,7 +66,5 @@ namespace Host
 			g.layer = PawPatrol_Layers.GROUND_LAYER;
 			g.AddComponent<BoxCollider>().size = new Vector3(200, 1, 40);
 		}
-
-		/// <summary>A particle system that waits for the script's Play.</summary>
 	}
 }
