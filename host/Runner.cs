@@ -80,13 +80,15 @@ namespace Host
 		}
 
 		// The Downtown mission is the game's one purchase: its scenes open only once it is bought, as the mission select
-		// lets them, so no start or setting that skips the mission select passes the purchase check.
+		// lets them, so no start or setting that skips the mission select passes the purchase check (nor the results of
+		// the Downtown level).
 		static readonly string[] Paid = { "downtownPrototype", "MissionSetupScreenChase_Downtown", "MissionSetupScreenEverest", "Everest_mini_activity", "Chase_mini_activity_2" };
 
 		static bool LoadScene(string aName)
 		{
-			if (Paid.Contains(aName) && !StoreKitHandler.isDowntownIAPPurchased) { Engine.Log("not purchased: " + aName); return false; }
-			if (!Scenes.TryGetValue(aName, out MethodInfo build)) return false;
+			bool paid = Paid.Contains(aName) || aName == "LevelComplete" && PawPatrol_Globals.SELECTED_LEVEL == PawPatrol_Globals.SelectedLevel.Downtown;
+			if (paid && !StoreKitHandler.isDowntownIAPPurchased) { Engine.Log("not purchased: " + aName); return false; }
+			if (!Scenes.TryGetValue(aName, out MethodInfo build)) { Engine.Log("unknown scene: " + aName); return false; }
 			Build.Begin();
 			build.Invoke(null, null);
 			Build.End();

@@ -162,12 +162,15 @@ public class LevelsTests
 		Assert.True(Pup.transform.position.x > 50);
 	}
 
-	/// <summary>The Downtown mission is the purchase: a start that skips the mission select does not open it unbought.</summary>
+	/// <summary>The Downtown mission is the purchase: a start that skips the mission select opens neither it nor its
+	/// results unbought, and says only that.</summary>
 	[Fact]
 	public void DowntownStaysShutUnbought()
 	{
-		List<string> lines = Harness.Run("levels-downtown-unbought.txt", () => G.SELECTED_LEVEL = G.SelectedLevel.Downtown, "downtownPrototype");
-		Assert.Contains("not purchased: downtownPrototype", lines);
-		Assert.DoesNotContain("scene: downtownPrototype", lines);
+		foreach (string scene in new[] { "downtownPrototype", "LevelComplete" })
+		{
+			List<string> lines = Harness.Run("levels-downtown-unbought.txt", () => G.SELECTED_LEVEL = G.SelectedLevel.Downtown, scene);
+			Assert.Equal(new[] { "not purchased: " + scene }, lines.Where(l => l.StartsWith("not purchased: ") || l.Contains("scene: ")));
+		}
 	}
 }

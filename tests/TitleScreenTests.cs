@@ -84,6 +84,14 @@ public class TitleScreenTests
 		});
 		Assert.Equal("sound: audio/vo/German/Ryder/ryder_pawpatrol", Starting(lines, "sound: audio/vo/").First());
 		Assert.Equal("START", GameObject.Find("PlayLabel").GetComponent<UILabel>().text);
+
+		lines = Harness.Run("title-region.txt", () =>
+		{
+			File.WriteAllText(Path.Combine(Engine.StreamingAssetsPath, "international.txt"), "true");
+			Engine.Language = SystemLanguage.French;
+		});
+		Assert.Contains("log: French is not a supported language. Reverting to US.", lines);
+		Assert.Equal("sound: audio/vo/US/Ryder/ryder_pawpatrol", Starting(lines, "sound: audio/vo/").First());
 	}
 
 	[Fact]
@@ -93,6 +101,6 @@ public class TitleScreenTests
 		Assert.Equal(new[] { "scene: LoadingScene", "download: main.1.game.obb", "scene: TitleScreen" }, lines.Where(l => l.StartsWith("scene: ") || l.StartsWith("download: ")));
 		lines = Harness.Run("title-obb.txt", () => AndroidInfo.NEEDS_OBB_FILE = AndroidInfo.NOOK = true);
 		Assert.Contains(lines, l => l.StartsWith("java: ") && l.Contains(".downloadNookExpansion(http://nook.example/expansion/main.1.game.obb, "));
-		Assert.Equal("scene at end: LoadingScene", lines.Last());
+		Assert.Equal("scene at end: TitleScreen", lines.Last());
 	}
 }

@@ -1,4 +1,5 @@
 // Stand-in for the UI plug-in (NGUI): NGUITools helpers the scripts call, plus the mouse-to-world step drags use.
+using System.Collections.Generic;
 using UnityEngine;
 
 public static class NGUITools
@@ -17,26 +18,25 @@ public static class NGUITools
 			if (aState) Activate(t.GetChild(i)); else t.GetChild(i).gameObject.SetActive(false);
 	}
 
+	// Turns aT on; if none of its children is on either, each child is turned on the same way.
 	static void Activate(Transform aT)
 	{
 		aT.gameObject.SetActive(true);
-		for (int i = 0; i < aT.childCount; i++) if (aT.GetChild(i).gameObject.activeSelf) return;
-		for (int i = 0; i < aT.childCount; i++) Activate(aT.GetChild(i));
+		List<Transform> children = new List<Transform>();
+		for (int i = 0; i < aT.childCount; i++) children.Add(aT.GetChild(i));
+		if (!children.Exists(c => c.gameObject.activeSelf)) children.ForEach(Activate);
 	}
 
+	// A copy of aPrefab under aParent, at the parent's origin with no turn or scale of its own, on the parent's layer.
 	public static GameObject AddChild(GameObject aParent, GameObject aPrefab)
 	{
-		GameObject go = (GameObject)Object.Instantiate(aPrefab);
-		if (go != null && aParent != null)
-		{
-			Transform t = go.transform;
-			t.parent = aParent.transform;
-			t.localPosition = Vector3.zero;
-			t.localRotation = Quaternion.identity;
-			t.localScale = Vector3.one;
-			go.layer = aParent.layer;
-		}
-		return go;
+		GameObject copy = (GameObject)Object.Instantiate(aPrefab);
+		copy.transform.parent = aParent.transform;
+		copy.transform.localPosition = Vector3.zero;
+		copy.transform.localRotation = Quaternion.identity;
+		copy.transform.localScale = Vector3.one;
+		copy.layer = aParent.layer;
+		return copy;
 	}
 
 	// Unparents at once (so grids close the gap), destroys at the end of the frame.

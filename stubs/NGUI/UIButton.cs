@@ -6,7 +6,7 @@ public class UIButtonColor : MonoBehaviour
 {
 	public enum State { Normal, Pressed, Disabled }
 
-	public Color pressed = new Color(183f / 255f, 163f / 255f, 123f / 255f, 1f);
+	public Color pressed = new Color(0.7f, 0.7f, 0.7f, 1f);   // a darker shade while held
 	public Color disabledColor = Color.grey;
 	public bool allowColorChange = true;   // project addition: false keeps the widget colour as the scripts set it
 

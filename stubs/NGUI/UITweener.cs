@@ -4,49 +4,26 @@ using UnityEngine;
 
 public abstract class UITweener : MonoBehaviour
 {
-	public float delay;
 	public float duration = 1f;
-	public bool ignoreTimeScale = true;   // NGUI's default: tweens run on real time, also while the game is paused
 	public List<EventDelegate> onFinished = new List<EventDelegate>();
 
-	bool mStarted;
-	float mDelayLeft;
 	float mFactor;
-	float mAmountPerDelta = 1000f;
-	float mDuration;
-
-	float amountPerDelta
-	{
-		get
-		{
-			if (mDuration != duration)
-			{
-				mDuration = duration;
-				mAmountPerDelta = Mathf.Abs(duration > 0f ? 1f / duration : 1000f) * Mathf.Sign(mAmountPerDelta);
-			}
-			return mAmountPerDelta;
-		}
-	}
+	bool mForward = true;
 
 	void Start() { Update(); }
 
+	// The factor runs from 0 to 1 (back: from 1 to 0) in duration seconds of real time, so a tween plays on while the
+	// game is paused. Once it passes its end it stays there, the tween turns off and onFinished is called.
 	void Update()
 	{
 		PluginBusy.Add(IsRunning);
-		float delta = ignoreTimeScale ? Time.unscaledDeltaTime : Time.deltaTime;
-		if (!mStarted) { mStarted = true; mDelayLeft = delay; }
-		if (mDelayLeft > 0f) { mDelayLeft -= delta; return; }
-
-		mFactor += amountPerDelta * delta;
-
-		if (duration == 0f || mFactor > 1f || mFactor < 0f)
-		{
-			mFactor = Mathf.Clamp01(mFactor);
-			Sample(mFactor, true);
-			enabled = false;
-			EventDelegate.Execute(onFinished);
-		}
-		else Sample(mFactor, false);
+		float step = duration > 0f ? Time.unscaledDeltaTime / duration : 1f;
+		mFactor += mForward ? step : -step;
+		if (duration > 0f && mFactor >= 0f && mFactor <= 1f) { Sample(mFactor, false); return; }
+		mFactor = mForward ? 1f : 0f;
+		Sample(mFactor, true);
+		enabled = false;
+		EventDelegate.Execute(onFinished);
 	}
 
 	bool IsRunning() { return this != null && enabled && gameObject.activeInHierarchy; }
@@ -61,16 +38,14 @@ public abstract class UITweener : MonoBehaviour
 
 	public void Play(bool aForward)
 	{
-		mAmountPerDelta = Mathf.Abs(amountPerDelta);
-		if (!aForward) mAmountPerDelta = -mAmountPerDelta;
+		mForward = aForward;
 		enabled = true;
 		Update();
 	}
 
 	public void ResetToBeginning()
 	{
-		mStarted = false;
-		mFactor = amountPerDelta < 0f ? 1f : 0f;
+		mFactor = mForward ? 0f : 1f;
 		Sample(mFactor, false);
 	}
 }

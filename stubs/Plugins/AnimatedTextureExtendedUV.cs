@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 
 // A clip runs frameCount cells (where on the sheet is not kept); at its end it loops, goes on to its
-// next clip, or holds its last cell. The current cell is readable (currentAnimation, currentFrame).
+// next clip, or holds its last cell. The clip playing is readable (currentAnimation).
 public class AnimatedTextureExtendedUV : MonoBehaviour
 {
 	class Clip { public int frames; public bool loop; public string next; }
@@ -12,7 +12,6 @@ public class AnimatedTextureExtendedUV : MonoBehaviour
 	public int rowCount = 1;
 	public int colCount = 1;
 	public string currentAnimation;
-	public int currentFrame;
 
 	Dictionary<string, Clip> mClips = new Dictionary<string, Clip>();
 	float mTime;
@@ -25,7 +24,6 @@ public class AnimatedTextureExtendedUV : MonoBehaviour
 	public void PlayAnimation(string aName)
 	{
 		currentAnimation = aName;
-		currentFrame = 0;
 		mTime = 0f;
 	}
 
@@ -34,10 +32,8 @@ public class AnimatedTextureExtendedUV : MonoBehaviour
 		Clip c;
 		if (currentAnimation == null || !mClips.TryGetValue(currentAnimation, out c)) return;
 		mTime += Time.deltaTime;
-		int frame = Mathf.FloorToInt(mTime * fps);
-		if (frame < c.frames) { currentFrame = frame; return; }
-		if (c.loop) { mTime -= c.frames / (float)fps; currentFrame = frame % c.frames; }
+		if (Mathf.FloorToInt(mTime * fps) < c.frames) return;
+		if (c.loop) mTime -= c.frames / (float)fps;
 		else if (!string.IsNullOrEmpty(c.next)) PlayAnimation(c.next);
-		else currentFrame = c.frames - 1;
 	}
 }

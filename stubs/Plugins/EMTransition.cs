@@ -7,7 +7,6 @@ using UnityEngine;
 public class EMTransition : MonoBehaviour
 {
 	public float duration = 1f;
-	public bool flip;            // SetFlipCurve turns it; the next wipe runs the other way
 	float mLeft = -1f;
 
 	public bool isPlaying { get { return mLeft >= 0f; } }
@@ -19,7 +18,7 @@ public class EMTransition : MonoBehaviour
 		PluginBusy.Add(IsRunning);
 	}
 
-	public void SetFlipCurve() { flip = !flip; }
+	public void SetFlipCurve() { }
 
 	bool IsRunning() { return this != null && isPlaying && enabled && gameObject.activeInHierarchy; }
 

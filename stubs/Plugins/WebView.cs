@@ -1,4 +1,4 @@
-// Stand-in for the web-view plug-in (WebViewFactory, WebViewObject): records URL, margins and visibility, and logs "webview: ...".
+// Stand-in for the web-view plug-in (WebViewFactory, WebViewObject): logs URL, margins and visibility as "webview: ...".
 using UnityEngine;
 
 public class WebViewFactory : MonoBehaviour
@@ -12,25 +12,18 @@ public class WebViewFactory : MonoBehaviour
 
 public class WebViewObject : MonoBehaviour
 {
-	public string url;
-	public int left, top, right, bottom;
-	public bool visible;
-
 	public void LoadURL(string aUrl)
 	{
-		url = aUrl;
 		Engine.Log("webview: load " + aUrl);
 	}
 
 	public void SetMargins(int aLeft, int aTop, int aRight, int aBottom)
 	{
-		left = aLeft; top = aTop; right = aRight; bottom = aBottom;
 		Engine.Log("webview: margins " + aLeft + " " + aTop + " " + aRight + " " + aBottom);
 	}
 
 	public void SetVisibility(bool aVisible)
 	{
-		visible = aVisible;
 		Engine.Log("webview: visible " + aVisible);
 	}
 

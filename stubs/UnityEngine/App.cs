@@ -40,7 +40,7 @@ namespace UnityEngine
 		public static void DrawWireCube(Vector3 c, Vector3 s) { }
 	}
 
-	public enum SystemLanguage { Dutch = 9, English = 10, German = 15, Italian = 21, Portuguese = 28, Russian = 30, Spanish = 34 }
+	public enum SystemLanguage { Dutch, English, French, German, Italian, Portuguese, Russian, Spanish }
 	public enum NetworkReachability { NotReachable = 0, ReachableViaLocalAreaNetwork = 2 }
 
 	public static class Application
@@ -61,23 +61,18 @@ namespace UnityEngine
 	}
 
 	public enum KeyCode { Escape = 27, Space = 32 }
-	public enum TouchPhase { Began, Moved, Stationary, Ended }
 	public struct Touch
 	{
-		public int fingerId { get; internal set; }
 		public Vector2 position { get; internal set; }
-		public Vector2 deltaPosition { get; internal set; }
-		public TouchPhase phase { get; internal set; }
-		public int tapCount { get; internal set; }
 	}
 
 	public static class Input
 	{
 		static HashSet<KeyCode> sKeys = new HashSet<KeyCode>(), sPrev = new HashSet<KeyCode>();
 		static bool sMouse, sPrevMouse;
-		static Vector3 sMousePos, sPrevMousePos, sAccel;
-		internal static void Reset() { sKeys.Clear(); sPrev.Clear(); sMouse = sPrevMouse = false; sMousePos = sPrevMousePos = Vector3.zero; sAccel = new Vector3(0, 0, -1); }
-		internal static void EndFrame() { sPrev = new HashSet<KeyCode>(sKeys); sPrevMouse = sMouse; sPrevMousePos = sMousePos; }
+		static Vector3 sMousePos, sAccel;
+		internal static void Reset() { sKeys.Clear(); sPrev.Clear(); sMouse = sPrevMouse = false; sMousePos = Vector3.zero; sAccel = new Vector3(0, 0, -1); }
+		internal static void EndFrame() { sPrev = new HashSet<KeyCode>(sKeys); sPrevMouse = sMouse; }
 		// host setters
 		public static void SetKey(KeyCode k, bool aDown) { if (aDown) sKeys.Add(k); else sKeys.Remove(k); }
 		public static void SetMouse(bool aDown, Vector3 aScreenPos) { sMouse = aDown; sMousePos = aScreenPos; }
@@ -92,12 +87,7 @@ namespace UnityEngine
 		public static Vector3 acceleration { get { return sAccel; } }
 		public static int touchCount { get { return sMouse || sPrevMouse ? 1 : 0; } }
 		public static Touch[] touches { get { return touchCount == 0 ? new Touch[0] : new[] { GetTouch(0) }; } }
-		public static Touch GetTouch(int i)
-		{
-			var d = (Vector2)(sMousePos - sPrevMousePos);
-			var ph = !sMouse ? TouchPhase.Ended : !sPrevMouse ? TouchPhase.Began : d.sqrMagnitude > 0 ? TouchPhase.Moved : TouchPhase.Stationary;
-			return new Touch { fingerId = 0, position = sMousePos, deltaPosition = sPrevMouse ? d : Vector2.zero, phase = ph, tapCount = 1 };
-		}
+		public static Touch GetTouch(int i) { return new Touch { position = sMousePos }; }
 	}
 	public static class iPhoneInput { public static Vector3 acceleration { get { return Input.acceleration; } } }
 
@@ -170,7 +160,8 @@ namespace UnityEngine
 		}
 	}
 
-	// The device bridge: every call is logged as "java: Class.method(args)".
+	// The device bridge: every call is logged as "java: Class.method(args)". downloadNookExpansion(url, folder, name)
+	// finishes at once: the file name appears in the folder.
 	public class AndroidJavaObject : IDisposable
 	{
 		internal string mClass;
@@ -178,6 +169,11 @@ namespace UnityEngine
 		object Do(Type t, string aMethod, object[] aArgs)
 		{
 			Engine.Log("java: " + mClass + "." + aMethod + "(" + string.Join(", ", aArgs.Select(a => a?.ToString() ?? "null")) + ")");
+			if (aMethod == "downloadNookExpansion")
+			{
+				Directory.CreateDirectory((string)aArgs[1]);
+				File.WriteAllText(Path.Combine((string)aArgs[1], (string)aArgs[2]), "");
+			}
 			if (t == typeof(AndroidJavaObject)) return new AndroidJavaObject(mClass == "java.util.Locale" && aMethod == "getDefault" ? mClass : mClass + "." + aMethod + "()");
 			if (t == typeof(string)) return mClass == "java.util.Locale" && aMethod == "getCountry" ? Engine.Country : "";
 			return t == null || !t.IsValueType ? null : Activator.CreateInstance(t);

@@ -175,7 +175,7 @@ namespace UnityEngine
 				if (go.transform.parent == null && !go.mKeep && !prefabs.Contains(go)) go.DestroyNow();
 			string old = Application.mLevel;
 			Application.mLevel = name;   // already the new name while the scene's objects wake
-			if (SceneLoader == null || !SceneLoader(name)) { Application.mLevel = old; Log("unknown scene: " + name); return; }
+			if (SceneLoader == null || !SceneLoader(name)) { Application.mLevel = old; return; }   // the loader logs why
 			Log("scene: " + name);
 		}
 

@@ -167,13 +167,12 @@ namespace UnityEngine
 		double mAliveUntil;
 		public bool loop = true, playOnAwake = true, enableEmission = true;
 		public float duration = 5f, startLifetime = 5f, startSpeed = 5f, playbackSpeed = 1f, time, startDelay;
-		public int particleCount;
 		public bool isPlaying { get { return mPlaying && !mPaused; } }
 		IEnumerable<ParticleSystem> All(bool aChildren) { return aChildren ? gameObject.GetComponentsInChildren<ParticleSystem>(true) : new[] { this }; }
 		public void Play(bool aChildren = true) { foreach (var p in All(aChildren)) { if (!p.mPlaying) p.time = 0; p.mPlaying = true; p.mPaused = false; } }
 		public void Stop(bool aChildren = true) { foreach (var p in All(aChildren)) if (p.mPlaying) { p.mPlaying = p.mPaused = false; p.mAliveUntil = Time.sTime + p.startLifetime; } }
 		public void Pause(bool aChildren = true) { foreach (var p in All(aChildren)) if (p.mPlaying) p.mPaused = true; }
-		public void Clear(bool aChildren = true) { foreach (var p in All(aChildren)) { p.particleCount = 0; p.mAliveUntil = 0; } }
+		public void Clear(bool aChildren = true) { foreach (var p in All(aChildren)) p.mAliveUntil = 0; }
 		public void Simulate(float t, bool aChildren = true, bool aRestart = true) { foreach (var p in All(aChildren)) { p.mPlaying = p.mPaused = true; p.time = t; } }
 		public bool IsAlive(bool aChildren = true) { return All(aChildren).Any(p => p.mPlaying || Time.sTime < p.mAliveUntil); }
 		internal override void EngineAwake() { if (playOnAwake) Play(false); }

@@ -79,7 +79,6 @@ namespace UnityEngine
 	{
 		public Collider collider { get; internal set; }
 		public Vector3 point { get; internal set; }
-		public Vector3 normal { get; internal set; }
 		public float distance { get; internal set; }
 		public Transform transform { get { return collider == null ? null : collider.transform; } }
 	}
@@ -123,8 +122,7 @@ namespace UnityEngine
 				if (t0 > t1) return false;
 			}
 			if (axis < 0) return false;   // starts inside
-			var n = Vector3.zero; n[axis] = -Mathf.Sign(r.direction[axis]);
-			hit = new RaycastHit { collider = c, distance = t0, point = r.GetPoint(t0), normal = n };
+			hit = new RaycastHit { collider = c, distance = t0, point = r.GetPoint(t0) };
 			return true;
 		}
 
