@@ -63,6 +63,17 @@ namespace Host
 			return a;
 		}
 
+		/// <summary>A state on the object's Animator (added if missing), with an animation event at its end when aEndEvent is
+		/// given; aTrigger, when given, starts it.</summary>
+		public static Animator State(GameObject aObj, string aState, float aLength, string aEndEvent = null, string aTrigger = null)
+		{
+			Animator a = Get<Animator>(aObj);
+			a.AddState(aState, aLength);
+			if (aEndEvent != null) a.AddEvent(aState, aLength, aEndEvent);
+			if (aTrigger != null) a.AddTrigger(aTrigger, aState);
+			return a;
+		}
+
 		public static AudioSource Audio(GameObject aObj, string aClip = null, float aLength = 1f)
 		{
 			AudioSource s = aObj.AddComponent<AudioSource>();

@@ -35,7 +35,7 @@ namespace Host
 	public static class Runner
 	{
 		const int FPS = 60;
-		static readonly string[] Commands = { "wait", "until", "tap", "hold", "drag", "key", "holdkey", "call", "tilt" };
+		static readonly string[] Commands = { "wait", "until", "tap", "hold", "drag", "key", "holdkey", "tilt" };
 
 		public static readonly Dictionary<string, MethodInfo> Scenes = typeof(Runner).Assembly.GetTypes()
 			.Where(t => t.GetCustomAttribute<SceneAttribute>() != null)
@@ -125,8 +125,7 @@ namespace Host
 				bool ok = args == c.Length - 1;
 				if (ok && (c[0] == "wait" || c[0] == "hold" || c[0] == "holdkey" || c[0] == "tilt")) ok = c.Skip(c[0] == "tilt" ? 1 : c.Length - 1).All(v => float.TryParse(v, NumberStyles.Float, CultureInfo.InvariantCulture, out _));
 				if (ok && (c[0] == "key" || c[0] == "holdkey")) ok = Enum.TryParse(c[1], true, out KeyCode _);
-				if (ok && c[0] == "call") ok = c[1].IndexOf('.') > 0;
-				if (!ok) throw new FormatException("input line " + (i + 1) + ": bad command '" + lines[i].Trim() + "' (wait SECONDS, until SCENE, tap NAME, hold NAME SECONDS, drag NAME NAME, key KEY, holdkey KEY SECONDS, call NAME.Method, tilt X Y Z)");
+				if (!ok) throw new FormatException("input line " + (i + 1) + ": bad command '" + lines[i].Trim() + "' (wait SECONDS, until SCENE, tap NAME, hold NAME SECONDS, drag NAME NAME, key KEY, holdkey KEY SECONDS, tilt X Y Z)");
 				list.Add(c);
 			}
 			return list;
@@ -161,12 +160,6 @@ namespace Host
 					Frames(1);
 					break;
 				case "tilt": Input.SetAcceleration(new Vector3(Number(c[1]), Number(c[2]), Number(c[3]))); break;
-				case "call":
-					int dot = c[1].LastIndexOf('.');
-					GameObject t = Find(c[1].Substring(0, dot));
-					if (t != null) Engine.Send(t, c[1].Substring(dot + 1));
-					Frames(1);
-					break;
 			}
 		}
 

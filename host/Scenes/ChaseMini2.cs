@@ -1,7 +1,6 @@
 // Scene Chase_mini_activity_2: Chase's truck with the winch (dragged onto the Mayor's car), the five dash buttons
 // wired to the pattern controller, the nine-slot pattern display, the Mayor and his car, and the shared parts.
-// The Animator events (the truck's "ShowWinch" → ChaseTruck.EnableWinch, the car's last pull → MayorCar.AniComplete) are
-// sent by the input script's `call`.
+// The Animator events: the truck's "ShowWinch" clip ends in EnableWinch, each of the car's pulls in AniComplete.
 using UnityEngine;
 using static Host.Build;
 
@@ -70,14 +69,14 @@ namespace Host
 			Audio(mayor.gameObject, "car_engine", 2f).playOnAwake = false;
 			ChaseMini2_MayorCar car = Obj<ChaseMini2_MayorCar>("MayorCar", root);
 			car.transform.position = new Vector3(3, 1, -2);
-			car.gameObject.AddComponent<Animator>();
+			for (int i = 1; i <= 3; i++) State(car.gameObject, "chaseMini_2_mayorCarPull_" + i, 2f, "AniComplete");
 			Audio(car.gameObject, "car_pull", 2f).playOnAwake = false;
 			car.mSnowParticles = Obj("SnowParticles", car.gameObject, false);
 
 			// The winch rests on the truck; the drop target sits on the car, both facing the winch camera.
 			GameObject truck = Obj("ChaseTruckContainer");
 			truck.transform.position = new Vector3(8.2f, 2.2f, -2.2f);
-			Obj<ChaseMini2_Truck>("ChaseTruck", truck).gameObject.AddComponent<Animator>();
+			State(Obj<ChaseMini2_Truck>("ChaseTruck", truck).gameObject, "ShowWinch", 1f, "EnableWinch", "ShowWinch");
 			ChaseMini2_Winch winch = Obj<ChaseMini2_Winch>("WinchContainer", root);
 			winch.transform.position = new Vector3(6.2f, 2.2f, -2.5f);
 			winch.gameObject.AddComponent<UIDragObject>();

@@ -100,7 +100,7 @@ namespace Host
 			Anim("Mesh", seesaw.mEverestLeadPupPlaceHolder, "Run", "Slide_To_Stop");
 			seesaw.mSeasawBoard = Obj("SeesawBoard", seesaw.gameObject);
 			seesaw.mSeasawBoard.transform.position = new Vector3(138, 0.2f, 0);
-			seesaw.mSeasawBoard.AddComponent<Animator>();
+			State(seesaw.mSeasawBoard, "SeesawImpasseBoardTiltAnimation", 0.5f, "AniComplete");
 			seesaw.mSeasawBoard.AddComponent<Objects.GenericAnimationComplete>();
 			Anim("SupportPupChase", seesaw.mSeasawBoard, "Idle");
 			Anim("SupportPupEverest", seesaw.mSeasawBoard, "Idle");
@@ -135,11 +135,12 @@ namespace Host
 			for (int i = 0; i < aBones; i++) Bone(aSegment.name + "Bone" + (aX + i), new Vector3(aX + i, 0.5f, 0), aSegment);
 		}
 
-		/// <summary>A helper pup of the seesaw: Animation (Idle, Jump), Animator and its animation-event listener.</summary>
+		/// <summary>A helper pup of the seesaw: Animation (Idle, Jump), Animator (the jump onto the board, ending in AniComplete)
+		/// and its animation-event listener.</summary>
 		static Animation SeesawPup(string aName, GameObject aParent)
 		{
 			Animation a = Anim(aName, aParent, "Idle", "Jump");
-			a.gameObject.AddComponent<Animator>();
+			State(a.gameObject, "SeesawImpasseSupportPupJumpAnimation", 0.6f, "AniComplete");
 			a.gameObject.AddComponent<Objects.GenericAnimationComplete>();
 			return a;
 		}

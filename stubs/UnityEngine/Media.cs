@@ -104,15 +104,47 @@ namespace UnityEngine
 		}
 	}
 
-	// The state is kept (CurrentState: the last state played); parameters are stored.
+	// Plays one state at a time, once, for its length on scaled time, sending its events by name as Animation does (the
+	// host gives lengths, events and the trigger that starts a state; a state not given is 1 s long). CurrentState: the
+	// last state played; parameters are stored.
 	public class Animator : Behaviour
 	{
 		public string CurrentState = "";
 		Dictionary<string, object> mParams = new Dictionary<string, object>();
-		public void Play(string aState, int aLayer = -1, float aNormalizedTime = float.NegativeInfinity) { CurrentState = aState; }
+		Dictionary<string, AnimationState> mStates = new Dictionary<string, AnimationState>();
+		Dictionary<string, string> mTriggers = new Dictionary<string, string>();
+		AnimationState mPlaying;
+
+		// host helpers
+		public void AddState(string aState, float aLength) { State(aState).length = aLength; }
+		public void AddEvent(string aState, float aTime, string aFunction) { State(aState).mEvents.Add((aTime, aFunction, null)); }
+		public void AddTrigger(string aTrigger, string aState) { mTriggers[aTrigger] = aState; }
+
+		AnimationState State(string aName)
+		{
+			if (!mStates.TryGetValue(aName, out var s)) mStates[aName] = s = new AnimationState { name = aName };
+			return s;
+		}
+		public void Play(string aState, int aLayer = -1, float aNormalizedTime = float.NegativeInfinity)
+		{
+			CurrentState = aState;
+			mPlaying = State(aState);
+			mPlaying.time = 0;
+		}
 		public void SetBool(string n, bool v) { mParams[n] = v; }
 		public bool GetBool(string n) { return mParams.TryGetValue(n, out var v) && (bool)v; }
-		public void SetTrigger(string n) { mParams[n] = true; }
+		public void SetTrigger(string n) { mParams[n] = true; if (mTriggers.TryGetValue(n, out var s)) Play(s); }
+
+		internal override void EngineStep()
+		{
+			if (mPlaying == null) return;
+			AnimationState s = mPlaying;
+			float prev = s.time;
+			s.time += Time.deltaTime;
+			bool end = s.time >= s.length;
+			if (end) mPlaying = null;
+			foreach (var e in s.mEvents.ToArray()) if (e.time >= prev && (e.time < s.time || end && e.time <= s.length)) Engine.Send(gameObject, e.fn, e.arg);
+		}
 	}
 
 	public sealed class AudioClip : Object
