@@ -96,6 +96,15 @@ public class MenusTests
 	}
 
 	[Fact]
+	public void TappedCardsMissionLeads()
+	{
+		List<string> lines = Harness.Run("menus-card-tap.txt", null, "MissionSelectScreen");
+		Assert.Equal("MissionSetupScreenChase", Scenes(lines)[2]);
+		Assert.Equal(G.SelectedLevel.Train, G.SELECTED_LEVEL);
+		Assert.Equal(G.SelectedLeadPup.Marshall, G.SELECTED_LEAD_PUP);
+	}
+
+	[Fact]
 	public void StartMission()
 	{
 		List<string> lines = Harness.Run("menus-mission-train.txt", null, "MissionSelectScreen");

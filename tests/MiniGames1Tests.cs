@@ -21,6 +21,15 @@ public class MiniGames1Tests
 	}
 
 	[Fact]
+	public void ChasePausedTreesBlocked()
+	{
+		List<string> lines = Harness.Run("mini1-chase-paused.txt", null, "Chase_mini_activity");
+		Assert.Contains("input: tap Tree5Green: hit TreeBlocker", lines);
+		Assert.DoesNotContain(Sounds(lines, "tap Tree5Green", "tap ResumeButton"), l => l.Contains("greatcounting"));
+		Assert.Contains(Vo + "Chase/chase_mini_sniff", Sounds(lines, "tap ResumeButton"));
+	}
+
+	[Fact]
 	public void ChaseTapsThatDoNotCount()
 	{
 		List<string> lines = Harness.Run("mini1-chase-wrong.txt", null, "Chase_mini_activity");
