@@ -19,7 +19,7 @@ namespace Host
 		{
 			List<KeyValuePair<GameObject, bool>> made = new List<KeyValuePair<GameObject, bool>>(sMade);
 			sMade.Clear();
-			// The UI's children are UI too (each parent was made before its children).
+			// The UI's children are UI too (each parent is a UI root, layered when made, or was made before its child).
 			foreach (KeyValuePair<GameObject, bool> m in made)
 				if (m.Key.transform.parent != null && m.Key.transform.parent.gameObject.layer == UI) m.Key.layer = UI;
 			// Each UI root is placed and scaled once its children are laid out in pixels.
