@@ -8,7 +8,6 @@ using G = PawPatrol_Globals;
 
 public class TrainLevelTests
 {
-	const string Vo = "sound: audio/vo/US/";
 	const string Land = "sound: audio/fx/footsteps_impacts/impact_generic";
 	const string Chime = "sound: audio/fx/misc/victory_chime";
 

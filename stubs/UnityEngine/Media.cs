@@ -18,6 +18,11 @@ namespace UnityEngine
 		public WrapMode wrapMode;
 		public bool enabled;
 		internal AnimationState Copy() { var s = (AnimationState)MemberwiseClone(); s.mEvents = mEvents.ToList(); return s; }
+		// Sends to aTo the events from time a up to b (b itself too at the end of the clip).
+		internal void Fire(GameObject aTo, float a, float b, bool aEnd)
+		{
+			foreach (var e in mEvents.ToArray()) if (e.time >= a && (e.time < b || aEnd && e.time <= b)) Engine.Send(aTo, e.fn, e.arg);
+		}
 	}
 
 	// Clips are names with lengths (Animation.AddClip from the host; a clip not given is made on first use, 1 s long).
@@ -75,8 +80,8 @@ namespace UnityEngine
 				if (s.speed >= 0)
 				{
 					if (mode == WrapMode.ClampForever && prev >= len) continue;
-					while (loop && now >= len && s.enabled) { Fire(s, prev, len, true); prev = 0; now -= len; }
-					Fire(s, prev, Mathf.Min(now, len), now >= len);
+					while (loop && now >= len && s.enabled) { s.Fire(gameObject, prev, len, true); prev = 0; now -= len; }
+					s.Fire(gameObject, prev, Mathf.Min(now, len), now >= len);
 					if (!s.enabled) continue;
 					if (now < len || loop) s.time = now;
 					else if (mode == WrapMode.ClampForever) s.time = len;
@@ -93,10 +98,6 @@ namespace UnityEngine
 				}
 			}
 			if (mQueued != null && !isPlaying) Play(mQueued);
-		}
-		void Fire(AnimationState s, float a, float b, bool aEnd)
-		{
-			foreach (var e in s.mEvents.ToArray()) if (e.time >= a && (e.time < b || aEnd && e.time <= b)) Engine.Send(gameObject, e.fn, e.arg);
 		}
 		void FireBack(AnimationState s, float a, float b, bool aEnd)
 		{
@@ -143,7 +144,7 @@ namespace UnityEngine
 			s.time += Time.deltaTime;
 			bool end = s.time >= s.length;
 			if (end) mPlaying = null;
-			foreach (var e in s.mEvents.ToArray()) if (e.time >= prev && (e.time < s.time || end && e.time <= s.length)) Engine.Send(gameObject, e.fn, e.arg);
+			s.Fire(gameObject, prev, Mathf.Min(s.time, s.length), end);
 		}
 	}
 
