@@ -60,10 +60,10 @@ public class IntroCutScene : MonoBehaviour
 	void Update () 
 	{	
 		// While a PlayNextClip coroutine is waiting out its delay, Update must not start another
-		// one, or currentSound would advance more than once per clip.
-		if( mSceneComplete || mSoundQueud ) return;
+		// one, or currentSound would advance more than once per clip; Escape still counts.
+		if( mSceneComplete ) return;
 		
-		if( mSoundFXPlayer.isPlaying() == false && mMainAudioSequencePlaying )
+		if( !mSoundQueud && mSoundFXPlayer.isPlaying() == false && mMainAudioSequencePlaying )
 		{
 			currentSound++;
 			// The delay is read by the index about to play, and currentSound runs up to
@@ -83,6 +83,8 @@ public class IntroCutScene : MonoBehaviour
 		Debug.Log(string.Format("IntroCutScene::PlayNextClip"));
 		mSoundQueud = true;
 		yield return new WaitForSeconds(aDelay);
+		// A skip during the delay has already ended the sequence.
+		if( mSceneComplete ) yield break;
 		
 		mSoundQueud = false;
 

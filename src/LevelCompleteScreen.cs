@@ -43,9 +43,10 @@ public class LevelCompleteScreen : MonoBehaviour
 		
 		mScreenTransition.signalTransitionComplete.AddListener( ScreenWipeComplete );
 		mScreenTransition.TransitionIn();
-		// Voice-overs are requested in this order: intro, treats, the badge if one was earned,
-		// then the closing prompts.
+		// Voice-overs are requested in this order: intro, the chime, treats, the badge if one was
+		// earned, then the closing prompts.
 		mSoundFXPlayer.PlaySoundFX("intro", true, false);
+		mSoundFXPlayer.PlaySoundFX("chime", true, false);
 		mSoundFXPlayer.PlaySoundFX("treats", true, false);
 
 		
@@ -64,7 +65,7 @@ public class LevelCompleteScreen : MonoBehaviour
 	void LoadSounds()
 	{
 		mSoundFXPlayer.LoadAudioClipLocalizable( "treats", "/Ryder/ryder_results_treats", 0.5f );
-		mSoundFXPlayer.LoadAudioClip( "treats", "audio/fx/misc/victory_chime", 0.5f);
+		mSoundFXPlayer.LoadAudioClip( "chime", "audio/fx/misc/victory_chime", 0.5f);
 		
 		// Tiers: 110 or more is gold, 95 to 109 silver, 80 to 94 bronze. For example, 100 bones
 		// gives silver.

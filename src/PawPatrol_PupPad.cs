@@ -34,6 +34,7 @@ public class PawPatrol_PupPad : MonoBehaviour
 
 	public void Show()
 	{
+		mRyder.enabled = true;
 		mRyder.Play( "Idle1" );
 		NGUITools.SetActiveChildren(gameObject, true );
 		// The audio source is switched before the camera moves in, so lines played during the
@@ -60,7 +61,7 @@ public class PawPatrol_PupPad : MonoBehaviour
 	{
 		NGUITools.SetActiveChildren(gameObject, false);
 		mSoundFXPlayer.mAudioSource = mMainGameAudioSource;
-		// The Animator is disabled on hide; Show calls Play but does not re-enable it.
+		// The Animator is disabled on hide; Show enables it again.
 		mRyder.enabled = false;
 		hideAniCompleteSignal.Dispatch();
 	}

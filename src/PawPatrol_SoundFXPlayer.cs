@@ -162,8 +162,8 @@ public class PawPatrol_SoundFXPlayer : UpdateableBehaviour
 	{
 		if(mAudioSource.isPlaying)
 		{
-			// Resets to full volume, replacing the setting-scaled volume from init.
-			mAudioSource.volume = 1.0f;
+			// Resets to full volume, scaled by the saved effects setting as in init.
+			mAudioSource.volume = PawPatrol_Settings.SoundFXVolume;
 			if(aOverrideQueue)
 			{
 				mClipQueue.Clear();

@@ -45,7 +45,7 @@ public class PawPatrol_User
 		
 		PlayerPrefs.SetString("user_" + _instance.mUserIndex, 
 							  "{" + BuildJsonString("\"Achievements\":", "{" + _instance.mAchievementManager.ToJson()) + "}," + 
-							  		 "\"UserName\":\"" + _instance.mUserName + "\""
+							  		 "\"UserName\":\"" + EscapedName(_instance.mUserName) + "\""
 							  + "}");
 	}
 
@@ -63,7 +63,7 @@ public class PawPatrol_User
 		
 		PlayerPrefs.SetString("user_" + _instance.mUserIndex, 
 							  "{" + BuildJsonString("\"Achievements\":", "{" + achievements.ToJson()) + "}," + 
-							  		 "\"UserName\":\"" + userName + "\""
+							  		 "\"UserName\":\"" + EscapedName(userName) + "\""
 							  + "}");
 	}
 
@@ -127,6 +127,14 @@ public class PawPatrol_User
 	public static string BuildJsonString(string aName, string aContent)
 	{
 		return aName + aContent;
+	}
+	
+	/// <summary>
+	/// The name as the body of a JSON string: backslashes and quotes escaped, null as empty.
+	/// </summary>
+	static string EscapedName(string aName)
+	{
+		return (aName + "").Replace("\\", "\\\\").Replace("\"", "\\\"");
 	}
 	
 	// // // // // // // //

@@ -194,7 +194,7 @@ public class TextLocalizer : MonoBehaviour
 						thisText.text = "Hielo o Nieve, ¡Estan preparados!";
 						break;
 					default:
-						thisText.text = "Ice or snow, they’re ready to go!";
+						thisText.text = "Ice or snow,\nthey’re ready to go!";
 					break;
 				}
 				break;

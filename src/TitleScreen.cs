@@ -227,6 +227,7 @@ public class TitleScreen : MonoBehaviour
 		// Stops the looping voice so the play cue is not interrupted. Disabling the collider stops
 		// repeat presses.
 		StopCoroutine("PlayNextClip");
+		mMainAudioSequencePlaying = false;
 		mSoundFXPlayer.PlaySoundFX("RYDER_PLAY_B", false, true);
 		playButton.collider.enabled = false;
 	}

@@ -63,6 +63,9 @@ public class MenusTests
 		lines = Harness.Run("menus-intro-escape.txt", null, "IntroScene");
 		Assert.Equal(new[] { "IntroScene", "LoadingScene", "ProfileSelectScreen" }, Scenes(lines));
 		Assert.Equal(2, Sounds(lines).Count);
+
+		lines = Harness.Run("menus-intro-escape-pause.txt", null, "IntroScene");
+		Assert.Equal(new[] { "IntroScene", "LoadingScene", "ProfileSelectScreen" }, Scenes(lines));
 	}
 
 	[Fact]
@@ -214,16 +217,15 @@ public class MenusTests
 	[InlineData(110, PawPatrol_BoneBadge.GOLD, "results_gold")]
 	public void Results(int aBones, PawPatrol_BoneBadge aMedal, string aLine)
 	{
-		List<string> lines = Harness.Run("menus-results.txt", () => { G.SELECTED_LEVEL = G.SelectedLevel.Train; G.BONES_COLLECTED = aBones; }, "LevelComplete");
+		List<string> lines = Harness.Run("menus-results.txt", () => { G.SELECTED_LEVEL = G.SelectedLevel.Train; G.BONES_COLLECTED = aBones; PawPatrol_Settings.SoundFXVolume = 0.5f; }, "LevelComplete");
 		Assert.Equal(aBones.ToString(), Find<UILabel>("TreatCount").text);
 		Assert.Equal(Enumerable.Range(0, 4).Select(i => i == (int)aMedal), Find<TreatCounterAward>("TreatCounter").mBoneMedalSprites.Select(s => s.enabled));
 		List<string> said = Sounds(lines);
-		Assert.Equal(Ryder + "results_train", said[0]);
-		// "treats" holds both the Ryder line and the chime: either may play.
-		Assert.Contains(said[1], new[] { Ryder + "results_treats", "sound: audio/fx/misc/victory_chime" });
-		string[] rest = { aLine, "results_badges", "results_playagain", "results_choosenew" };
+		Assert.Equal(new[] { Ryder + "results_train", "sound: audio/fx/misc/victory_chime" }, said.Take(2));
+		string[] rest = { "results_treats", aLine, "results_badges", "results_playagain", "results_choosenew" };
 		Assert.Equal(rest.Where(s => s != null).Select(s => Ryder + s), said.Skip(2));
 		Assert.False(Find<BoxCollider>("ClickBlocker").enabled);
+		Assert.Equal(0.5f, Find<PawPatrol_SoundFXPlayer>("SoundFXPlayer").mAudioSource.volume);   // the saved setting, queued lines too
 	}
 
 	[Fact]
