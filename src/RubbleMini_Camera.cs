@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Follows mTracking, optionally easing, keeping the camera 4 units above and mXOffset to the side
-/// of the target.
+/// Follows mTracking, optionally easing, keeping the camera mXOffset to the side of the target and
+/// 4 units above its height mapped from mPlayerMinY..mPlayerMaxY onto mMinY..mMaxY.
 /// </summary>
 public class RubbleMini_Camera : MonoBehaviour
 {
@@ -53,9 +53,9 @@ public class RubbleMini_Camera : MonoBehaviour
 
             float aYPos;
             if ( _easing )
-                aYPos = Mathf.Lerp(transform.position.y, mTracking.position.y, _easingValue);
+                aYPos = Mathf.Lerp(transform.position.y, Mathf.Lerp(mMinY, mMaxY, aFinalTargetY), _easingValue);
             else
-                aYPos = mTracking.position.y;
+                aYPos = Mathf.Lerp(mMinY, mMaxY, aFinalTargetY);
 
             // The camera takes the target's z directly, so depth is never eased.
             transform.position = new Vector3(

@@ -24,8 +24,10 @@ namespace Host
 			dozer.gameObject.AddComponent<RubbleMini_BulldozerClickable>().mBulldozer = dozer;
 			dozer.mBucketLocation = Obj("Bucket", dozer.gameObject);
 			// The camera keeps 4 above and 3 right of its mark, 12 units before the pile (a mark on the bulldozer would swing
-			// round with it as it turns).
-			root.transform.Find("Main Camera").gameObject.AddComponent<RubbleMini_Camera>().mTracking = Obj("CameraTarget").transform.At(-3, 0, -12);
+			// round with it as it turns); its height range 0..1 maps onto 0..0, the mark's own height.
+			RubbleMini_Camera camera = root.transform.Find("Main Camera").gameObject.AddComponent<RubbleMini_Camera>();
+			camera.mTracking = Obj("CameraTarget").transform.At(-3, 0, -12);
+			camera.mPlayerMaxY = 1;
 			foreach (string c in new[] { "Idle", "Raise_Front", "Lower_Front" })
 			{
 				dozer.mAnimation = Clip(dozer.gameObject, c, 1f);
