@@ -8,7 +8,7 @@ using strange.extensions.signal.impl;
 public class ChaseMini2_Chase : MonoBehaviour
 {
 	private Animation mAnimation;
-	private string mCurrentAnimation;
+	private string mCurrentAnimation = string.Empty;
 	private int mFrameDelayCount;
 	
 	public Signal aniCompleteSignal = new Signal();

@@ -115,6 +115,7 @@ public class DragIndicator : MonoBehaviour {
 		if (Physics.Raycast(ray, out hitTest))
 		{
 			Vector3 endPoint = hitTest.point;
+			endPoint.z = startPoint.z;
 			length = Vector3.Distance(startPoint, endPoint);
 			Vector3 s = currentIndicator.transform.localScale;
 			currentIndicator.transform.localScale = new Vector3(s.x, s.y, length * 2);

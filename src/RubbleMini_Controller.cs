@@ -419,9 +419,9 @@ public class RubbleMini_Controller : Controller
 
     public RubbleMini_Snowball GetNextSnowball()
     {
-        // Integer Random.Range excludes the upper bound, so with 3 balls left the index is 0 or 1;
+        // Integer Random.Range excludes the upper bound, so with 3 balls left the index is 0, 1 or 2;
         // with 1 left it is 0.
-        int aIndex = UnityEngine.Random.Range( 0, mSnowballsLeft.Count - 1 );
+        int aIndex = UnityEngine.Random.Range( 0, mSnowballsLeft.Count );
 
         RubbleMini_Snowball aSnowball = mSnowballsLeft[aIndex];
         mSnowballsLeft.Remove(aSnowball);

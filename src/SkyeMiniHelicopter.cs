@@ -40,7 +40,7 @@ public class SkyeMiniHelicopter : UpdateableBehaviour
 			PlayAnimation(mCurAnimation, mCurAnimationSpeed);
 		}
 		
-		if (facingRight == false && transform.rotation.y < 0.5f)
+		if (facingRight == false && transform.rotation.y < 0.5f && mCurAnimation != null)
 		{
 			PlayAnimation(mCurAnimation, mCurAnimationSpeed);
 		}

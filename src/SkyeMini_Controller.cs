@@ -179,8 +179,8 @@ public class SkyeMini_Controller : Controller
 		
 		
 		mSoundFXPlayer.LoadAudioClip("hook", "audio/fx/mountain/copter_claw", 0.5f);	
-		mSoundFXPlayer.LoadAudioClip("hook_up", "audio/fx/mountain/copter_crane_down", 0.5f);	
-		mSoundFXPlayer.LoadAudioClip("hook_down", "audio/fx/mountain/copter_crane_up", 0.5f);	
+		mSoundFXPlayer.LoadAudioClip("hook_up", "audio/fx/mountain/copter_crane_up", 0.5f);	
+		mSoundFXPlayer.LoadAudioClip("hook_down", "audio/fx/mountain/copter_crane_down", 0.5f);	
 		
 		mSoundFXPlayer.LoadAudioClip("log_impact", "audio/fx/mountain/log_impact_1", 0.5f);	
 		

@@ -22,7 +22,7 @@ public class SkyeMini_GameCompleted : SkyeMini_State
 	public override void Execute (int aStep)
 	{
 		// Spins the helicopter 2 degrees per step around Y as a celebration.
-		mHelicopter.transform.rotation = Quaternion.Euler(mHelicopter.transform.rotation.x, mHelicopter.transform.eulerAngles.y + 2f, mHelicopter.transform.rotation.z);
+		mHelicopter.transform.rotation = Quaternion.Euler(mHelicopter.transform.eulerAngles.x, mHelicopter.transform.eulerAngles.y + 2f, mHelicopter.transform.eulerAngles.z);
 	}
 
 	public void SoundsComplete()

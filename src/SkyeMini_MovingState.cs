@@ -42,7 +42,7 @@ public class SkyeMini_MovingState : SkyeMini_State
 			}
 			
 			// Eases yaw 5% of the way toward 180 each step; e.g. at 100 degrees it becomes 104.
-			mHelicopter.transform.rotation = Quaternion.Euler(mHelicopter.transform.rotation.x, mHelicopter.transform.eulerAngles.y + (180f - mHelicopter.transform.eulerAngles.y) * .05f, mHelicopter.transform.rotation.z);
+			mHelicopter.transform.rotation = Quaternion.Euler(mHelicopter.transform.eulerAngles.x, mHelicopter.transform.eulerAngles.y + (180f - mHelicopter.transform.eulerAngles.y) * .05f, mHelicopter.transform.eulerAngles.z);
 		}
 		else if(movement > 0)
 		{
@@ -57,7 +57,7 @@ public class SkyeMini_MovingState : SkyeMini_State
 			}
 			
 			// Eases yaw 5% of the way toward 0; e.g. at 80 degrees it becomes 76.
-			mHelicopter.transform.rotation = Quaternion.Euler(mHelicopter.transform.rotation.x, mHelicopter.transform.eulerAngles.y - (mHelicopter.transform.eulerAngles.y)*.05f, mHelicopter.transform.rotation.z);
+			mHelicopter.transform.rotation = Quaternion.Euler(mHelicopter.transform.eulerAngles.x, mHelicopter.transform.eulerAngles.y - (mHelicopter.transform.eulerAngles.y)*.05f, mHelicopter.transform.eulerAngles.z);
 		}
 		
 		if(rotate)

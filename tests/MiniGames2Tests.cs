@@ -20,14 +20,14 @@ public class MiniGames2Tests
 	public void RubbleByTilt()
 	{
 		List<string> lines = Harness.Run("mini2-rubble-tilt.txt", null, "Rubble_mini_activity");
-		List<string> wrong = Sounds(lines, "tilt -0.5 0 0", "tilt 0.5 0 0");
+		List<string> wrong = Sounds(lines, "tilt 0.5 0 0", "tilt -0.5 0 0");
 		Assert.Contains(wrong, l => l.Contains("rubble_mini_oops") || l.Contains("rubble_mini_purightleft"));
 		Assert.DoesNotContain("sound: audio/fx/mountain/dozer_bucket_raise_lower", wrong);
-		Assert.Contains("sound: audio/fx/mountain/dozer_bucket_raise_lower", Sounds(lines, "tilt 0.5 0 0"));
+		Assert.Contains("sound: audio/fx/mountain/dozer_bucket_raise_lower", Sounds(lines, "tilt -0.5 0 0"));
 		RubbleMini_Controller c = Find<RubbleMini_Controller>("RubbleMini");
 		Assert.Equal(RubbleMini_Controller.RubbleMiniStateType.WaitingForClick, c.GetChaseMiniStateType());
 		Assert.Equal(2, c.mSnowballsLeft.Count);
-		Assert.Null(GameObject.Find("Boulder").transform.parent);   // dropped out of the bucket
+		Assert.Null(c.mSnowballs.Except(c.mSnowballsLeft).Single().transform.parent);   // the snowball dropped out of the bucket
 	}
 
 	[Fact]
