@@ -41,9 +41,9 @@ public class SkyeMini_Camera : MonoBehaviour
 			
 			x = (_easing == true) ? Mathf.Lerp(transform.position.x, mTracking.position.x + mXOffset, _easingValue) : mTracking.position.x + mXOffset;
 			// When easing, y lerps from the camera's x, not its y.
-			y = (_easing == true) ? Mathf.Lerp(transform.position.x, mTracking.position.y, _easingValue) : mTracking.position.y;
+			y = (_easing == true) ? Mathf.Lerp(transform.position.x, Mathf.Lerp(mMinY, mMaxY, nOffset), _easingValue) : Mathf.Lerp(mMinY, mMaxY, nOffset);
 			
-			// The camera sits 4 units above the tracked height and shares the target's z.
+			// The camera sits 4 units above the tracked height, mapped onto mMinY..mMaxY, and shares the target's z.
 			transform.position = new Vector3(x, y + 4, mTracking.position.z);
 
 		}

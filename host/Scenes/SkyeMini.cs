@@ -25,8 +25,10 @@ namespace Host
 			copter.mClawLocation = Obj("Claw", copter.gameObject);
 			copter.mClawLocation.transform.localPosition = new Vector3(0, -2, 0);
 			// The camera keeps 4 above and 3 right of its mark, 12 units before the pile (a mark on the helicopter would swing
-			// round with it as it turns).
-			root.transform.Find("Main Camera").gameObject.AddComponent<SkyeMini_Camera>().mTracking = Obj("CameraTarget").transform.At(-3, 0, -12);
+			// round with it as it turns); its height range 0..1 maps onto 0..0, the mark's own height.
+			SkyeMini_Camera camera = root.transform.Find("Main Camera").gameObject.AddComponent<SkyeMini_Camera>();
+			camera.mTracking = Obj("CameraTarget").transform.At(-3, 0, -12);
+			camera.mPlayerMaxY = 1;
 			foreach (string c in new[] { "Idle", "Lower_Hook", "Raise_Hook", "Carry_Idle", "Drop" })
 			{
 				copter.mAnimation = Clip(copter.gameObject, c, 1f);
