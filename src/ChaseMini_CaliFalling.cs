@@ -37,6 +37,8 @@ public class ChaseMini_CaliFalling : ChaseMini_CaliRunning
 
 	public override void Execute(int aStep)
 	{
+		base.Execute(aStep);
+
 		// Waits for the apex (velocity turns negative) first, otherwise the initial ground contact
 		// would count as a landing.
 		if(!mFalling)

@@ -24,7 +24,7 @@ public class MarshallMini_Boulder : UpdateableBehaviour
 
 		tag = "Boulder";
 
-		mRigidBody.constraints = RigidbodyConstraints.None;
+		mRigidBody.constraints = RigidbodyConstraints.FreezeAll;
 	}
 
 	public void EnablePhysics()

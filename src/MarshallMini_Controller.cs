@@ -336,9 +336,9 @@ public class MarshallMini_Controller : Controller
 	/// Auto-pauses when the app goes to background unless already paused; the container null check
 	/// skips calls before OnStart has run.
 	/// </summary>
-	void OnApplicationPause(bool aResuming)
+	void OnApplicationPause(bool aPaused)
 	{
-		if(mHudPauseContainer != null && !aResuming && !mGameplayPaused )
+		if(mHudPauseContainer != null && aPaused && !mGameplayPaused )
 		{
 			PausePlayButtonClick();
 		}

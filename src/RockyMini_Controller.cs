@@ -490,10 +490,10 @@ public class RockyMini_Controller : Controller
     /// <summary>
     /// The game pauses itself only when the app goes to the background and is not already paused.
     /// </summary>
-    private void OnApplicationPause( bool aResuming )
+    private void OnApplicationPause( bool aPaused )
     {
         // only pause the game when going to the background
-        if ( mHudPauseContainer != null &&  !aResuming && !mGameplayPaused )
+        if ( mHudPauseContainer != null &&  aPaused && !mGameplayPaused )
         {
             this.PausePlayButtonClick();
         }

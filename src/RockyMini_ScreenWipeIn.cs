@@ -13,7 +13,7 @@ public class RockyMini_ScreenWipeIn : RockyMini_State
 	
 		base.Enter();
 		
-		// The listener is added each time Enter runs and is not removed in Exit.
+		// The listener is added each time Enter runs and removed in Exit.
 		mTransition.signalTransitionComplete.AddListener(ScreenWipeComplete);	
 		mTransition.TransitionIn();
 		
@@ -28,7 +28,7 @@ public class RockyMini_ScreenWipeIn : RockyMini_State
 	
     public override void Exit() 
    	{
-
+		mTransition.signalTransitionComplete.RemoveListener(ScreenWipeComplete);
 	}
 
 	/// <summary>

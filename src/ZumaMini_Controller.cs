@@ -435,11 +435,11 @@ public class ZumaMini_Controller : Controller
     /// <summary>
     /// The flag is true when the app is paused; gameplay is paused then if it is not already.
     /// </summary>
-    private void OnApplicationPause(bool aResuming)
+    private void OnApplicationPause(bool aPaused)
     {
         if (mHudPauseContainer != null)
         {
-            if (!aResuming)
+            if (aPaused)
             {
                 if (!mGameplayPaused)
                     PausePlayButtonClick();

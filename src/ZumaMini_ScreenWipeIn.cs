@@ -28,7 +28,7 @@ public class ZumaMini_ScreenWipeIn : ZumaMini_State
 
     public override void Exit()
     {
-
+        mTransition.signalTransitionComplete.RemoveListener(ScreenWipeComplete);
     }
 
     private void ScreenWipeComplete(bool aTransitionIn)

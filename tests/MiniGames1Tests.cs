@@ -21,6 +21,14 @@ public class MiniGames1Tests
 	}
 
 	[Fact]
+	public void ChaseCaliGlidesToChase()
+	{
+		Harness.Run("mini1-chase-fall.txt", null, "Chase_mini_activity");
+		Vector3 pup = GameObject.Find("LeadPup").transform.position;
+		Assert.True(Vector3.Distance(GameObject.Find("Cali").transform.position, pup + new Vector3(1.5f, 0, 0)) < 1);
+	}
+
+	[Fact]
 	public void ChasePausedTreesBlocked()
 	{
 		List<string> lines = Harness.Run("mini1-chase-paused.txt", null, "Chase_mini_activity");
@@ -52,6 +60,14 @@ public class MiniGames1Tests
 		Assert.Contains(lines, l => Any(l, "Marshall/marshall_mini_dragupanddown_alt", "Marshall/marshall_mini_doyourbest", "Marshall/marshall_mini_hosingaround"));
 		Assert.Contains("sound: audio/fx/train/water_spray_loop", lines);
 		LevelComplete(lines);
+	}
+
+	[Fact]
+	public void MarshallNextBoulderWaits()
+	{
+		List<string> lines = Harness.Run("mini1-marshall-early.txt", null, "Marshall_mini_activity");
+		Assert.Contains("sound: audio/fx/train/water_spray_loop", lines);   // the hose was on it
+		Assert.Equal(new Vector3(14, 0.5f, 0), GameObject.Find("Boulder4").transform.position);
 	}
 
 	[Fact]
