@@ -294,11 +294,10 @@ public class ChaseMini2_Controller : MonoBehaviour
 		return mMusic.mBackgroundMusicSource.isPlaying;
 	}
 	
-	void OnApplicationPause(bool aResuming)
+	void OnApplicationPause(bool aPaused)
 	{
-		// Note: on iOS shutdown, aResuming will be true even though you are quitting.
-		// Thus we have to also check if the game is paused.
-		if (mHudPauseContainer != null && !aResuming && !mGameplayPaused)
+		// Pauses when the app goes to the background, unless the game is already paused.
+		if (mHudPauseContainer != null && aPaused && !mGameplayPaused)
 		{
 			PausePlayButtonClick();
 		}

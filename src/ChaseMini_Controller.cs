@@ -534,12 +534,12 @@ public class ChaseMini_Controller : Controller
 	
 	
 	/// <summary>
-	/// Unity passes true here when the app is paused. This pauses gameplay when Unity reports
-	/// false, but only if gameplay is not already paused and the pause HUD exists.
+	/// Unity passes true here when the app is paused. This pauses gameplay then, but only if
+	/// gameplay is not already paused and the pause HUD exists.
 	/// </summary>
-	private void OnApplicationPause(bool aResuming) 
+	private void OnApplicationPause(bool aPaused) 
 	{
-		if(mHudPauseContainer != null && !aResuming && !mGameplayPaused)
+		if(mHudPauseContainer != null && aPaused && !mGameplayPaused)
 		{
 			PausePlayButtonClick();
 		}

@@ -28,7 +28,7 @@ public class ChaseMini_ScreenWipeIn : ChaseMini_State
 	
 	public override void Exit()
 	{
-	
+		mt.signalTransitionComplete.RemoveListener(ScreenWipeComplete);
 	}
 	
 	private void ScreenWipeComplete(bool aTransitionIn)

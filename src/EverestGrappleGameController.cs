@@ -448,10 +448,10 @@ public class EverestGrappleGameController : MonoBehaviour
 		}
 	}
 	
-	private void OnApplicationPause(bool aResuming)
+	private void OnApplicationPause(bool aPaused)
 	{
 		// Only auto-pause if game is dirty
-		if (mHudPauseContainer != null && !aResuming && !mGameplayPaused)
+		if (mHudPauseContainer != null && aPaused && !mGameplayPaused)
 		{
 			PausePlayButtonClick();
 		}

@@ -19,6 +19,7 @@ public class GameplayState_ScreenWipeIn : GameplayState {
 	}
 	
 	public override void Exit(){
+		mTransition.signalTransitionComplete.RemoveListener(ScreenWipeComplete);
 	}
 	
 	private void ScreenWipeComplete(bool aTransitionIn){

@@ -8,7 +8,7 @@ public class MarshallMini_ScreenWipeIn : MarshallMini_State
 
 		mq.Animate("Idle", 0.0f);
 
-		// The listener is never removed, so every later inward transition also advances a segment.
+		// The listener is removed in Exit, so a later inward transition does not advance a segment.
 		mTransition.signalTransitionComplete.AddListener(ScreenWipeComplete);
 
 		mTransition.TransitionIn();
@@ -21,6 +21,7 @@ public class MarshallMini_ScreenWipeIn : MarshallMini_State
 	
 	public override void Exit()
 	{		
+		mTransition.signalTransitionComplete.RemoveListener(ScreenWipeComplete);
 	}
 
 	private void ScreenWipeComplete(bool aTransitionIn)

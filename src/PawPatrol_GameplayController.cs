@@ -444,11 +444,11 @@ public class PawPatrol_GameplayController : Controller {
 	
 	
 	/// <summary>
-	/// The argument is true when the app is being paused. The code runs the toggle only when the
-	/// argument is false and play isn't already paused.
+	/// The argument is true when the app is being paused. The code runs the toggle only then, and
+	/// only if play isn't already paused.
 	/// </summary>
-	void OnApplicationPause(bool aResuming) {
-		if (!aResuming) {
+	void OnApplicationPause(bool aPaused) {
+		if (aPaused) {
 			if (!mGameplayPaused) {
 				PausePlayButtonClick();
 			}

@@ -451,9 +451,9 @@ public class RubbleMini_Controller : Controller
     /// Going to background while unpaused pauses the game so it resumes into the pause menu; the
     /// null check covers a pause before OnStart.
     /// </summary>
-    private void OnApplicationPause(bool aResuming)
+    private void OnApplicationPause(bool aPaused)
     {
-        if (mHudPauseContainer != null && !aResuming && !mGameplayPaused )
+        if (mHudPauseContainer != null && aPaused && !mGameplayPaused )
         {
             PausePlayButtonClick();
         }

@@ -10,8 +10,7 @@ public class RubbleMini_ScreenWipeIn : RubbleMini_State
 	{
 		base.Enter();
 		
-		// The listener is added on every Enter and never removed here, so re-entering this state
-		// adds another handler.
+		// The listener is added on every Enter and removed in Exit.
 		mTransition.signalTransitionComplete.AddListener(ScreenWipeComplete);
 		mTransition.TransitionIn();
 	}
@@ -23,6 +22,7 @@ public class RubbleMini_ScreenWipeIn : RubbleMini_State
 	
 	public override void Exit()
 	{
+		mTransition.signalTransitionComplete.RemoveListener(ScreenWipeComplete);
 	}
 	
 	private void ScreenWipeComplete(bool aTransitionIn)

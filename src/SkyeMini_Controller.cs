@@ -489,13 +489,13 @@ public class SkyeMini_Controller : Controller
 	
 	
 	
-	void OnApplicationPause(bool aResuming)
+	void OnApplicationPause(bool aPaused)
 	{		
 		if (mHudPauseContainer != null)
 		{
 			// Only the pause into the background is handled, and only if play is not already
 			// paused, so toggling never un-pauses.
-			if (aResuming == false)
+			if (aPaused)
 			{
 				if (mGameplayPaused == false)
 				{

@@ -18,7 +18,7 @@ public class SkyeMini_ScreenWipeIn : SkyeMini_State
 
 	public override void Exit ()
 	{
-
+		mTransition.signalTransitionComplete.RemoveListener(ScreenWipeComplete);
 	}
 
 	/// <summary>
