@@ -17,7 +17,7 @@ public class MarshallMini_PackClosing : MarshallMini_State
 		base.Execute(aStep);
 
 		// Eases the character's yaw 20% toward 0 each step.
-		mq.transform.rotation = Quaternion.Euler(new Vector3(mq.transform.rotation.x, mq.transform.eulerAngles.y + (0 - mq.transform.eulerAngles.y) * 0.2f, mq.transform.rotation.z));
+		mq.transform.rotation = Quaternion.Euler(new Vector3(mq.transform.eulerAngles.x, mq.transform.eulerAngles.y + (0 - mq.transform.eulerAngles.y) * 0.2f, mq.transform.eulerAngles.z));
 
 		// Waits 15 steps for the close animation before moving on; Exit then hides the pack.
 		if(aStep == 15)

@@ -56,9 +56,8 @@ public class RockyMini_WalkingTo : RockyMini_State
 
     protected virtual Quaternion GetTargetRotation(Vector3 aDelta)
     {
-        // Passes the quaternion's x and z components, not Euler angles; only the yaw flips, to 0
-        // when moving right and to 180 otherwise.
-        return Quaternion.Euler(mq.transform.rotation.x, aDelta.x > 0 ? 0 : 180, mq.transform.rotation.z);
+        // Keeps the pitch and roll; only the yaw flips, to 0 when moving right and to 180 otherwise.
+        return Quaternion.Euler(mq.transform.eulerAngles.x, aDelta.x > 0 ? 0 : 180, mq.transform.eulerAngles.z);
     }
 
     protected virtual void ReachedDestination()

@@ -19,7 +19,7 @@ public class RubbleMini_GameCompleted : RubbleMini_State
     public override void Execute(int aStep)
     {
         // Spins the dozer 2 degrees per step around y as a celebration.
-        mBulldozer.transform.rotation = Quaternion.Euler(mBulldozer.transform.rotation.x, mBulldozer.transform.eulerAngles.y + 2, mBulldozer.transform.rotation.z);
+        mBulldozer.transform.rotation = Quaternion.Euler(mBulldozer.transform.eulerAngles.x, mBulldozer.transform.eulerAngles.y + 2, mBulldozer.transform.eulerAngles.z);
     }
     
     /// <summary>

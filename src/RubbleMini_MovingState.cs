@@ -32,7 +32,7 @@ public class RubbleMini_MovingState : RubbleMini_State
 			// the arrival threshold.
 			if (movementValue > -mMinMovementX)
 				movementValue = -mMinMovementX;
-			mBulldozer.transform.rotation = Quaternion.Euler(mBulldozer.transform.rotation.x, mBulldozer.transform.eulerAngles.y + (180 - mBulldozer.transform.eulerAngles.y) * 0.2f, mBulldozer.transform.rotation.z);
+			mBulldozer.transform.rotation = Quaternion.Euler(mBulldozer.transform.eulerAngles.x, mBulldozer.transform.eulerAngles.y + (180 - mBulldozer.transform.eulerAngles.y) * 0.2f, mBulldozer.transform.eulerAngles.z);
 		}
 		else if (movementValue > 0)
 		{
@@ -43,7 +43,7 @@ public class RubbleMini_MovingState : RubbleMini_State
 
 			if (movementValue < mMinMovementX)
 				movementValue = mMinMovementX;
-			mBulldozer.transform.rotation = Quaternion.Euler(mBulldozer.transform.rotation.x, mBulldozer.transform.eulerAngles.y - mBulldozer.transform.eulerAngles.y * 0.2f, mBulldozer.transform.rotation.z);
+			mBulldozer.transform.rotation = Quaternion.Euler(mBulldozer.transform.eulerAngles.x, mBulldozer.transform.eulerAngles.y - mBulldozer.transform.eulerAngles.y * 0.2f, mBulldozer.transform.eulerAngles.z);
 		}
 		
 		if (doMove)
