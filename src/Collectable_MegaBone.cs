@@ -52,8 +52,8 @@ public class Collectable_MegaBone : Collectable_Bone
 				Hashtable tweenProps = new Hashtable();
 				mParticle.Stop();
 				tweenProps = new Hashtable();
-				// A random name lets Collected stop this fade with StopByName.
-				mFadingTweenName = Random.Range(0,1000)+"";
+				// A name unique to this treat lets Collected stop this fade, and no other, with StopByName.
+				mFadingTweenName = "fade_"+gameObject.GetInstanceID();
 				tweenProps.Add("alpha", 0);
 				// "destroy" is the lowercase method below, called by iTween by name.
 				tweenProps.Add("oncomplete", "destroy");
@@ -130,6 +130,8 @@ public class Collectable_MegaBone : Collectable_Bone
 			iTween.MoveBy(bone.mMesh, iTween.Hash ("amount", -1 * push, "time", spinTime/2, "delay", delay+spinTime/2, "easeType", iTween.EaseType.easeInOutQuart));
 			iTween.MoveTo(bone.gameObject, iTween.Hash("position", bone.transform.position + new Vector3( 6, 8.5f, 0),
 			                                           "time", spinTime, "easeType", iTween.EaseType.easeInQuint, "delay", delay));
+			// Removed once its flight is over.
+			Destroy( bone.gameObject, delay + spinTime );
 			animatableTreats[i] = bone;
 		}
 

@@ -19,9 +19,9 @@ public class Collectable_SpeedBuff : Collectable_Buff
 	override void OnCharacterEnterTrigger( Level aLevel ) 
 	{
 		mIdleEffect.Stop();
-		// The idle effect is destroyed, so a second trigger on this object would fail at
-		// mIdleEffect.
+		// The idle effect is destroyed, so the trigger is switched off: the pickup is collected once.
 		Destroy( mIdleEffect.gameObject );
+		collider.enabled = false;
 		mCollectionEffect.Play();
 		mSoundFXPlayer.PlaySoundFXOneShot("speed_boost", 0.5f );
 		// Runs last, so the effects start before the buff is handed over.

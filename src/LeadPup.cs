@@ -570,7 +570,7 @@ public class LeadPup : Puppet {
 		_normalize 			= _normalize / (2.8f);
 		float _yRotation 	= Mathf.Lerp(-35.0f, 35.0f, _normalize);
 
-		mMesh.transform.rotation = Quaternion.Euler(mMesh.transform.rotation.x, _yRotation, mZRotation);
+		mMesh.transform.rotation = Quaternion.Euler(mMesh.transform.eulerAngles.x, _yRotation, mZRotation);
 	}
 
 
@@ -593,7 +593,7 @@ public class LeadPup : Puppet {
 			if (Mathf.Abs(transform.rigidbody.velocity.x) < mMaxXVelocity ) 
 			{
 				// Each walking step eases the body tilt back toward upright.
-				transform.eulerAngles = Vector3.Lerp(transform.eulerAngles, new Vector3(0f, 0f, 0f), Time.deltaTime * 2.8f);
+				transform.rotation = Quaternion.Lerp(transform.rotation, Quaternion.identity, Time.deltaTime * 2.8f);
 
 				//direction it's moving to.
 				float _force = mWalkForce * aModifier;

@@ -253,11 +253,9 @@ public class Level : UpdateableBehaviour {
 		mLeadPup.Execute (aStep);
 		mMusic.Execute (aStep);
 		mHud.Execute (aStep);
-		// While Space is held, the jump is sent every step and ground objects are not updated that
-		// step.
+		// While Space is held, the jump is sent every step; ground objects are still updated.
 		if (Input.GetKey (KeyCode.Space)) {
 			OnJump ();
-			return;
 		}
 		UpdateGroundObjects(aStep);
 	}

@@ -52,8 +52,8 @@ public class LobsterCrateImpasse : PawPatrol_Impasse
 			mSoundFXPlayer.PlaySoundFXOneShot("splash",0.5f);
 		}
 		
-		// The claw animation only exists in the non-Rocky staging, but only Zuma triggers it.
-		if(PawPatrol_Globals.SELECTED_LEAD_PUP == PawPatrol_Globals.SelectedLeadPup.Zuma) {
+		// The claw animation only exists in the non-Rocky staging, which plays it.
+		if(PawPatrol_Globals.SELECTED_LEAD_PUP != PawPatrol_Globals.SelectedLeadPup.Rocky) {
 			if(aStep == 60) {
 				mClawAnim.Play("LobsterImpasse");
 				mClawAnim["LobsterImpasse"].speed = 2.0f;

@@ -23,6 +23,9 @@ public class PawPatrol_DwtnPupBoogie : PawPatrol_GroundObject
 	
 	private void DoAnimation()
 	{
+		if (animDidPlay)
+			return;
+		animDidPlay = true;
 		StartCoroutine(WaitToPlay());
 	}
 	

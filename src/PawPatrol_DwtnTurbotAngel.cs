@@ -23,6 +23,9 @@ public class PawPatrol_DwtnTurbotAngel : PawPatrol_GroundObject
 
 	void DoAnimation()
 	{
+		if ( animDidPlay )
+			return;
+		animDidPlay = true;
 		mAnim.SetBool( "Fall", true );
 		// Tweens the projector's far clip plane from 0 to 15 over 2 seconds after a 0.5 second
 		// delay, so the shape appears gradually.

@@ -71,7 +71,8 @@ public class PupState_AutoWalkState : PupState
 				float distance = hit.distance;
 				
 				Obstacle obstacle = hit.collider.gameObject.GetComponent<Obstacle>();
-				if (distance < obstacle.mDistThreshold)
+				// A collider on the layer without an Obstacle stops the pup at the pup's own threshold.
+				if (distance < (obstacle != null ? obstacle.mDistThreshold : mPup.GetDistThreshold()))
 				{
 					mPup.GetDistThreshold();
 					
@@ -115,7 +116,7 @@ public class PupState_AutoWalkState : PupState
 		}
 	
 		// Keep resetting the zRotation, so Zuma's not going all hefty.
-		mPup.transform.eulerAngles = Vector3.Lerp(mPup.transform.eulerAngles, new Vector3(0,0,0) ,Time.deltaTime * 2.8f );
+		mPup.transform.rotation = Quaternion.Lerp(mPup.transform.rotation, Quaternion.identity ,Time.deltaTime * 2.8f );
 		// Runs for every command, not only stop and jump.
 		mPup.rigidbody.AddForce(new Vector3(mPup.mWalkForce,0,0));
 	}	

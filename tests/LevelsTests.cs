@@ -155,6 +155,14 @@ public class LevelsTests
 		Assert.True(Find<PawPatrol_Avalanche>("Avalanche").mSnowExplosion.isPlaying);
 	}
 
+	/// <summary>Ground objects go on moving while the jump key is held: the seagull, run over, climbs through the hold.</summary>
+	[Fact]
+	public void GroundObjectsMoveWhileJumpHeld()
+	{
+		Play("levels-pier-jumpheld.txt", G.SelectedLevel.Dock, G.SelectedLeadPup.Zuma);
+		Assert.True(GameObject.Find("SeagullFlight").transform.position.y > 7);
+	}
+
 	/// <summary>Support called before the missed trigger: the pup still halts there until the support pup is done, then runs
 	/// on; the impasse does not count as missed (no reminder).</summary>
 	[Fact]
