@@ -29,7 +29,7 @@ public class PupState_DazedState : PupState
 			forceMult = forceMult = -32.4f;
 		}
 		
-		mPup.transform.eulerAngles = Vector3.Lerp(mPup.transform.eulerAngles, new Vector3(0,0,0) ,Time.deltaTime * 2.8f );
+		mPup.transform.rotation = Quaternion.Lerp(mPup.transform.rotation, Quaternion.identity ,Time.deltaTime * 2.8f );
 		
 		mPup.rigidbody.AddForce(new Vector3(forceMult ,0,0));
 		

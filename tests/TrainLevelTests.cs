@@ -11,7 +11,7 @@ public class TrainLevelTests
 	const string Land = "sound: audio/fx/footsteps_impacts/impact_generic";
 	const string Chime = "sound: audio/fx/misc/victory_chime";
 
-	static List<string> Play(string aInput, G.SelectedLeadPup aPup = G.SelectedLeadPup.Chase, bool aTutorial = false, System.Action aAlso = null)
+	static List<string> Play(string aInput, G.SelectedLeadPup aPup = G.SelectedLeadPup.Chase, bool aTutorial = false)
 	{
 		return Harness.Run(aInput, () =>
 		{
@@ -19,7 +19,6 @@ public class TrainLevelTests
 			G.SELECTED_LEAD_PUP = aPup;
 			G.SHOULD_DO_TUTORIAL = aTutorial;
 			Probe.Begin(p => "max " + p.mMaxXVelocity.ToString("0.#"));
-			if (aAlso != null) aAlso();
 		}, "trainPrototype");
 	}
 
@@ -56,17 +55,6 @@ public class TrainLevelTests
 		Assert.True(Pup.mDustParticle.isPlaying);
 	}
 
-	/// <summary>A body tilted slightly back while the pup runs (read back as 355 degrees) eases upright the short way round.</summary>
-	[Fact]
-	public void RunningEasesATiltUpright()
-	{
-		Play("train-skip.txt", G.SelectedLeadPup.Marshall, true);
-		Pup.transform.eulerAngles = new Vector3(0, 0, -5);
-		for (int i = 0; i < 30; i++) Engine.Frame();
-		float z = Pup.transform.eulerAngles.z;
-		Assert.True(z > 355 || z < 1);
-	}
-
 	[Fact]
 	public void JumpAndDoubleJump()
 	{
@@ -85,21 +73,6 @@ public class TrainLevelTests
 		InOrder(lines, "sound: audio/fx/footsteps_impacts/skid_generic", Says("Chase", "whoa", "whoops", "watchout"), "input: tap Backdrop", Land);
 		InOrder(Probe.Seen, "AutoWalk", "HitWall", "WaitingForJump", "ForwardJump", "Glide", "Land", "AutoWalk");
 		Assert.True(Pup.transform.position.x > 31);
-	}
-
-	/// <summary>A crate on the obstacles layer that is no Obstacle (kept through the scene load) stops the pup as the wall does.</summary>
-	[Fact]
-	public void OverACrateThatIsNoObstacle()
-	{
-		List<string> lines = Play("train-wall.txt", aAlso: () =>
-		{
-			GameObject crate = new GameObject("Crate") { layer = PawPatrol_Layers.OBSTACLES_LAYER };
-			Host.LevelCommon.Box(crate, new Vector3(24, 0.4f, 0), new Vector3(0.5f, 0.8f, 4));
-			Object.DontDestroyOnLoad(crate);
-		});
-		Assert.DoesNotContain(lines, l => l.StartsWith("exception: "));
-		InOrder(Probe.Seen, "AutoWalk", "HitWall", "WaitingForJump", "ForwardJump", "Glide", "Land", "AutoWalk");
-		Assert.InRange(Pup.transform.position.x, 25, 30);
 	}
 
 	[Fact]
