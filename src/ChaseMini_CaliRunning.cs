@@ -54,7 +54,7 @@ public class ChaseMini_CaliRunning : ChaseMini_State
 			// zero yaw.
 			float angle = (Mathf.Atan2(deltaX, deltaZ) * Mathf.Rad2Deg) - 90;
 			
-			mCali.mMesh.transform.rotation = Quaternion.Euler(mCali.mMesh.transform.rotation.eulerAngles.x, angle, mCali.mMesh.transform.rotation.eulerAngles.z);
+			mCali.mMesh.transform.rotation = Quaternion.Euler(mCali.mMesh.transform.eulerAngles.x, angle, mCali.mMesh.transform.eulerAngles.z);
 			
 			// Impulses are only added below the speed cap, so the speed hovers around 3.
 			if (mCali.rigidbody.velocity.magnitude < mMaxVelocity)

@@ -33,7 +33,7 @@ public class ChaseMini_CaliRunningToChase : ChaseMini_State
 		float deltaZ = mLeadPup.transform.position.z - mCali.transform.position.z;
 		float angle = (Mathf.Atan2(deltaX, deltaZ) * Mathf.Rad2Deg) - 90;
 		
-		mCali.mMesh.transform.rotation = Quaternion.Euler(mCali.mMesh.transform.rotation.eulerAngles.x, angle, mCali.mMesh.transform.rotation.eulerAngles.z);
+		mCali.mMesh.transform.rotation = Quaternion.Euler(mCali.mMesh.transform.eulerAngles.x, angle, mCali.mMesh.transform.eulerAngles.z);
 		
 		Vector3 distVector = mTargetTransfom.position - mCali.transform.position;
 		float distMax = .05f;

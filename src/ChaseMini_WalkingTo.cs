@@ -61,7 +61,7 @@ public class ChaseMini_WalkingTo : ChaseMini_State
 			float deltaZ = mTargetTransfom.position.z+ mOffset.z - mLeadPup.transform.position.z;
 			float angle = (Mathf.Atan2(deltaX , deltaZ) * Mathf.Rad2Deg) - 90;
 			
-			mLeadPup.mMesh.transform.rotation = Quaternion.Euler(mLeadPup.mMesh.transform.rotation.eulerAngles.x, angle, mLeadPup.mMesh.transform.rotation.eulerAngles.z);
+			mLeadPup.mMesh.transform.rotation = Quaternion.Euler(mLeadPup.mMesh.transform.eulerAngles.x, angle, mLeadPup.mMesh.transform.eulerAngles.z);
 			
 			if (mLeadPup.rigidbody.velocity.magnitude < mMaxVelocity)
 			{

@@ -31,7 +31,7 @@ public class MarshallMini_WalkingTo : MarshallMini_State
         float aDeltaZ = mTargetTransfom.position.z - mq.transform.position.z;
         // Subtracting 90 aligns the mesh's forward axis with the walking direction.
         float aAngle = Mathf.Atan2(aDeltaX, aDeltaZ) * Mathf.Rad2Deg - 90;
-        mq.mMesh.transform.rotation = Quaternion.Euler(mq.mMesh.transform.rotation.eulerAngles.x, aAngle, mq.mMesh.transform.rotation.eulerAngles.z);
+        mq.mMesh.transform.rotation = Quaternion.Euler(mq.mMesh.transform.eulerAngles.x, aAngle, mq.mMesh.transform.eulerAngles.z);
 
         // Force is added only below mMaxSpeed; one VelocityChange of 10 can still overshoot it
         // within that step.

@@ -15,7 +15,7 @@ public class MarshallMini_WalkingToSegment : MarshallMini_WalkingTo
         mTargetTransfom = mMarshallMiniController.GetCurrentLevelSegment().mStartLocation.gameObject.transform;
         mp.SetTrackingTarget(mq.transform);
         mp.StartEasing();
-        mq.transform.rotation = Quaternion.Euler(new Vector3(mq.transform.rotation.eulerAngles.x, 0, mq.transform.rotation.eulerAngles.z));
+        mq.transform.rotation = Quaternion.Euler(new Vector3(mq.transform.eulerAngles.x, 0, mq.transform.eulerAngles.z));
     }
 
     public override void Execute(int aStep)
