@@ -10,11 +10,11 @@ public class ChaseMini_GameCompleted : ChaseMini_State
 	{
 		mCali.Animate("Idle",0);
 		mLeadPup.Animate("Activate_Switch", 0);
-		ms.signalAudioQueueComplete.AddListener(SoundsComplete);
+		mSoundFX.signalAudioQueueComplete.AddListener(SoundsComplete);
 				
 		// Both sounds must finish before SoundsComplete fires and starts the transition.
-		ms.PlaySoundFX("complete", false, true);
-		ms.PlaySoundFX("complete_ryder", true, false);
+		mSoundFX.PlaySoundFX("complete", false, true);
+		mSoundFX.PlaySoundFX("complete_ryder", true, false);
 		
 		mChaseMiniController.mCompleteParticles.Play();
 	}
@@ -38,8 +38,8 @@ public class ChaseMini_GameCompleted : ChaseMini_State
 		// Turn on collisions
 		Physics.IgnoreLayerCollision(PawPatrol_Layers.CHARACTER_LAYER, PawPatrol_Layers.OBSTACLES_LAYER,false);
 		
-		mt.signalTransitionComplete.AddListener(transitionComplete);		
-		mt.TransitionOut();	
+		mTransition.signalTransitionComplete.AddListener(transitionComplete);		
+		mTransition.TransitionOut();	
 	}
 	
 	void transitionComplete(bool mTransitionIn)

@@ -7,8 +7,8 @@ public class ChaseMini_Intro : ChaseMini_State
 	{
 		base.Enter();
 		
-		ms.signalAudioQueueComplete.AddListener(SoundsComplete);
-		ms.PlaySoundFX("intro", true, false);
+		mSoundFX.signalAudioQueueComplete.AddListener(SoundsComplete);
+		mSoundFX.PlaySoundFX("intro", true, false);
 	}
 	
 	/// <summary>

@@ -13,7 +13,7 @@ public class ChaseMini_PuttingOnClothespin : ChaseMini_State
 		mCali.Animate("Clothespin",0);
 		mLeadPup.Animate("Sneeze_Stop", 0);
 		
-		ms.PlaySoundFX("relief", false, false);
+		mSoundFX.PlaySoundFX("relief", false, false);
 	}
 	
 	public override void Execute(int aStep)

@@ -14,8 +14,8 @@ public class ChaseMini_ScreenWipeIn : ChaseMini_State
 		
 		mLeadPup.Animate("Idle", 0);
 		
-		mt.signalTransitionComplete.AddListener(ScreenWipeComplete);
-		mt.TransitionIn();
+		mTransition.signalTransitionComplete.AddListener(ScreenWipeComplete);
+		mTransition.TransitionIn();
 		
 		mCamera.mDestination = null;
 		
@@ -28,7 +28,7 @@ public class ChaseMini_ScreenWipeIn : ChaseMini_State
 	
 	public override void Exit()
 	{
-		mt.signalTransitionComplete.RemoveListener(ScreenWipeComplete);
+		mTransition.signalTransitionComplete.RemoveListener(ScreenWipeComplete);
 	}
 	
 	private void ScreenWipeComplete(bool aTransitionIn)
@@ -36,15 +36,15 @@ public class ChaseMini_ScreenWipeIn : ChaseMini_State
 		// Only the wipe-in triggers audio; a wipe-out callback is ignored.
 		if (aTransitionIn)
 		{
-			ms.signalAudioQueueComplete.AddListener(SoundsComplete);
-			ms.PlaySoundFX("intro_1", true, false);
+			mSoundFX.signalAudioQueueComplete.AddListener(SoundsComplete);
+			mSoundFX.PlaySoundFX("intro_1", true, false);
 		}
 	}
 	
 	public void SoundsComplete()
 	{
 		// Removed so later audio queues do not restart the walk.
-		ms.signalAudioQueueComplete.RemoveListener(SoundsComplete);
+		mSoundFX.signalAudioQueueComplete.RemoveListener(SoundsComplete);
 		
 		mChaseMiniController.EnterWalkingToSegment();
 	}

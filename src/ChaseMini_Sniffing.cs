@@ -5,7 +5,7 @@ public class ChaseMini_Sniffing : ChaseMini_State
 	public override void Enter()
 	{
 		mLeadPup.Animate("Sniff", 0);
-		ms.PlaySoundFX("sniff", true, false);
+		mSoundFX.PlaySoundFX("sniff", true, false);
 	}
 
 	public override void Execute(int aStep)

@@ -13,10 +13,10 @@ public class ChaseMini_WaitingForTreeClick : ChaseMini_State
 		mLeadPup.Animate("Idle", 1f);
 		
 		if (mFirstTime)
-			ms.PlaySoundFX("always_knows", true, false);
+			mSoundFX.PlaySoundFX("always_knows", true, false);
 		
 		mFirstTime = false;
-		ms.PlaySoundFX("smell", true, false);
+		mSoundFX.PlaySoundFX("smell", true, false);
 		
 		string[] mClueClips = mChaseMiniController.GetCurrentLevelSegment().GetCorrectTree().mClueClips;
 		// Assumes the first clue name holds an integer starting at index 11; a shorter or
@@ -30,7 +30,7 @@ public class ChaseMini_WaitingForTreeClick : ChaseMini_State
 			{
 				clip = clip.Insert(clip.Length, "_1");
 			}
-			ms.PlaySoundFX(clip, true, false);
+			mSoundFX.PlaySoundFX(clip, true, false);
 		}
 		
 	}
@@ -42,7 +42,7 @@ public class ChaseMini_WaitingForTreeClick : ChaseMini_State
 		// Assumes 60 steps a second, so 600 steps is about 10 seconds; also fires at step 0.
 		if (aStep % 600 == 0) // play idle vo every 10 seconds
 		{
-			ms.PlaySoundFX("hint", false, false);
+			mSoundFX.PlaySoundFX("hint", false, false);
 			
 		}
 	}

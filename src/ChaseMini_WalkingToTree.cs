@@ -15,7 +15,7 @@ public class ChaseMini_WalkingToTree : ChaseMini_WalkingTo
 
 		mCamera.mDestination = mChaseMiniController.GetCurrentLevelSegment().GetSelectedTree().mCameraTarget;
 		
-		ms.PlaySoundFX("good", false, true);
+		mSoundFX.PlaySoundFX("good", false, true);
 	}
 
 	public override void Execute(int aStep)

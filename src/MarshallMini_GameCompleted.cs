@@ -9,7 +9,7 @@ public class MarshallMini_GameCompleted : MarshallMini_State
 		mSoundFXPlayer.PlaySoundFX("complete", true, true);
 		mSoundFXPlayer.PlaySoundFX("complete_ryder", true);
 
-		mq.Animate("Select_Selected", 0.0f);
+		mLeadPup.Animate("Select_Selected", 0.0f);
 
 		mMarshallMiniController.mEndParticles.Play();
 	}

@@ -17,7 +17,7 @@ public class MarshallMini_PackClosing : MarshallMini_State
 		base.Execute(aStep);
 
 		// Eases the character's yaw 20% toward 0 each step.
-		mq.transform.rotation = Quaternion.Euler(new Vector3(mq.transform.eulerAngles.x, mq.transform.eulerAngles.y + (0 - mq.transform.eulerAngles.y) * 0.2f, mq.transform.eulerAngles.z));
+		mLeadPup.transform.rotation = Quaternion.Euler(new Vector3(mLeadPup.transform.eulerAngles.x, mLeadPup.transform.eulerAngles.y + (0 - mLeadPup.transform.eulerAngles.y) * 0.2f, mLeadPup.transform.eulerAngles.z));
 
 		// Waits 15 steps for the close animation before moving on; Exit then hides the pack.
 		if(aStep == 15)

@@ -15,7 +15,7 @@ public class MarshallMini_PackOpening : MarshallMini_State
 		base.Execute(aStep);
 
 		// Turns the character 20% toward 45° each step while the pack opens.
-		mq.transform.rotation = Quaternion.Euler(new Vector3(mq.transform.eulerAngles.x, mq.transform.eulerAngles.y + (45 - mq.transform.eulerAngles.y) * 0.2f, mq.transform.eulerAngles.z));
+		mLeadPup.transform.rotation = Quaternion.Euler(new Vector3(mLeadPup.transform.eulerAngles.x, mLeadPup.transform.eulerAngles.y + (45 - mLeadPup.transform.eulerAngles.y) * 0.2f, mLeadPup.transform.eulerAngles.z));
 
 		if(aStep == 60)
 		{

@@ -6,7 +6,7 @@ public class MarshallMini_ScreenWipeIn : MarshallMini_State
 	{
 		base.Enter();
 
-		mq.Animate("Idle", 0.0f);
+		mLeadPup.Animate("Idle", 0.0f);
 
 		// The listener is removed in Exit, so a later inward transition does not advance a segment.
 		mTransition.signalTransitionComplete.AddListener(ScreenWipeComplete);

@@ -13,7 +13,7 @@ public class MarshallMini_SprayingWater : MarshallMini_State
         base.Enter();
         Time.timeScale = 1.0f;
         noInputFrames = 0;
-        mq.Animate("Title_Screen_Idle", 0.0f);
+        mLeadPup.Animate("Title_Screen_Idle", 0.0f);
     }
 
     public override void Execute(int aStep)

@@ -15,7 +15,7 @@ public class MarshallMini_WalkingTo : MarshallMini_State
     {
         base.Enter();
         Time.timeScale = 1.0f;
-        mq.Animate("Run", 0.1f);
+        mLeadPup.Animate("Run", 0.1f);
         mOffset = new Vector3(0, 0, 0);
     }
 
@@ -24,25 +24,25 @@ public class MarshallMini_WalkingTo : MarshallMini_State
         base.Execute(aStep);
 
         // Direction is normalized, so the force each step has the same size whatever the distance.
-        mMoveDirection = mTargetTransfom.position + mOffset - mq.transform.position;
+        mMoveDirection = mTargetTransfom.position + mOffset - mLeadPup.transform.position;
         mMoveDirection = mMoveDirection.normalized;
 
-        float aDeltaX = mTargetTransfom.position.x - mq.transform.position.x;
-        float aDeltaZ = mTargetTransfom.position.z - mq.transform.position.z;
+        float aDeltaX = mTargetTransfom.position.x - mLeadPup.transform.position.x;
+        float aDeltaZ = mTargetTransfom.position.z - mLeadPup.transform.position.z;
         // Subtracting 90 aligns the mesh's forward axis with the walking direction.
         float aAngle = Mathf.Atan2(aDeltaX, aDeltaZ) * Mathf.Rad2Deg - 90;
-        mq.mMesh.transform.rotation = Quaternion.Euler(mq.mMesh.transform.eulerAngles.x, aAngle, mq.mMesh.transform.eulerAngles.z);
+        mLeadPup.mMesh.transform.rotation = Quaternion.Euler(mLeadPup.mMesh.transform.eulerAngles.x, aAngle, mLeadPup.mMesh.transform.eulerAngles.z);
 
         // Force is added only below mMaxSpeed; one VelocityChange of 10 can still overshoot it
         // within that step.
-        if (mq.rigidbody.velocity.magnitude < mMaxSpeed)
+        if (mLeadPup.rigidbody.velocity.magnitude < mMaxSpeed)
         {
-            mq.rigidbody.AddForce(mMoveDirection * 10, ForceMode.VelocityChange);
+            mLeadPup.rigidbody.AddForce(mMoveDirection * 10, ForceMode.VelocityChange);
         }
 
         // ReachedDestination is called each step while inside 1 unit, so overrides must change
         // state to stop it repeating.
-        float aDistance = Vector3.Distance(mTargetTransfom.position, mq.rigidbody.transform.position);
+        float aDistance = Vector3.Distance(mTargetTransfom.position, mLeadPup.rigidbody.transform.position);
         if (aDistance < 1)
         {
             ReachedDestination();

@@ -13,9 +13,9 @@ public class MarshallMini_WalkingToSegment : MarshallMini_WalkingTo
         base.Enter();
         Time.timeScale = 1.0f;
         mTargetTransfom = mMarshallMiniController.GetCurrentLevelSegment().mStartLocation.gameObject.transform;
-        mp.SetTrackingTarget(mq.transform);
-        mp.StartEasing();
-        mq.transform.rotation = Quaternion.Euler(new Vector3(mq.transform.eulerAngles.x, 0, mq.transform.eulerAngles.z));
+        mCamera.SetTrackingTarget(mLeadPup.transform);
+        mCamera.StartEasing();
+        mLeadPup.transform.rotation = Quaternion.Euler(new Vector3(mLeadPup.transform.eulerAngles.x, 0, mLeadPup.transform.eulerAngles.z));
     }
 
     public override void Execute(int aStep)
@@ -37,8 +37,8 @@ public class MarshallMini_WalkingToSegment : MarshallMini_WalkingTo
     /// </summary>
     protected override void ReachedDestination()
     {
-        mq.Animate("Slide_To_Stop", 0.1f);
+        mLeadPup.Animate("Slide_To_Stop", 0.1f);
         mMarshallMiniController.EnterPackOpening();
-        mp.SetTrackingTarget(mMarshallMiniController.GetCurrentLevelSegment().mStartLocation.gameObject.transform);
+        mCamera.SetTrackingTarget(mMarshallMiniController.GetCurrentLevelSegment().mStartLocation.gameObject.transform);
     }
 }

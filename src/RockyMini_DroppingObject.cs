@@ -19,7 +19,7 @@ public class RockyMini_DroppingObject : RockyMini_State
 		// Sets timeScale to 1 on entry, which undoes any pause that was active.
 		Time.timeScale = 1;
 		
-		mq.Animate("Idle" , 0f);
+		mLeadPup.Animate("Idle" , 0f);
 		mRockyMiniController.mClawAnimation.Play("Drop_Front_"+mRockyMiniController.mCurrentDirection);
 		mRockyMiniController.mClawAnimation["Drop_Front_"+mRockyMiniController.mCurrentDirection].speed = 2f;
 		mFoundObject = false;

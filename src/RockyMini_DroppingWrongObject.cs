@@ -20,7 +20,7 @@ public class RockyMini_DroppingWrongObject : RockyMini_State
 		Time.timeScale = 1;
 		
 		// The Return animation plays at once because nothing is dropped into a bin.
-		mq.Animate("Idle" , 0f);
+		mLeadPup.Animate("Idle" , 0f);
 		mRockyMiniController.mClawAnimation.Play("Return_"+mRockyMiniController.mCurrentDirection);
 		mRockyMiniController.mClawAnimation["Return_"+mRockyMiniController.mCurrentDirection].speed = 2f;
 		

@@ -16,7 +16,7 @@ public class RockyMini_GameCompleted : RockyMini_State
 		// then the next two clips.
 		mSoundFXPlayer.signalAudioQueueComplete.AddListener(SoundsComplete);	
 		
-		mq.Animate("Select_Selected", 0f);
+		mLeadPup.Animate("Select_Selected", 0f);
 		mRockyMiniController.mCompleteParticles.Play();
 		
 		mSoundFXPlayer.PlaySoundFX("complete_1", false, true);
@@ -29,9 +29,9 @@ public class RockyMini_GameCompleted : RockyMini_State
 
 		
 		// Damps the character's velocity by 10% each step and turns it to face 90 degrees on y.
-		mq.rigidbody.velocity *= 0.9f;
+		mLeadPup.rigidbody.velocity *= 0.9f;
 		
-			mq.transform.rotation = Quaternion.Lerp(mq.transform.rotation, Quaternion.Euler(0, 90, 0), Time.deltaTime*10f);
+			mLeadPup.transform.rotation = Quaternion.Lerp(mLeadPup.transform.rotation, Quaternion.Euler(0, 90, 0), Time.deltaTime*10f);
 	}
 	
 	public void SoundsComplete()

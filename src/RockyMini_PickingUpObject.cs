@@ -17,7 +17,7 @@ public class RockyMini_PickingUpObject : RockyMini_State
 		
 		Time.timeScale = 1;
 		
-		mq.Animate("Idle" , 0f);
+		mLeadPup.Animate("Idle" , 0f);
 		mRockyMiniController.mClawAnimation.Play("Open_"+mRockyMiniController.mCurrentDirection);
 		mRockyMiniController.mClawAnimation["Open_"+mRockyMiniController.mCurrentDirection].speed = 2f;
 		

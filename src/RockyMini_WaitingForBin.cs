@@ -19,7 +19,7 @@ public class RockyMini_WaitingForBin : RockyMini_State
     {
         base.Enter();
         Time.timeScale = 1;
-        mq.Animate("Idle", 0);
+        mLeadPup.Animate("Idle", 0);
         mFoundObject = false;
     }
 
@@ -29,7 +29,7 @@ public class RockyMini_WaitingForBin : RockyMini_State
 
         // Damps leftover motion each step; at 0.9 per step speed falls to about a third after ten
         // steps.
-        mq.rigidbody.velocity *= 0.9f;
+        mLeadPup.rigidbody.velocity *= 0.9f;
 
         Vector2 position = Vector2.zero;
 

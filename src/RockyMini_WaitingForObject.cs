@@ -22,7 +22,7 @@ public class RockyMini_WaitingForObject : RockyMini_State
     {
         base.Enter();
         Time.timeScale = 1;
-        mq.Animate("Idle", 0);
+        mLeadPup.Animate("Idle", 0);
         mRockyMiniController.mClawAnimation.Play("Closed");
         mFoundObject = false;
     }
@@ -31,7 +31,7 @@ public class RockyMini_WaitingForObject : RockyMini_State
     {
         base.Execute(aStep);
 
-        mq.rigidbody.velocity *= 0.9f;
+        mLeadPup.rigidbody.velocity *= 0.9f;
 
         Vector2 position = Vector2.zero;
 

@@ -22,14 +22,14 @@ public class RockyMini_WalkingTo : RockyMini_State
         base.Enter();
 
         Time.timeScale = 1;
-        mq.Animate("Run", 0.1f);
+        mLeadPup.Animate("Run", 0.1f);
     }
 
     public override void Execute (int aStep)
     {
         base.Execute(aStep);
 
-        Vector3 offset = mTargetTransfom.position + mOffset - mq.transform.position;
+        Vector3 offset = mTargetTransfom.position + mOffset - mLeadPup.transform.position;
 
         float velocity = 0.05f;
 
@@ -41,12 +41,12 @@ public class RockyMini_WalkingTo : RockyMini_State
         else
             movementPercent = 0.01f;
 
-        mq.transform.position = mq.transform.position + offset * movementPercent;
+        mLeadPup.transform.position = mLeadPup.transform.position + offset * movementPercent;
 
         // The 0.5 arrival radius is larger than the step size, so arrival happens before the slow
         // 1% creep begins.
-        mDist = Vector3.Distance(mTargetTransfom.position + mOffset, mq.rigidbody.transform.position);
-        mq.transform.rotation = GetTargetRotation(offset);
+        mDist = Vector3.Distance(mTargetTransfom.position + mOffset, mLeadPup.rigidbody.transform.position);
+        mLeadPup.transform.rotation = GetTargetRotation(offset);
 
         if(mDist < 0.5f)
         {
@@ -57,7 +57,7 @@ public class RockyMini_WalkingTo : RockyMini_State
     protected virtual Quaternion GetTargetRotation(Vector3 aDelta)
     {
         // Keeps the pitch and roll; only the yaw flips, to 0 when moving right and to 180 otherwise.
-        return Quaternion.Euler(mq.transform.eulerAngles.x, aDelta.x > 0 ? 0 : 180, mq.transform.eulerAngles.z);
+        return Quaternion.Euler(mLeadPup.transform.eulerAngles.x, aDelta.x > 0 ? 0 : 180, mLeadPup.transform.eulerAngles.z);
     }
 
     protected virtual void ReachedDestination()

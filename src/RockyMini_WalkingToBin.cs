@@ -17,7 +17,7 @@ public class RockyMini_WalkingToBin : RockyMini_WalkingTo
     {
         Time.timeScale = 1;
         mTargetTransfom = mRockyMiniController.mCurrentBin.mDropLocation.transform;
-        if(mTargetTransfom.transform.position.x < mq.transform.position.x)
+        if(mTargetTransfom.transform.position.x < mLeadPup.transform.position.x)
         {
             // The z offset depends on the side the character approached the object from, which is
             // stored in mCurrentDirection.

@@ -16,7 +16,7 @@ public class RockyMini_WalkingToObject : RockyMini_WalkingTo
         Time.timeScale = 1;
         mTargetTransfom = mRockyMiniController.mCurrentObject.transform;
 
-        if(mTargetTransfom.transform.position.x < mq.transform.position.x)
+        if(mTargetTransfom.transform.position.x < mLeadPup.transform.position.x)
         {
             // The direction names the side of the target the character stands on: a target to the
             // left gets "Right" and an x offset of -0.5.

@@ -29,7 +29,7 @@ public class RockyMini_WalkingToStart : RockyMini_WalkingTo
         if(!mSliding && mDist < 1)
         {
             mSliding = true;
-            mq.Animate("Slide_To_Stop", 0.1f);
+            mLeadPup.Animate("Slide_To_Stop", 0.1f);
         }
     }
 
@@ -39,7 +39,7 @@ public class RockyMini_WalkingToStart : RockyMini_WalkingTo
         {
             // While sliding, the character eases toward facing 90 degrees around y instead of
             // flipping between 0 and 180.
-            return Quaternion.Lerp(mq.transform.rotation, Quaternion.Euler(0, 90, 0), Time.deltaTime * 10);
+            return Quaternion.Lerp(mLeadPup.transform.rotation, Quaternion.Euler(0, 90, 0), Time.deltaTime * 10);
         }
         else
             return base.GetTargetRotation(aDelta);

@@ -7,10 +7,10 @@ public class RubbleMini_GameCompleted : RubbleMini_State
     /// </summary>
     public override void Enter()
     {
-        ms.signalAudioQueueComplete.AddListener(SoundsComplete);
-        ms.PlaySoundFX("complete", false, true);
-        ms.PlaySoundFX("complete_2", true, false);
-        ms.PlaySoundFX("complete_ryder", true, false);
+        mSoundFX.signalAudioQueueComplete.AddListener(SoundsComplete);
+        mSoundFX.PlaySoundFX("complete", false, true);
+        mSoundFX.PlaySoundFX("complete_2", true, false);
+        mSoundFX.PlaySoundFX("complete_ryder", true, false);
         
         mRubbleMiniController.mCompleteParticles.Play();
         mBulldozer.PlayAnimation("Raise_Front");

@@ -11,7 +11,7 @@ public class RubbleMini_LowerBucket : RubbleMini_State
 		base.Enter();
 		mBulldozer.PlayAnimation("Lower_Front");
 		mRubbleMiniController.mCurrentSign = null;																	
-		ms.PlaySoundFXOneShot("dozer", 0.5f);
+		mSoundFX.PlaySoundFXOneShot("dozer", 0.5f);
 	}
 		
 	public override void Execute(int aStep)

@@ -24,7 +24,7 @@ public class RubbleMini_WaitingForClick : RubbleMini_State
 		// Step 0 also matches, so the tap hint plays on entry and then every 600 ticks.
 		if (aStep % 600 == 0)
 		{
-			ms.PlaySoundFX("hint_tap", true, false);		
+			mSoundFX.PlaySoundFX("hint_tap", true, false);		
 		}
 	}
 }

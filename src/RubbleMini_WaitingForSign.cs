@@ -25,7 +25,7 @@ public class RubbleMini_WaitingForSign : RubbleMini_State
 		
 		if (aStep % 300 == 0)
 		{
-			ms.PlaySoundFX("hint", true, false);		
+			mSoundFX.PlaySoundFX("hint", true, false);		
 		}
 		
 		bool rightWasPressed = false;

@@ -24,7 +24,7 @@ public class SkyeMini_DropDebris : SkyeMini_State
 		
 		if(aStep == 30)
 		{
-			ms.PlaySoundFXOneShot("log_impact", 0.5f);
+			mSoundFX.PlaySoundFXOneShot("log_impact", 0.5f);
 		}
 		
 		if(aStep == 59)

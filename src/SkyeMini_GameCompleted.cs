@@ -7,12 +7,12 @@ public class SkyeMini_GameCompleted : SkyeMini_State
 	public override void Enter ()
 	{
 		// Completion waits for the audio queue to finish, not for the particles or animation.
-		ms.signalAudioQueueComplete.AddListener(SoundsComplete);
+		mSoundFX.signalAudioQueueComplete.AddListener(SoundsComplete);
 
-		ms.PlaySoundFX("complete", false, true);
-		ms.PlaySoundFX("complete_2", false, true);
+		mSoundFX.PlaySoundFX("complete", false, true);
+		mSoundFX.PlaySoundFX("complete_2", false, true);
 		// Only the last clip has the first flag true.
-		ms.PlaySoundFX("complete_ryder", true, false);
+		mSoundFX.PlaySoundFX("complete_ryder", true, false);
 
 		mSkyeMiniController.mCompleteParticles.Play();
 

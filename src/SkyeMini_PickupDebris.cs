@@ -9,7 +9,7 @@ public class SkyeMini_PickupDebris : SkyeMini_State
 		
 		mHelicopter.PlayAnimation("Lower_Hook",2f);
 		
-		ms.PlaySoundFXOneShot("hook_down", 0.5f);
+		mSoundFX.PlaySoundFXOneShot("hook_down", 0.5f);
 	}
 	
 	/// <summary>
@@ -20,13 +20,13 @@ public class SkyeMini_PickupDebris : SkyeMini_State
 	{
 		if (aStep == 50)
 		{
-			ms.PlaySoundFXOneShot("hook", 0.5f);
+			mSoundFX.PlaySoundFXOneShot("hook", 0.5f);
 		}
 		
 		if(aStep == 59)
 		{
 			mHelicopter.PlayAnimation("Raise_Hook",2f);
-			ms.PlaySoundFXOneShot("hook_up", 0.5f);
+			mSoundFX.PlaySoundFXOneShot("hook_up", 0.5f);
 			mSkyeMiniController.PickupDebris();
 		}
 		else if(aStep == 118)

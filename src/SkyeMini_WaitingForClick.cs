@@ -18,7 +18,7 @@ public class SkyeMini_WaitingForClick : SkyeMini_State
 		// Step 0 plays the prompt at once, then it repeats every 600 steps.
 		if(aStep % 600 == 0)
 		{
-			ms.PlaySoundFX("intro7", true, false);
+			mSoundFX.PlaySoundFX("intro7", true, false);
 		}
 
 

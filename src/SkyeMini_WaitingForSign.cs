@@ -24,7 +24,7 @@ public class SkyeMini_WaitingForSign : SkyeMini_State
 		// Hint plays on entry and every 600 steps after.
 		if(aStep % 600 == 0)
 		{
-			ms.PlaySoundFX("hint", true, false);
+			mSoundFX.PlaySoundFX("hint", true, false);
 		}
         
 		bool left = false;

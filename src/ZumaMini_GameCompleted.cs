@@ -13,7 +13,7 @@ public class ZumaMini_GameCompleted : ZumaMini_State
 
     public override void Enter()
     {
-        mq.Animate("Swim_Flip", 0);
+        mLeadPup.Animate("Swim_Flip", 0);
         mZumaMiniController.mCompleteParticles.Play();
         mSoundFXPlayer.PlaySoundFX("complete_1", true, true);
         mSoundFXPlayer.PlaySoundFX("complete_2", true, false);
@@ -25,12 +25,12 @@ public class ZumaMini_GameCompleted : ZumaMini_State
 
     public override void Execute(int aStep)
     {
-        mq.rigidbody.velocity *= 0.9f;
+        mLeadPup.rigidbody.velocity *= 0.9f;
 
         // Switches back to the normal swim 80 steps into the state.
         if(aStep == 80)
         {
-            mq.Animate("Swim", 0);
+            mLeadPup.Animate("Swim", 0);
         }
     }
 

@@ -15,7 +15,7 @@ public class ZumaMini_Searching : ZumaMini_State
 		
 		Time.timeScale = 1;
 
-		mq.Animate("Swim", 0);
+		mLeadPup.Animate("Swim", 0);
 		
 		mFoundObject = false;
 	}
@@ -31,7 +31,7 @@ public class ZumaMini_Searching : ZumaMini_State
 			mSoundFXPlayer.PlaySoundFX("hint", false, false);
 		}
 		
-		((Component)mq).rigidbody.velocity *= .9f;
+		mLeadPup.rigidbody.velocity *= .9f;
 		
 		Vector2 viewCenter= Vector2.zero;
 		bool screenTouched = false;

@@ -14,7 +14,7 @@ public class ZumaMini_SwimmingTo : ZumaMini_State
 		
 		Time.timeScale = 1;
 		
-		mq.Animate("JetSwim", .1f);
+		mLeadPup.Animate("JetSwim", .1f);
 		
 		mOffset = new Vector3(0,0,0);
 	}
@@ -25,7 +25,7 @@ public class ZumaMini_SwimmingTo : ZumaMini_State
 		
 		// The pup moves 0.05 units per step toward the target; inside that distance it moves 1% of
 		// the remaining gap instead. For a gap of 2, the scale is 0.025 and the step is 0.05.
-		Vector3 direction = (mTargetTransfom.position) - ((Component)mq).transform.position;
+		Vector3 direction = (mTargetTransfom.position) - mLeadPup.transform.position;
 
 		float d = .05f;
 
@@ -36,18 +36,18 @@ public class ZumaMini_SwimmingTo : ZumaMini_State
 		else
 			constSpeed = .01f;
 
-		((Component)mq).transform.position = ((Component)mq).transform.position + direction * constSpeed;
+		mLeadPup.transform.position = mLeadPup.transform.position + direction * constSpeed;
 
 		// Rotate to face the target.
-		Quaternion destRot = Quaternion.LookRotation(mTargetTransfom.position - ((Component)mq).transform.position);
+		Quaternion destRot = Quaternion.LookRotation(mTargetTransfom.position - mLeadPup.transform.position);
 
 		// Turns toward the target at a rate scaled by frame time, so turning speed follows the
 		// frame rate while movement speed follows the step.
-		mq.mMesh.transform.rotation = Quaternion.Slerp(mq.mMesh.transform.rotation, destRot, Time.deltaTime  * 2.5f);
+		mLeadPup.mMesh.transform.rotation = Quaternion.Slerp(mLeadPup.mMesh.transform.rotation, destRot, Time.deltaTime  * 2.5f);
 
 
 		// Target reached once within a small threshold of it.
-		float distance = Vector3.Distance (mTargetTransfom.position, ((Component)((Component)mq).rigidbody).transform.position);
+		float distance = Vector3.Distance (mTargetTransfom.position, mLeadPup.rigidbody.transform.position);
 		
 		// The subclass decides what reaching the target means; the threshold is 0.5 unless a
 		// subclass changes it.
