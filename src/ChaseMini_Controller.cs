@@ -15,7 +15,7 @@ public class ChaseMini_Controller : Controller
 	protected ChaseMini_WaitingForTreeClick mWaitingForTreeClick;
 	protected ChaseMini_WalkingToTree mWalkingToTree;
 	protected ChaseMini_WalkingToSegment mWalkingToSegment;
-	protected ChaseMinI_CorrectTree mCorrectTree;
+	protected ChaseMini_CorrectTree mCorrectTree;
 	protected ChaseMini_IncorrectTree mIncorrectTree;
 	protected ChaseMini_GameCompleted mGameCompleted;
 	protected ChaseMini_Sniffing mSniffing;
@@ -263,7 +263,7 @@ public class ChaseMini_Controller : Controller
 		mWaitingForTreeClick = (ChaseMini_WaitingForTreeClick)ScriptableObject.CreateInstance("ChaseMini_WaitingForTreeClick");
 		mWaitingForTreeClick.Constructor(mStandardConstructor);
 		
-		mCorrectTree = (ChaseMinI_CorrectTree)ScriptableObject.CreateInstance("ChaseMinI_CorrectTree");
+		mCorrectTree = (ChaseMini_CorrectTree)ScriptableObject.CreateInstance("ChaseMini_CorrectTree");
 		mCorrectTree.Constructor(mStandardConstructor);
 		
 		mIncorrectTree = (ChaseMini_IncorrectTree)ScriptableObject.CreateInstance("ChaseMini_IncorrectTree");

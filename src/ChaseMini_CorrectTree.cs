@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class ChaseMinI_CorrectTree : ChaseMini_State 
+public class ChaseMini_CorrectTree : ChaseMini_State 
 {
 	public override void Enter ()
 	{
