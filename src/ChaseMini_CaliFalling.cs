@@ -20,7 +20,7 @@ public class ChaseMini_CaliFalling : ChaseMini_CaliRunning
 		mCali.mMesh.transform.rotation = Quaternion.Euler(0, 0, -60);
 		mCali.rigidbody.constraints = RigidbodyConstraints.FreezeRotation;
 	
-		mTargetTransfom = mLeadPup.transform;
+		mTargetTransform = mLeadPup.transform;
 		mOffset = new Vector3(1.5f, 0, 0);
 		
 		Vector3 dirTo = mCali.transform.position - mChaseMiniController.GetCurrentLevelSegment().mStartLocation.transform.position;

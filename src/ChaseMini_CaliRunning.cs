@@ -8,7 +8,7 @@ public class ChaseMini_CaliRunning : ChaseMini_State
 {
 	Vector3 mDirection;	
 	float mMaxVelocity = 3;
-	protected Transform mTargetTransfom;
+	protected Transform mTargetTransform;
 	protected Vector3 mOffset;
 	protected bool mReachedDestination = false;
 	int framesAtDestination = 0;
@@ -20,7 +20,7 @@ public class ChaseMini_CaliRunning : ChaseMini_State
 		
 		Time.timeScale = 1;
 		
-		mTargetTransfom = mChaseMiniController.GetCurrentLevelSegment().mLeavingWayPoint.gameObject.transform;
+		mTargetTransform = mChaseMiniController.GetCurrentLevelSegment().mLeavingWayPoint.gameObject.transform;
 		mCali.Animate("Run", 0.1f);
 		mOffset = new Vector3(0,0,0);
 		mReachedDestination = false;
@@ -44,12 +44,12 @@ public class ChaseMini_CaliRunning : ChaseMini_State
 			}
 		else
 		{
-			mDirection = (mTargetTransfom.position + mOffset) - mCali.transform.position;
+			mDirection = (mTargetTransform.position + mOffset) - mCali.transform.position;
 			mDirection = mDirection.normalized;
 			
 			// Calc Angle
-			float deltaX = mTargetTransfom.position.x+ mOffset.x - mCali.transform.position.x;
-			float deltaZ = mTargetTransfom.position.z+ mOffset.z - mCali.transform.position.z;
+			float deltaX = mTargetTransform.position.x+ mOffset.x - mCali.transform.position.x;
+			float deltaZ = mTargetTransform.position.z+ mOffset.z - mCali.transform.position.z;
 			// Atan2(x, z) gives a heading from +Z; subtracting 90 matches a mesh that faces +X at
 			// zero yaw.
 			float angle = (Mathf.Atan2(deltaX, deltaZ) * Mathf.Rad2Deg) - 90;
@@ -62,7 +62,7 @@ public class ChaseMini_CaliRunning : ChaseMini_State
 				mCali.rigidbody.AddForce(mDirection* 10, ForceMode.Impulse);
 			}
 		
-			float dist = Vector3.Distance(mTargetTransfom.position+ mOffset, mCali.rigidbody.transform.position);
+			float dist = Vector3.Distance(mTargetTransform.position+ mOffset, mCali.rigidbody.transform.position);
 			// Within 1 unit counts as arrived; a tighter radius could be overshot by the impulse
 			// steps.
 			if (dist < 1f)

@@ -9,7 +9,7 @@ public class ChaseMini_CaliRunningToChase : ChaseMini_State
 
 	Vector3 mDirection;	
 	float mMaxVelocity = 3;
-	protected Transform mTargetTransfom;
+	protected Transform mTargetTransform;
 
 
 	public override void Enter()
@@ -18,7 +18,7 @@ public class ChaseMini_CaliRunningToChase : ChaseMini_State
 		
 		Time.timeScale = 1;
 		
-		mTargetTransfom = mChaseMiniController.mCaliClothespinLocation.transform;
+		mTargetTransform = mChaseMiniController.mCaliClothespinLocation.transform;
 		
 		mCali.Animate("Run", 0.1f);
 	}
@@ -35,7 +35,7 @@ public class ChaseMini_CaliRunningToChase : ChaseMini_State
 		
 		mCali.mMesh.transform.rotation = Quaternion.Euler(mCali.mMesh.transform.eulerAngles.x, angle, mCali.mMesh.transform.eulerAngles.z);
 		
-		Vector3 distVector = mTargetTransfom.position - mCali.transform.position;
+		Vector3 distVector = mTargetTransform.position - mCali.transform.position;
 		float distMax = .05f;
 		float posMod;
 		// Steps at most 0.05 per frame; e.g. at distance 2, posMod is 0.025, so the move is 0.05.
@@ -47,7 +47,7 @@ public class ChaseMini_CaliRunningToChase : ChaseMini_State
 		mCali.transform.position = mCali.transform.position + (distVector * posMod);
 		
 	
-		float dist = Vector3.Distance(mTargetTransfom.position, mCali.rigidbody.transform.position);
+		float dist = Vector3.Distance(mTargetTransform.position, mCali.rigidbody.transform.position);
 		if (dist < .3f)
 		{
 			mLeadPup.Animate("Idle", 1f);

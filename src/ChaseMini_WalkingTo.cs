@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Shared impulse-driven move toward mTargetTransfom plus mOffset; subclasses set the target and
+/// Shared impulse-driven move toward mTargetTransform plus mOffset; subclasses set the target and
 /// ReachedDestination.
 /// </summary>
 public class ChaseMini_WalkingTo : ChaseMini_State
@@ -9,7 +9,7 @@ public class ChaseMini_WalkingTo : ChaseMini_State
 	
 	protected Vector3 mDirection;	
 	protected float mMaxVelocity = 3;
-	protected Transform mTargetTransfom;
+	protected Transform mTargetTransform;
 	protected Vector3 mOffset;
 	protected bool mReachedDestination = false;
 	/// <summary>
@@ -53,12 +53,12 @@ public class ChaseMini_WalkingTo : ChaseMini_State
 		}
 		else
 		{
-			mDirection = (mTargetTransfom.position+ mOffset) - mLeadPup.transform.position;
+			mDirection = (mTargetTransform.position+ mOffset) - mLeadPup.transform.position;
 			mDirection = mDirection.normalized;
 			
 			// Calc Angle
-			float deltaX = mTargetTransfom.position.x+ mOffset.x - mLeadPup.transform.position.x;
-			float deltaZ = mTargetTransfom.position.z+ mOffset.z - mLeadPup.transform.position.z;
+			float deltaX = mTargetTransform.position.x+ mOffset.x - mLeadPup.transform.position.x;
+			float deltaZ = mTargetTransform.position.z+ mOffset.z - mLeadPup.transform.position.z;
 			float angle = (Mathf.Atan2(deltaX , deltaZ) * Mathf.Rad2Deg) - 90;
 			
 			mLeadPup.mMesh.transform.rotation = Quaternion.Euler(mLeadPup.mMesh.transform.eulerAngles.x, angle, mLeadPup.mMesh.transform.eulerAngles.z);
@@ -69,7 +69,7 @@ public class ChaseMini_WalkingTo : ChaseMini_State
 			}
 			
 			// mDist is kept for subclasses, which read it after this base Execute runs.
-			mDist = Vector3.Distance(mTargetTransfom.position+ mOffset, mLeadPup.rigidbody.transform.position);
+			mDist = Vector3.Distance(mTargetTransform.position+ mOffset, mLeadPup.rigidbody.transform.position);
 			if (mDist < 1f)
 			{
 				

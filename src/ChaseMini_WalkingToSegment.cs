@@ -16,7 +16,7 @@ public class ChaseMini_WalkingToSegment : ChaseMini_WalkingTo
 	
 		Time.timeScale = 1;
 		
-		mTargetTransfom = mChaseMiniController.GetCurrentLevelSegment().mStartLocation.gameObject.transform;
+		mTargetTransform = mChaseMiniController.GetCurrentLevelSegment().mStartLocation.gameObject.transform;
 		mStopTargetRotation = Quaternion.Euler(0, 90, 0);
 	}
 	

@@ -9,7 +9,7 @@ public class ChaseMini_WalkingToTree : ChaseMini_WalkingTo
 		Time.timeScale = 1;
 
 		// Stops beside the tree, offset so the pup does not overlap it.
-		mTargetTransfom = mChaseMiniController.GetCurrentLevelSegment().GetSelectedTree().gameObject.transform;
+		mTargetTransform = mChaseMiniController.GetCurrentLevelSegment().GetSelectedTree().gameObject.transform;
 
 		mOffset = new Vector3(-1.5f, 0, -.5f);
 

@@ -16,7 +16,7 @@ public class ChaseMini_WalkingToWayPoint : ChaseMini_WalkingTo
 		// No slide here, since the pup keeps running into the next segment.
 		mSlideToStop = false;
 	
-		mTargetTransfom = mChaseMiniController.GetCurrentLevelSegment().mLeavingWayPoint.gameObject.transform;
+		mTargetTransform = mChaseMiniController.GetCurrentLevelSegment().mLeavingWayPoint.gameObject.transform;
 		
 	}
 
