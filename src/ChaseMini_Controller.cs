@@ -25,7 +25,7 @@ public class ChaseMini_Controller : Controller
 	protected ChaseMini_ScreenWipeIn mScreenWipeIn;
 	protected ChaseMini_CaliFallingLastSegment mCaliFallingLastSegment;
 	protected ChaseMini_CaliRunningToChase mCaliRunningToChase;
-	protected ChaseMini_PuttingOnClothespin mPuttingOnClotherspin;
+	protected ChaseMini_PuttingOnClothespin mPuttingOnClothespin;
 	
 	protected LeadPup mCali;
 	protected LeadPup mLeadPup;
@@ -290,8 +290,8 @@ public class ChaseMini_Controller : Controller
 		mCaliRunningToChase = (ChaseMini_CaliRunningToChase)ScriptableObject.CreateInstance("ChaseMini_CaliRunningToChase");
 		mCaliRunningToChase.Constructor(mStandardConstructor);
 		
-		mPuttingOnClotherspin = (ChaseMini_PuttingOnClothespin)ScriptableObject.CreateInstance("ChaseMini_PuttingOnClothespin");
-		mPuttingOnClotherspin.Constructor(mStandardConstructor);
+		mPuttingOnClothespin = (ChaseMini_PuttingOnClothespin)ScriptableObject.CreateInstance("ChaseMini_PuttingOnClothespin");
+		mPuttingOnClothespin.Constructor(mStandardConstructor);
 		
 		mCurrentLevelSegmentIndex = 0;
 		
@@ -349,7 +349,7 @@ public class ChaseMini_Controller : Controller
 	{
 		_stateType = ChaseMiniStateType.Clothespin;
 		
-		mStateController.ChangeState(mPuttingOnClotherspin);
+		mStateController.ChangeState(mPuttingOnClothespin);
 	}
 	/// <summary>
 	/// Enters the walking to segment.
