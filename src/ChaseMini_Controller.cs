@@ -84,7 +84,7 @@ public class ChaseMini_Controller : Controller
 		mRoot = GameObject.Find("Root");
 
 		mHudPauseContainer = GameObject.Find("HudPauseContainer").GetComponent<PawPatrol_HudPauseContainer>();
-		mHudPauseContainer.resumeButton.onClick.Add(new EventDelegate(new EventDelegate.Callback(ResumeButtonClick)));
+		mHudPauseContainer.resumeButton.onClick.Add(new EventDelegate(ResumeButtonClick));
 		mHud = GameObject.Find("Hud").GetComponent<PawPatrol_Hud>();
 		mTransition = GameObject.Find("Transition").GetComponent < PawPatrol_Transition>();	
 		
@@ -180,7 +180,7 @@ public class ChaseMini_Controller : Controller
 	
 	private void SetupHud()
 	{
-		mHud.mPausePlayButton.onClick.Add(new EventDelegate(new EventDelegate.Callback(PausePlayButtonClick)));
+		mHud.mPausePlayButton.onClick.Add(new EventDelegate(PausePlayButtonClick));
 	}
 
 	private void TogglePause()
@@ -192,14 +192,14 @@ public class ChaseMini_Controller : Controller
 		
 		if(mGameplayPaused)
 		{
-			((Behaviour)mSoundFXPlayer).enabled = false;
+			mSoundFXPlayer.enabled = false;
 			mSoundFXPlayer.Pause();
 			mMusic.Pause();
 			mTreeBlocker.enabled = true;
 		}
 		else
 		{
-			((Behaviour)mSoundFXPlayer).enabled = true;
+			mSoundFXPlayer.enabled = true;
 			mSoundFXPlayer.Resume();
 			mMusic.Resume();
 			mTreeBlocker.enabled = false;
