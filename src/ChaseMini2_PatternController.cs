@@ -54,9 +54,8 @@ public class ChaseMini2_PatternController : MonoBehaviour
 	{
 		// Set up the initial model
 		mNumUnspecifiedColors = 1;
-		// Must match NUM_ROUNDS_REQUIRED; hint choice in Update also tests for 3 to detect the
-		// first round.
-		mNumRoundsLeftToPass = 3;
+		// Hint choice in Update also tests for NUM_ROUNDS_REQUIRED to detect the first round.
+		mNumRoundsLeftToPass = NUM_ROUNDS_REQUIRED;
 		InitializePatterns();
 		
 		mPatternDisplayContainer = GameObject.Find("PatternDisplay");
@@ -124,7 +123,7 @@ public class ChaseMini2_PatternController : MonoBehaviour
 		{
 			idleElapsed = 0;
 			
-			if (mNumRoundsLeftToPass == 3)
+			if (mNumRoundsLeftToPass == NUM_ROUNDS_REQUIRED)
 			{
 				mSoundFXPlayer.PlaySoundFX("CHASE_MINI2_TAPNEXT_SINGLE");	
 			}
