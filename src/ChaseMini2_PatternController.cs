@@ -160,9 +160,8 @@ public class ChaseMini2_PatternController : MonoBehaviour
 		
 		// Highlight and voice over each color
 		// Hack. For the last round, we need to say 3 colors.
-		int maxIndexToPlay = 0;
 		// Number of slots to voice. First round with no taps: 6+2+0 = 8; third round: 6+0+0 = 6.
-		maxIndexToPlay = 6 + (3 - mNumUnspecifiedColors) + mNumColorsCorrectSoFar;
+		int maxIndexToPlay = 6 + (3 - mNumUnspecifiedColors) + mNumColorsCorrectSoFar;
 		// Extra lead clips cover slots 7 and 8 when they are shown, since the two spoken units
 		// cover only 6.
 		if (maxIndexToPlay >= 7)
