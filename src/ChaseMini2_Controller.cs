@@ -20,7 +20,7 @@ public class ChaseMini2_Controller : MonoBehaviour
 	protected ChaseMini2_CamController _camController;
 	
 	private float idleElapsed = 0f;
-	private bool isDelayComplete = true;
+	private bool isWaitingForDragWinchVO = true;
 	private bool isWinchActivityComplete = false;
 	private ChaseMini2_Mayor mMayor;
 	
@@ -148,9 +148,9 @@ public class ChaseMini2_Controller : MonoBehaviour
 			TogglePause();
 		}
 		
-		// isDelayComplete starts true and only turns false once the drag-winch VO finishes, so
+		// isWaitingForDragWinchVO starts true and only turns false once the drag-winch VO finishes, so
 		// idle prompts start only after that VO and stop once the winch is attached.
-		if (!isDelayComplete && !isWinchActivityComplete)
+		if (!isWaitingForDragWinchVO && !isWinchActivityComplete)
 		{
 			idleElapsed += Time.deltaTime;
 			// After 15 seconds with no attach, replay the prompt and tutorial, then restart the
@@ -226,7 +226,7 @@ public class ChaseMini2_Controller : MonoBehaviour
 	}
 	void DelayVOComplete()
 	{
-		isDelayComplete = false;
+		isWaitingForDragWinchVO = false;
 	}
 	
 	void WinchAttached()
