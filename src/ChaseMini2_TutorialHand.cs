@@ -30,7 +30,7 @@ public class ChaseMini2_TutorialHand : MonoBehaviour
 		handCursor.MouseUp(); //ensure hand is in correct state
 		yield return new WaitForSeconds( 0.2f );
 
-		handCursor.Show();;
+		handCursor.Show();
 		yield return new WaitForSeconds(0.6f); //delay before press
 		handCursor.MouseDown() ;
 		yield return new WaitForSeconds(0.5f);
