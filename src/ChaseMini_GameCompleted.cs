@@ -42,7 +42,7 @@ public class ChaseMini_GameCompleted : ChaseMini_State
 		mTransition.TransitionOut();	
 	}
 	
-	void transitionComplete(bool mTransitionIn)
+	void transitionComplete(bool aTransitionIn)
 	{
 		PawPatrol_Globals.SwitchLevel("LevelComplete");
 			
