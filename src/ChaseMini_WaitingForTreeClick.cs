@@ -18,13 +18,13 @@ public class ChaseMini_WaitingForTreeClick : ChaseMini_State
 		mFirstTime = false;
 		mSoundFX.PlaySoundFX("smell", true, false);
 		
-		string[] mClueClips = mChaseMiniController.GetCurrentLevelSegment().GetCorrectTree().mClueClips;
+		string[] clueClips = mChaseMiniController.GetCurrentLevelSegment().GetCorrectTree().mClueClips;
 		// Assumes the first clue name holds an integer starting at index 11; a shorter or
 		// non-numeric name throws.
-		int amount = int.Parse(mClueClips[0].Substring(11));
-		for (int i=0; i < mClueClips.Length; i++)
+		int amount = int.Parse(clueClips[0].Substring(11));
+		for (int i=0; i < clueClips.Length; i++)
 		{
-			string clip = mClueClips[i];
+			string clip = clueClips[i];
 			// Russian apple clips for five or more use a "_1" variant.
 			if (PawPatrol_Globals.RegionPrefix == "Russian" && clip.Contains("apples") && amount >= 5)
 			{
