@@ -57,7 +57,7 @@ public class ChaseMini_LevelSegment : UpdateableBehaviour
 
 		// Random.Range with integer bounds excludes the upper bound, so one of the first three
 		// trees becomes correct. With fewer than three trees, no tree may be marked correct.
-		int aRandIndex = Random.Range(0,3);
+		int randIndex = Random.Range(0,3);
 		
 		// The shared table is reused by each segment in turn, so this entry points to this segment
 		// only while its trees are being constructed.
@@ -76,7 +76,7 @@ public class ChaseMini_LevelSegment : UpdateableBehaviour
 			// before this loop.
 			trees[i].Constructor(aObject);
 			
-			trees[i].mIsCorrect = (i == aRandIndex);
+			trees[i].mIsCorrect = (i == randIndex);
 			
 			if(trees[i].mIsCorrect)
 			{
