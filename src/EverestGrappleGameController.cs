@@ -54,7 +54,7 @@ public class EverestGrappleGameController : MonoBehaviour
 		// until the pup lands below them.
 		windowRows[_windowIndex].GetComponent<EverestGrappleWindowRow>().ActivateRow();
 
-		EverestGrappleWindowLedge row = windowRows[_windowIndex].GetComponent<EverestGrappleWindowRow>().GetChosenWindow();
+		EverestGrappleWindowLedge ledge = windowRows[_windowIndex].GetComponent<EverestGrappleWindowRow>().GetChosenWindow();
 
 		mHud = GameObject.Find("Hud").GetComponent<PawPatrol_Hud>();
 		mHud.mPausePlayButton.onClick.Add(new EventDelegate(PausePlayButtonClick));
@@ -68,7 +68,7 @@ public class EverestGrappleGameController : MonoBehaviour
 		mTransition.TransitionIn();
 
 		// position pup on lowest window ledge
-		FixPupFacingDirection(pup, row.gameObject, 0, 0);
+		FixPupFacingDirection(pup, ledge.gameObject, 0, 0);
 
 		// set pup anim default
 		pup.GetComponentInChildren<Animation>().Play("Idle");
@@ -134,7 +134,7 @@ public class EverestGrappleGameController : MonoBehaviour
 		mSoundFXPlayer.LoadAudioClip("WING_FLAP", "audio/fx/misc/wing_flaps", 0.5f);
 	}
 
-	// t_time 0 = no anim
+	// animTime 0 = no anim
 	private void FixPupFacingDirection(GameObject src, GameObject target, float animTime = 2f, float delayTime = 0.5f)
 	{
 		// A target to the left turns the pup to y 160, otherwise to y 20; with animTime 0 the turn
