@@ -480,9 +480,9 @@ public class ChaseMini2_PatternController : MonoBehaviour
 		mSoundFXPlayer.PlaySoundFX("CHASE_MINI2_CUTSCENE_SAVEDMAYOR", true);
 		mSoundFXPlayer.PlaySoundFX("CHASE_MINI2_CONCLUSION", true);
 		// Switches scene only after all three closing clips finish.
-		mSoundFXPlayer.signalAudioQueueComplete.AddOnce(TransitionOutComplete);
+		mSoundFXPlayer.signalAudioQueueComplete.AddOnce(ConclusionVOComplete);
 	}
-	private void TransitionOutComplete()
+	private void ConclusionVOComplete()
 	{	
 		PawPatrol_Globals.SwitchLevel("LevelComplete");
 	}
