@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class ZumaMini_SwimmingTo : ZumaMini_State 
 {
-	protected Transform mTargetTransfom;
+	protected Transform mTargetTransform;
 	protected Vector3 mDirection;
 	protected Vector3 mOffset;
 	protected float mMaxVelocity = 3;
@@ -25,11 +25,9 @@ public class ZumaMini_SwimmingTo : ZumaMini_State
 		
 		// The pup moves 0.05 units per step toward the target; inside that distance it moves 1% of
 		// the remaining gap instead. For a gap of 2, the scale is 0.025 and the step is 0.05.
-		Vector3 direction = (mTargetTransfom.position) - mLeadPup.transform.position;
+		Vector3 direction = (mTargetTransform.position) - mLeadPup.transform.position;
 
-		float d = .05f;
-
-		float constSpeed = d;
+		float constSpeed = .05f;
 		
 		if(direction.magnitude > constSpeed)
 			constSpeed /= direction.magnitude;
@@ -39,7 +37,7 @@ public class ZumaMini_SwimmingTo : ZumaMini_State
 		mLeadPup.transform.position = mLeadPup.transform.position + direction * constSpeed;
 
 		// Rotate to face the target.
-		Quaternion destRot = Quaternion.LookRotation(mTargetTransfom.position - mLeadPup.transform.position);
+		Quaternion destRot = Quaternion.LookRotation(mTargetTransform.position - mLeadPup.transform.position);
 
 		// Turns toward the target at a rate scaled by frame time, so turning speed follows the
 		// frame rate while movement speed follows the step.
@@ -47,7 +45,7 @@ public class ZumaMini_SwimmingTo : ZumaMini_State
 
 
 		// Target reached once within a small threshold of it.
-		float distance = Vector3.Distance (mTargetTransfom.position, mLeadPup.rigidbody.transform.position);
+		float distance = Vector3.Distance (mTargetTransform.position, mLeadPup.rigidbody.transform.position);
 		
 		// The subclass decides what reaching the target means; the threshold is 0.5 unless a
 		// subclass changes it.

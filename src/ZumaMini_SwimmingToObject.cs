@@ -11,7 +11,7 @@ public class ZumaMini_SwimmingToObject : ZumaMini_SwimmingTo
 		
 		Time.timeScale = 1;
 		
-		mTargetTransfom = mZumaMiniController.mCurrentObject.transform;
+		mTargetTransform = mZumaMiniController.mCurrentObject.transform;
 		
 		// A wider threshold than the default 0.5, so the pup stops a little short of the object.
 		mDistThreshold = .7f;

@@ -14,7 +14,7 @@ public class ZumaMini_SwimmingToStart : ZumaMini_SwimmingTo
 		mUpdateLightRotation = false;
 		
 		// The target must be assigned before base.Enter, because Execute reads it straight away.
-		mTargetTransfom = mZumaMiniController.mStartPosition.transform;
+		mTargetTransform = mZumaMiniController.mStartPosition.transform;
 		
 		base.Enter ();
 	}
