@@ -1,12 +1,12 @@
 using UnityEngine;
 
 /// <summary>
-/// Runs the character toward mTargetTransfom, capping speed, and calls ReachedDestination within 1
+/// Runs the character toward mTargetTransform, capping speed, and calls ReachedDestination within 1
 /// unit.
 /// </summary>
 public class MarshallMini_WalkingTo : MarshallMini_State
 {
-    protected Transform mTargetTransfom;
+    protected Transform mTargetTransform;
     protected Vector3 mMoveDirection;
     protected Vector3 mOffset;
     protected float mMaxSpeed = 3;
@@ -24,11 +24,11 @@ public class MarshallMini_WalkingTo : MarshallMini_State
         base.Execute(aStep);
 
         // Direction is normalized, so the force each step has the same size whatever the distance.
-        mMoveDirection = mTargetTransfom.position + mOffset - mLeadPup.transform.position;
+        mMoveDirection = mTargetTransform.position + mOffset - mLeadPup.transform.position;
         mMoveDirection = mMoveDirection.normalized;
 
-        float aDeltaX = mTargetTransfom.position.x - mLeadPup.transform.position.x;
-        float aDeltaZ = mTargetTransfom.position.z - mLeadPup.transform.position.z;
+        float aDeltaX = mTargetTransform.position.x - mLeadPup.transform.position.x;
+        float aDeltaZ = mTargetTransform.position.z - mLeadPup.transform.position.z;
         // Subtracting 90 aligns the mesh's forward axis with the walking direction.
         float aAngle = Mathf.Atan2(aDeltaX, aDeltaZ) * Mathf.Rad2Deg - 90;
         mLeadPup.mMesh.transform.rotation = Quaternion.Euler(mLeadPup.mMesh.transform.eulerAngles.x, aAngle, mLeadPup.mMesh.transform.eulerAngles.z);
@@ -42,7 +42,7 @@ public class MarshallMini_WalkingTo : MarshallMini_State
 
         // ReachedDestination is called each step while inside 1 unit, so overrides must change
         // state to stop it repeating.
-        float aDistance = Vector3.Distance(mTargetTransfom.position, mLeadPup.rigidbody.transform.position);
+        float aDistance = Vector3.Distance(mTargetTransform.position, mLeadPup.rigidbody.transform.position);
         if (aDistance < 1)
         {
             ReachedDestination();

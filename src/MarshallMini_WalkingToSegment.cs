@@ -12,7 +12,7 @@ public class MarshallMini_WalkingToSegment : MarshallMini_WalkingTo
     {
         base.Enter();
         Time.timeScale = 1.0f;
-        mTargetTransfom = mMarshallMiniController.GetCurrentLevelSegment().mStartLocation.gameObject.transform;
+        mTargetTransform = mMarshallMiniController.GetCurrentLevelSegment().mStartLocation.gameObject.transform;
         mCamera.SetTrackingTarget(mLeadPup.transform);
         mCamera.StartEasing();
         mLeadPup.transform.rotation = Quaternion.Euler(new Vector3(mLeadPup.transform.eulerAngles.x, 0, mLeadPup.transform.eulerAngles.z));
