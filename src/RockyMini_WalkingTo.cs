@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public class RockyMini_WalkingTo : RockyMini_State
 {
-    protected Transform mTargetTransfom;
+    protected Transform mTargetTransform;
     protected Vector3 mTargetPosition;
     protected Vector3 mOffset;
     protected float mDist;
@@ -29,7 +29,7 @@ public class RockyMini_WalkingTo : RockyMini_State
     {
         base.Execute(aStep);
 
-        Vector3 offset = mTargetTransfom.position + mOffset - mLeadPup.transform.position;
+        Vector3 offset = mTargetTransform.position + mOffset - mLeadPup.transform.position;
 
         float velocity = 0.05f;
 
@@ -45,7 +45,7 @@ public class RockyMini_WalkingTo : RockyMini_State
 
         // The 0.5 arrival radius is larger than the step size, so arrival happens before the slow
         // 1% creep begins.
-        mDist = Vector3.Distance(mTargetTransfom.position + mOffset, mLeadPup.rigidbody.transform.position);
+        mDist = Vector3.Distance(mTargetTransform.position + mOffset, mLeadPup.rigidbody.transform.position);
         mLeadPup.transform.rotation = GetTargetRotation(offset);
 
         if(mDist < 0.5f)

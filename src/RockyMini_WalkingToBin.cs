@@ -16,8 +16,8 @@ public class RockyMini_WalkingToBin : RockyMini_WalkingTo
     public override void Enter()
     {
         Time.timeScale = 1;
-        mTargetTransfom = mRockyMiniController.mCurrentBin.mDropLocation.transform;
-        if(mTargetTransfom.transform.position.x < mLeadPup.transform.position.x)
+        mTargetTransform = mRockyMiniController.mCurrentBin.mDropLocation.transform;
+        if(mTargetTransform.transform.position.x < mLeadPup.transform.position.x)
         {
             // The z offset depends on the side the character approached the object from, which is
             // stored in mCurrentDirection.

@@ -14,9 +14,9 @@ public class RockyMini_WalkingToObject : RockyMini_WalkingTo
     {
         base.Enter();
         Time.timeScale = 1;
-        mTargetTransfom = mRockyMiniController.mCurrentObject.transform;
+        mTargetTransform = mRockyMiniController.mCurrentObject.transform;
 
-        if(mTargetTransfom.transform.position.x < mLeadPup.transform.position.x)
+        if(mTargetTransform.transform.position.x < mLeadPup.transform.position.x)
         {
             // The direction names the side of the target the character stands on: a target to the
             // left gets "Right" and an x offset of -0.5.

@@ -15,7 +15,7 @@ public class RockyMini_WalkingToStart : RockyMini_WalkingTo
     {
         Time.timeScale = 1;
         // Set before base.Enter, like the bin walk.
-        mTargetTransfom = mRockyMiniController.mStartPosition.transform;
+        mTargetTransform = mRockyMiniController.mStartPosition.transform;
         mSliding = false;
         base.Enter();
     }
