@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// The bin an object is lobbed into; mDropLocation is not read in the code shown.
+/// The bin an object is lobbed into; the pup walks to mDropLocation to drop it there.
 /// </summary>
 public class RockyMini_Bin : MonoBehaviour 
 {

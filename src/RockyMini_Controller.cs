@@ -87,12 +87,12 @@ public class RockyMini_Controller : Controller
 		
 		//try to do all work at start
 		mRoot = GameObject.Find("Root");
-		mLeadPup = (GameObject.Find("LeadPup") as GameObject).GetComponent<LeadPup>();
+		mLeadPup = GameObject.Find("LeadPup").GetComponent<LeadPup>();
 		
-		mHudPauseContainer = (GameObject.Find("HudPauseContainer") as GameObject).GetComponent<PawPatrol_HudPauseContainer>();
+		mHudPauseContainer = GameObject.Find("HudPauseContainer").GetComponent<PawPatrol_HudPauseContainer>();
 		mHudPauseContainer.resumeButton.onClick.Add(new EventDelegate(ResumeButtonClick));
-		mHud = (GameObject.Find("Hud") as GameObject).GetComponent<PawPatrol_Hud>();
-		mTransition = (GameObject.Find("Transition") as GameObject).GetComponent<PawPatrol_Transition>();
+		mHud = GameObject.Find("Hud").GetComponent<PawPatrol_Hud>();
+		mTransition = GameObject.Find("Transition").GetComponent<PawPatrol_Transition>();
 		mCamera = mRoot.GetComponentInChildren<PawPatrolCamera>();
 		mMusic = mRoot.GetComponentInChildren<PawPatrol_Music>();
 		
