@@ -4,7 +4,7 @@ public class RubbleMini_MovingToPickupState : RubbleMini_MovingState
 {
 	private Vector3 mDirection;			// direction in which to move
 	private float mMaxVelocity = 3;		// max velocity
-	private float tagetX = -2;
+	private float targetX = -2;
 		
 	public RubbleMini_MovingToPickupState()
 	{
@@ -19,12 +19,12 @@ public class RubbleMini_MovingToPickupState : RubbleMini_MovingState
 		
 	override protected float GetMovementValue()
 	{
-		return (tagetX - mBulldozer.transform.position.x) * 0.02f;
+		return (targetX - mBulldozer.transform.position.x) * 0.02f;
 	}
 	
 	public override void Execute(int aStep)
 	{
-		float distance = Mathf.Abs(mBulldozer.transform.position.x - tagetX);
+		float distance = Mathf.Abs(mBulldozer.transform.position.x - targetX);
 		
 		// A tight 0.2 tolerance is needed because the bucket is raised here and the piece is taken
 		// from this spot.
