@@ -351,7 +351,7 @@ public class RubbleMini_Controller : Controller
         mStateController.ChangeState(mWaitingForClick);
     }
 
-    public RubbleMiniStateType GetChaseMiniStateType()
+    public RubbleMiniStateType GetRubbleMiniStateType()
     {
         return _stateType;
     }

@@ -391,7 +391,7 @@ public class SkyeMini_Controller : Controller
 		mStateController.ChangeState(mWaitingForSign);
 	}
 	
-	public SkyeMiniStateType GetChaseMiniStateType()
+	public SkyeMiniStateType GetSkyeMiniStateType()
 	{
 		return _stateType;
 	}

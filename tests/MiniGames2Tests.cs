@@ -25,7 +25,7 @@ public class MiniGames2Tests
 		Assert.DoesNotContain("sound: audio/fx/mountain/dozer_bucket_raise_lower", wrong);
 		Assert.Contains("sound: audio/fx/mountain/dozer_bucket_raise_lower", Sounds(lines, "tilt -0.5 0 0"));
 		RubbleMini_Controller c = Find<RubbleMini_Controller>("RubbleMini");
-		Assert.Equal(RubbleMini_Controller.RubbleMiniStateType.WaitingForClick, c.GetChaseMiniStateType());
+		Assert.Equal(RubbleMini_Controller.RubbleMiniStateType.WaitingForClick, c.GetRubbleMiniStateType());
 		Assert.Equal(2, c.mSnowballsLeft.Count);
 		Assert.Null(c.mSnowballs.Except(c.mSnowballsLeft).Single().transform.parent);   // the snowball dropped out of the bucket
 	}
@@ -47,7 +47,7 @@ public class MiniGames2Tests
 		string[] wrong = { "Skye/skye_mini_oops", "Skye/skye_mini_intro_smalllarge", "Skye/skye_mini_logthere" };
 		Assert.Contains(Sounds(lines, "hold RightSign 0.2"), l => wrong.Any(w => l == Vo + w));
 		SkyeMini_Controller c = Find<SkyeMini_Controller>("SkyeMini");
-		Assert.Equal(SkyeMini_Controller.SkyeMiniStateType.WaitingforSign, c.GetChaseMiniStateType());
+		Assert.Equal(SkyeMini_Controller.SkyeMiniStateType.WaitingforSign, c.GetSkyeMiniStateType());
 		Assert.Equal("Log", Find<SkyeMiniHelicopter>("Helicopter").mCarryingDebris.name);
 	}
 
