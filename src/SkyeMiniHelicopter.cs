@@ -48,7 +48,7 @@ public class SkyeMiniHelicopter : UpdateableBehaviour
 		
 	public void Clicked()
 	{
-		mSkyeMiniController.DozerClicked();
+		mSkyeMiniController.HelicopterClicked();
 	}
 	
 	

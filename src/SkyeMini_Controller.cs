@@ -50,7 +50,7 @@ public class SkyeMini_Controller : Controller
 	// states
 	//////////
 	private SkyeMini_MovingEmptyState mMovingEmptyState;
-	private SkyeMini_CarryingDebrisState mCarryingSnowballState;
+	private SkyeMini_CarryingDebrisState mCarryingDebrisState;
 	private SkyeMini_GameCompleted mGameCompletedState;
 	private SkyeMini_PickupDebris mPickupDebris;
 	private SkyeMini_DropDebris mDropDebris;
@@ -296,31 +296,31 @@ public class SkyeMini_Controller : Controller
 		///////////////////////////
 		// create all states needed
 		///////////////////////////
-		mScreenWipeIn = ScriptableObject.CreateInstance<SkyeMini_ScreenWipeIn>() as SkyeMini_ScreenWipeIn;
+		mScreenWipeIn = ScriptableObject.CreateInstance<SkyeMini_ScreenWipeIn>();
 		mScreenWipeIn.Constructor(mStandardConstructor);
 
-		mMovingEmptyState = ScriptableObject.CreateInstance<SkyeMini_MovingEmptyState>() as SkyeMini_MovingEmptyState;
+		mMovingEmptyState = ScriptableObject.CreateInstance<SkyeMini_MovingEmptyState>();
 		mMovingEmptyState.Constructor(mStandardConstructor);
 		
-		mCarryingSnowballState = ScriptableObject.CreateInstance<SkyeMini_CarryingDebrisState>() as SkyeMini_CarryingDebrisState;
-		mCarryingSnowballState.Constructor(mStandardConstructor);
+		mCarryingDebrisState = ScriptableObject.CreateInstance<SkyeMini_CarryingDebrisState>();
+		mCarryingDebrisState.Constructor(mStandardConstructor);
 		
-		mGameCompletedState = ScriptableObject.CreateInstance<SkyeMini_GameCompleted>() as SkyeMini_GameCompleted;
+		mGameCompletedState = ScriptableObject.CreateInstance<SkyeMini_GameCompleted>();
 		mGameCompletedState.Constructor(mStandardConstructor);
 		
-        mPickupDebris = ScriptableObject.CreateInstance<SkyeMini_PickupDebris>() as SkyeMini_PickupDebris;
+        mPickupDebris = ScriptableObject.CreateInstance<SkyeMini_PickupDebris>();
         mPickupDebris.Constructor(mStandardConstructor);
 		
-		mDropDebris = ScriptableObject.CreateInstance<SkyeMini_DropDebris>() as SkyeMini_DropDebris;
+		mDropDebris = ScriptableObject.CreateInstance<SkyeMini_DropDebris>();
         mDropDebris.Constructor(mStandardConstructor);
 		
-		mReturnToPile = ScriptableObject.CreateInstance<SkyeMini_ReturnToPile>() as SkyeMini_ReturnToPile;
+		mReturnToPile = ScriptableObject.CreateInstance<SkyeMini_ReturnToPile>();
         mReturnToPile.Constructor(mStandardConstructor);
 		
-		mWaitingForClick = ScriptableObject.CreateInstance<SkyeMini_WaitingForClick>() as SkyeMini_WaitingForClick;
+		mWaitingForClick = ScriptableObject.CreateInstance<SkyeMini_WaitingForClick>();
         mWaitingForClick.Constructor(mStandardConstructor);	
 		
-		mWaitingForSign = ScriptableObject.CreateInstance<SkyeMini_WaitingForSign>() as SkyeMini_WaitingForSign;
+		mWaitingForSign = ScriptableObject.CreateInstance<SkyeMini_WaitingForSign>();
         mWaitingForSign.Constructor(mStandardConstructor);	
 		// Intro lines are queued before the wipe starts, so they play during the transition.
 		mSoundFXPlayer.PlaySoundFX("intro1", true, false);
@@ -342,7 +342,7 @@ public class SkyeMini_Controller : Controller
 	{
 		// Picks and removes the next piece at random as each trip starts, so mDebrisLeft shrinks
 		// by one per trip.
-		mNextLog = GetNextSnowball();
+		mNextLog = GetNextDebris();
 		mDebrisLocation = mNextLog.gameObject;
 		_stateType = SkyeMiniStateType.MovingEmpty;
 		mStateController.ChangeState(mMovingEmptyState);
@@ -360,10 +360,10 @@ public class SkyeMini_Controller : Controller
 		mStateController.ChangeState(mDropDebris);
 	}	
 
-	public void EnterCarryingSnowball()
+	public void EnterCarryingDebris()
 	{
 		_stateType = SkyeMiniStateType.CarryingDebris;
-		mStateController.ChangeState(mCarryingSnowballState);	
+		mStateController.ChangeState(mCarryingDebrisState);	
 	}
 	
 	public void EnterGameComplete()
@@ -419,7 +419,7 @@ public class SkyeMini_Controller : Controller
 		}
 	}
 	
-	public void DozerClicked()
+	public void HelicopterClicked()
 	{
 	
 	}
@@ -466,7 +466,7 @@ public class SkyeMini_Controller : Controller
 		}
 	}
 		
-	public SkyeMini_Debris GetNextSnowball()
+	public SkyeMini_Debris GetNextDebris()
 	{
 		// Random.Range with int bounds excludes the max; an empty list would throw, which
 		// LoweringComplete guards against.

@@ -53,6 +53,6 @@ public class SkyeMini_ReturnToPile : SkyeMini_MovingState
 
 	protected override void MovementComplete ()
 	{
-		mSkyeMiniController.EnterCarryingSnowball();
+		mSkyeMiniController.EnterCarryingDebris();
 	}
 }

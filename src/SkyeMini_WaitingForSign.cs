@@ -64,7 +64,7 @@ public class SkyeMini_WaitingForSign : SkyeMini_State
 			// piece.
 			if(mSkyeMiniController.mCurrentSign.mIsBoulder == mHelicopter.mCarryingDebris.mIsBoulder)
 			{
-				mSkyeMiniController.EnterCarryingSnowball();
+				mSkyeMiniController.EnterCarryingDebris();
 			}
 			else
 			{
