@@ -42,7 +42,7 @@ public class RockyMini_GameCompleted : RockyMini_State
 		mTransition.TransitionOut();	
 	}
 
-	private void transitionComplete(bool mTransitionIn)
+	private void transitionComplete(bool aTransitionIn)
 	{
 		PawPatrol_Globals.SwitchLevel("LevelComplete");
 	}

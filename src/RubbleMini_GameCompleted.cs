@@ -34,7 +34,7 @@ public class RubbleMini_GameCompleted : RubbleMini_State
         mTransition.TransitionOut();    
     }
 
-    void transitionComplete(bool mTransitionIn)
+    void transitionComplete(bool aTransitionIn)
     {
         PawPatrol_Globals.SwitchLevel("LevelComplete");
     }

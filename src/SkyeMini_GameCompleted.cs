@@ -36,7 +36,7 @@ public class SkyeMini_GameCompleted : SkyeMini_State
 	/// <summary>
 	/// Any transition completion switches level, since only TransitionOut is started here.
 	/// </summary>
-	private void transitionComplete(bool mTransitionIn)
+	private void transitionComplete(bool aTransitionIn)
 	{
 		PawPatrol_Globals.SwitchLevel("LevelComplete");
 	}

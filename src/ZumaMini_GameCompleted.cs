@@ -45,7 +45,7 @@ public class ZumaMini_GameCompleted : ZumaMini_State
     }
 
 
-    private void transitionComplete(bool mTransitionIn)
+    private void transitionComplete(bool aTransitionIn)
     {
         PawPatrol_Globals.SwitchLevel("LevelComplete");
     }
