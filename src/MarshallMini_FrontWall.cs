@@ -16,10 +16,10 @@ public class MarshallMini_FrontWall : MonoBehaviour
 	/// </summary>
 	private void onTriggerEnter(Collider aCollider, SimpleTrigger s)
 	{
-		MarshallMini_Boulder b = aCollider.gameObject.GetComponent<MarshallMini_Boulder>();
-		if (b != null)
+		MarshallMini_Boulder aBoulder = aCollider.gameObject.GetComponent<MarshallMini_Boulder>();
+		if (aBoulder != null)
         {
-			b.WashedAway();
+			aBoulder.WashedAway();
         }
 	}
 }
