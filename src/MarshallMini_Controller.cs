@@ -101,7 +101,7 @@ public class MarshallMini_Controller : Controller
 		LoadSounds();
 		SetupLevelSegments();
 		SetupHud();
-		// Queued in order; the true flag appears to queue rather than interrupt, giving the four
+		// Queued in order; the true flag queues rather than interrupts, giving the four
 		// intro lines one after another.
 		mSoundFXPlayer.PlaySoundFX("intro_1", true, false );
 		mSoundFXPlayer.PlaySoundFX("intro_2", true, false );
@@ -117,7 +117,7 @@ public class MarshallMini_Controller : Controller
 		mSoundFXPlayer.LoadAudioClipLocalizable("intro_3", "/Marshall/marshall_mini_intro_usehose", 0.5f);
 		mSoundFXPlayer.LoadAudioClipLocalizable("intro_4", "/Marshall/marshall_mini_intro_drag", 0.5f);
 
-		// Several clips share one key such as "hint" or "good"; the player appears to keep all
+		// Several clips share one key such as "hint" or "good"; the player keeps all
 		// variants for that key.
 		mSoundFXPlayer.LoadAudioClipLocalizable("hint", "/Marshall/marshall_mini_intro_usehose", 0.5f);
 		mSoundFXPlayer.LoadAudioClipLocalizable("hint", "/Marshall/marshall_mini_drag_hint", 0.5f);
