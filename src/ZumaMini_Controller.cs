@@ -121,16 +121,16 @@ public class ZumaMini_Controller : Controller
             for (int i = 0; i < 5; i++)
             {
                 type = (ZumaMini_Object.ZumaMini_ObjectType)Random.Range(0, 12);
-                bool match = true;
+                bool isNew = true;
                 for (int j = 0; j < i; j++)
                 {
                     if (type == mObjectsToFind[j])
                     {
-                        match = false;
+                        isNew = false;
                     }
                 }
 
-                if (match)
+                if (isNew)
                 {
                     mObjectsToFind[i] = type;
                 }
@@ -159,16 +159,16 @@ public class ZumaMini_Controller : Controller
             // stay.
             if (items[i].mIsTrash)
             {
-                bool match = true;
+                bool notToFind = true;
                 for (int j = 0; j < mObjectsToFind.Length; j++)
                 {
                     if(mObjectsToFind[j] == items[i].mType)
                     {
-                        match = false;
+                        notToFind = false;
                     }
                 }
 
-                if(match)
+                if(notToFind)
                 {
                     Destroy(items[i].gameObject);
                 }

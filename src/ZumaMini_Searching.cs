@@ -33,18 +33,18 @@ public class ZumaMini_Searching : ZumaMini_State
 		
 		mLeadPup.rigidbody.velocity *= .9f;
 		
-		Vector2 viewCenter= Vector2.zero;
+		Vector2 inputPosition= Vector2.zero;
 		bool screenTouched = false;
 		if (Input.touches.Length > 0)
 		{
-			viewCenter=Input.GetTouch(0).position;
+			inputPosition=Input.GetTouch(0).position;
 			screenTouched=true;
 		}
 		else
 		{
 			if(Input.GetMouseButton(0))
 			{
-				viewCenter = Input.mousePosition;
+				inputPosition = Input.mousePosition;
 				screenTouched=true;
 			}
 		}
@@ -56,10 +56,10 @@ public class ZumaMini_Searching : ZumaMini_State
 			{
 
 				Vector3 screenPos = 
-					Camera.main.ScreenToWorldPoint(new Vector3(viewCenter.x, viewCenter.y, Camera.main.transform.position.z));  
+					Camera.main.ScreenToWorldPoint(new Vector3(inputPosition.x, inputPosition.y, Camera.main.transform.position.z));  
 				
 				RaycastHit hit;
-				Ray theRay = Camera.main.ScreenPointToRay(viewCenter);
+				Ray theRay = Camera.main.ScreenPointToRay(inputPosition);
 				// Only colliders on the obstacles layer are hit, so the light aims only at those
 				// surfaces.
 				if(Physics.Raycast(theRay, out hit, Mathf.Infinity, 1<<PawPatrol_Layers.OBSTACLES_LAYER))
