@@ -14,22 +14,22 @@ public class GameplayState_LevelComplete : GameplayState {
 		
 		PawPatrol_Globals.BONES_COLLECTED = mLevel.GetBonesCollected();
 		
-		PawPatrol_BoneBadge mNewBadge = PawPatrol_BoneBadge.NONE;
+		PawPatrol_BoneBadge newBadge = PawPatrol_BoneBadge.NONE;
 		
 		// The thresholds are checked from the top down. For example, 100 bones earns silver and 79
 		// earns no badge.
 		if(PawPatrol_Globals.BONES_COLLECTED >= 110){
-			mNewBadge = PawPatrol_BoneBadge.GOLD;
+			newBadge = PawPatrol_BoneBadge.GOLD;
 		}else if(PawPatrol_Globals.BONES_COLLECTED >= 95){
-			mNewBadge = PawPatrol_BoneBadge.SILVER;
+			newBadge = PawPatrol_BoneBadge.SILVER;
 		}else if(PawPatrol_Globals.BONES_COLLECTED >= 80){
-			mNewBadge = PawPatrol_BoneBadge.BRONZE;
+			newBadge = PawPatrol_BoneBadge.BRONZE;
 		}
 		
 		// A level with no case here saves no badge.
 		switch(PawPatrol_Globals.SELECTED_LEVEL){
 		case PawPatrol_Globals.SelectedLevel.Dock:
-			PawPatrol_User.GetCurrentUser().SetPierBadge(mNewBadge);
+			PawPatrol_User.GetCurrentUser().SetPierBadge(newBadge);
 			
 			if(PawPatrol_Globals.SELECTED_LEAD_PUP == PawPatrol_Globals.SelectedLeadPup.Rocky){
 				PawPatrol_User.GetCurrentUser().GotAchievement(PawPatrol_Achievement.PIER_WITH_ROCKY);
@@ -39,7 +39,7 @@ public class GameplayState_LevelComplete : GameplayState {
 			}
 			break;
 		case PawPatrol_Globals.SelectedLevel.Mountain:
-			PawPatrol_User.GetCurrentUser().SetMountainBadge(mNewBadge);
+			PawPatrol_User.GetCurrentUser().SetMountainBadge(newBadge);
 			if(PawPatrol_Globals.SELECTED_LEAD_PUP == PawPatrol_Globals.SelectedLeadPup.Rubble){
 				PawPatrol_User.GetCurrentUser().GotAchievement(PawPatrol_Achievement.MTN_WITH_RUBBLE);
 			}
@@ -48,7 +48,7 @@ public class GameplayState_LevelComplete : GameplayState {
 			}
 			break;
 		case PawPatrol_Globals.SelectedLevel.Train:
-			PawPatrol_User.GetCurrentUser().SetTrainBadge(mNewBadge);
+			PawPatrol_User.GetCurrentUser().SetTrainBadge(newBadge);
 			if(PawPatrol_Globals.SELECTED_LEAD_PUP == PawPatrol_Globals.SelectedLeadPup.Marshall){
 				PawPatrol_User.GetCurrentUser().GotAchievement(PawPatrol_Achievement.TRAIN_WITH_MARSHALL);
 			}
@@ -57,7 +57,7 @@ public class GameplayState_LevelComplete : GameplayState {
 			}
 			break;
 		case PawPatrol_Globals.SelectedLevel.Downtown:
-			PawPatrol_User.GetCurrentUser().SetDowntownBadge(mNewBadge);
+			PawPatrol_User.GetCurrentUser().SetDowntownBadge(newBadge);
 			if(PawPatrol_Globals.SELECTED_LEAD_PUP == PawPatrol_Globals.SelectedLeadPup.Chase){
 				PawPatrol_User.GetCurrentUser().GotAchievement(PawPatrol_Achievement.DWTN_WITH_CHASE);
 			}
@@ -80,7 +80,7 @@ public class GameplayState_LevelComplete : GameplayState {
 	/// <summary>
 	/// Downtown with Chase goes to a different activity than the other levels with Chase.
 	/// </summary>
-	private void transitionComplete(bool mTransitionIn){
+	private void transitionComplete(bool aTransitionIn){
 		switch(PawPatrol_Globals.SELECTED_LEAD_PUP){
 		case PawPatrol_Globals.SelectedLeadPup.Marshall:
 			PawPatrol_Globals.SwitchLevel("Chase_mini_activity");

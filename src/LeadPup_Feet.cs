@@ -53,25 +53,25 @@ public class LeadPup_Feet : UpdateableBehaviour
 							float.PositiveInfinity,
 							mDepthTriggerLayerMask) )
 		{			
-			DepthTrigger mDepthTrigger = r.collider.gameObject.GetComponent<DepthTrigger>();
+			DepthTrigger depthTrigger = r.collider.gameObject.GetComponent<DepthTrigger>();
 			
-			if(mDepthTrigger)
+			if(depthTrigger)
 			{
 				bool ignoreBuildings			= true;
 				bool ignoreCliffs				= true;
 				bool ignoreGround				= true;
 				// A trigger type outside the four cases keeps every layer ignored and a target
 				// depth of 0.
-				float mTargetZDepth		= 0f;
+				float targetZDepth		= 0f;
 
-				switch(mDepthTrigger.zDepthLayer)
+				switch(depthTrigger.zDepthLayer)
 				{
 					case DepthTrigger.ZDepthLayer.Water:
 					{
 						ignoreBuildings			= true;
 						ignoreCliffs				= true;
 						ignoreGround				= true;
-						mTargetZDepth		= mGameplayController.waterTargetZDepth;
+						targetZDepth		= mGameplayController.waterTargetZDepth;
 					}
 					break;
 
@@ -80,7 +80,7 @@ public class LeadPup_Feet : UpdateableBehaviour
 						ignoreBuildings			= true;
 						ignoreCliffs				= true;
 						ignoreGround				= false;
-						mTargetZDepth		= mGameplayController.groundTargetZDepth;
+						targetZDepth		= mGameplayController.groundTargetZDepth;
 					}
 					break;
 
@@ -89,7 +89,7 @@ public class LeadPup_Feet : UpdateableBehaviour
 						ignoreBuildings			= false;
 						ignoreCliffs				= true;
 						ignoreGround				= false;
-						mTargetZDepth		= mGameplayController.buildingsTargetZDepth;
+						targetZDepth		= mGameplayController.buildingsTargetZDepth;
 					}
 					break;
 
@@ -98,14 +98,14 @@ public class LeadPup_Feet : UpdateableBehaviour
 						ignoreBuildings			= false;
 						ignoreCliffs				= false;
 						ignoreGround				= false;
-						mTargetZDepth		= mGameplayController.cliffsTargetZDepth;
+						targetZDepth		= mGameplayController.cliffsTargetZDepth;
 					}
 					break;
 				}
 
 				// Layer collision settings are global, so they are only rewritten when the layer
 				// underfoot changes.
-				if(mLastZDepthLayer != mDepthTrigger.zDepthLayer)
+				if(mLastZDepthLayer != depthTrigger.zDepthLayer)
 				{
 					Physics.IgnoreLayerCollision(	PawPatrol_Layers.CHARACTER_LAYER, 
 													PawPatrol_Layers.BUILDINGS_LAYER, 
@@ -119,14 +119,14 @@ public class LeadPup_Feet : UpdateableBehaviour
 													PawPatrol_Layers.GROUND_LAYER, 
 													ignoreGround);
 
-					mLastZDepthLayer = mDepthTrigger.zDepthLayer;
+					mLastZDepthLayer = depthTrigger.zDepthLayer;
 				}
 
 				// The lane only moves when the trigger allows it; the layer rules above apply
 				// either way.
-				if(mDepthTrigger.mShouldChangeZDepth && mLeadPup.mTargetZDepth != mTargetZDepth)
+				if(depthTrigger.mShouldChangeZDepth && mLeadPup.mTargetZDepth != targetZDepth)
 				{
-					mLeadPup.mTargetZDepth = mTargetZDepth;
+					mLeadPup.mTargetZDepth = targetZDepth;
 				}
 			}
 

@@ -337,11 +337,11 @@ public class PawPatrol_GameplayController : Controller {
 	/// Ignored once the level is complete, so a late trigger can't pull play out of the finish
 	/// sequence.
 	/// </summary>
-	public void EnterWatchingAnimationState(int mFrames){
+	public void EnterWatchingAnimationState(int aFrames){
 		if(_stateType != GameplayStateType.LevelComplete){
 			StopLeadPupJump();
 			_stateType = GameplayStateType.WaitingForInteraction ;
-			mWatchingAnimationState.mWaitFrames = mFrames;
+			mWatchingAnimationState.mWaitFrames = aFrames;
 			mStateController.ChangeState(mWatchingAnimationState);
 		}
 	}
