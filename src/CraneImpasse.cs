@@ -22,9 +22,8 @@ public class CraneImpasse : PawPatrol_Impasse
 	{
 		base.Constructor(aObject);
 		
-		// The support pup is a fresh instance of the level's prefab, so this cast assumes mLevel
-		// is a Level.
-		mSupportPup = ((GameObject)GameObject.Instantiate(((Level)mLevel).GetSupportPupPrefab(), mSupportPupLocation.transform.position, mSupportPupLocation.transform.rotation)).GetComponent<LeadPup>();
+		// The support pup is a fresh instance of the level's support pup prefab.
+		mSupportPup = ((GameObject)GameObject.Instantiate(mLevel.GetSupportPupPrefab(), mSupportPupLocation.transform.position, mSupportPupLocation.transform.rotation)).GetComponent<LeadPup>();
 		mSupportPup.mSpeedParticles.Stop();
 		// Freezing all rigidbody axes and parenting to the location keep physics from moving the
 		// spawned pup off its marker.

@@ -185,7 +185,7 @@ public class Level : UpdateableBehaviour {
 	{
 		if(aCollider.gameObject.tag == "Player") {
 			GameplayTrigger gt = s as GameplayTrigger;
-			gt.CharacterDidEnterTrigger(this as Level);
+			gt.CharacterDidEnterTrigger(this);
 		}
 	}
 	
@@ -193,7 +193,7 @@ public class Level : UpdateableBehaviour {
 	{
 		if(aCollider.gameObject.tag == "Player") {
 			CharacterInteractionTrigger ct = s as CharacterInteractionTrigger;
-			ct.DidCollideWithCharacter(mLeadPup as LeadPup);
+			ct.DidCollideWithCharacter(mLeadPup);
 		}
 	}	
 	public int GetBonesCollected ()
