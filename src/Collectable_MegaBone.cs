@@ -51,7 +51,6 @@ public class Collectable_MegaBone : Collectable_Bone
 			{
 				Hashtable tweenProps = new Hashtable();
 				mParticle.Stop();
-				tweenProps = new Hashtable();
 				// A name unique to this treat lets Collected stop this fade, and no other, with StopByName.
 				mFadingTweenName = "fade_"+gameObject.GetInstanceID();
 				tweenProps.Add("alpha", 0);

@@ -614,7 +614,6 @@ public class LeadPup : Puppet {
 		if (mBuff != null)
 			mBuff.OnDeactivate(this);
 
-		mBuff = null;
 		mBuff = aBuff;
 
 		if (mBuff != null)

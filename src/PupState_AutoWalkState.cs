@@ -74,8 +74,6 @@ public class PupState_AutoWalkState : PupState
 				// A collider on the layer without an Obstacle stops the pup at the pup's own threshold.
 				if (distance < (obstacle != null ? obstacle.mDistThreshold : mPup.GetDistThreshold()))
 				{
-					mPup.GetDistThreshold();
-					
 					// Notify level obstacle collided with pup
 					if (obstacle != null)
 						obstacle.StoppedPup ();

@@ -22,11 +22,11 @@ public class PupState_DazedState : PupState
 		// Pushes against the current x direction; within 0.1 either way no force is applied.
 		if(mPup.transform.rigidbody.velocity.x < -0.1f)
 		{
-			forceMult = forceMult = 32.4f;
+			forceMult = 32.4f;
 		}
 		else if(mPup.transform.rigidbody.velocity.x > 0.1f) 
 		{
-			forceMult = forceMult = -32.4f;
+			forceMult = -32.4f;
 		}
 		
 		mPup.transform.rotation = Quaternion.Lerp(mPup.transform.rotation, Quaternion.identity ,Time.deltaTime * 2.8f );
