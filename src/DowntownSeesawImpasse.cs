@@ -19,7 +19,7 @@ public class DowntownSeesawImpasse : PawPatrol_Impasse
 	private Animation mSupportPup;
 	private GameObject mLeadPupPlaceHolder;
 	private Animation mLeadPupAnimation;
-	private GameObject mSeasawSupportPupPlaceHolder;
+	private GameObject mSeesawSupportPupPlaceHolder;
 
 	private bool mTestForLanding = false;
 	private float mNormalLeadPupMaxVelocity;
@@ -40,7 +40,7 @@ public class DowntownSeesawImpasse : PawPatrol_Impasse
 			mSupportPup = mChaseSupportPup;
 			Destroy(mSeasawBoard.transform.FindChild("SupportPupEverest").gameObject);
 			
-			mSeasawSupportPupPlaceHolder = mSeasawBoard.transform.FindChild("SupportPupChase").gameObject;
+			mSeesawSupportPupPlaceHolder = mSeasawBoard.transform.FindChild("SupportPupChase").gameObject;
 			
 			Destroy(mChaseLeadPupPlaceHolder);
 			mLeadPupPlaceHolder = mEverestLeadPupPlaceHolder;
@@ -51,7 +51,7 @@ public class DowntownSeesawImpasse : PawPatrol_Impasse
 			mSupportPup = mEverestSupportPup;
 			Destroy(mSeasawBoard.transform.FindChild("SupportPupChase").gameObject);
 			
-			mSeasawSupportPupPlaceHolder = mSeasawBoard.transform.FindChild("SupportPupEverest").gameObject;
+			mSeesawSupportPupPlaceHolder = mSeasawBoard.transform.FindChild("SupportPupEverest").gameObject;
 	
 			Destroy(mEverestLeadPupPlaceHolder);
 			mLeadPupPlaceHolder = mChaseLeadPupPlaceHolder;
@@ -175,7 +175,7 @@ public class DowntownSeesawImpasse : PawPatrol_Impasse
 		// mSupportPup.
 		Destroy(mSupportPup.gameObject);
 		
-		mSupportPup = mSeasawSupportPupPlaceHolder.GetComponent<Animation>();
+		mSupportPup = mSeesawSupportPupPlaceHolder.GetComponent<Animation>();
 		mSupportPup.Play("Idle");
 		NGUITools.SetActive( mSupportPup.gameObject, true );
 		
@@ -184,7 +184,7 @@ public class DowntownSeesawImpasse : PawPatrol_Impasse
 	
 	public void TiltSeesaw()
 	{
-		( mSupportPup.gameObject ).transform.parent = mSeasawBoard.transform;
+		mSupportPup.gameObject.transform.parent = mSeasawBoard.transform;
 		mSeasawBoard.GetComponent<Animator>().Play("SeesawImpasseBoardTiltAnimation");
 		mSeasawBoard.GetComponent<GenericAnimationComplete>().aniCompleteSignal.AddOnce(LaunchLeadPup);
 	}

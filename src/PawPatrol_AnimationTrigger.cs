@@ -25,10 +25,10 @@ public class PawPatrol_AnimationTrigger : SimpleTrigger {
 			if ( anim != null )
 				anim.Stop();
 		}
-		foreach ( Animator animor in mAnimators )
+		foreach ( Animator animator in mAnimators )
 		{
-			if ( animor != null )
-				animor.enabled = false;
+			if ( animator != null )
+				animator.enabled = false;
 		}
 		foreach ( ParticleSystem particle in mParticles )
 		{
@@ -68,10 +68,10 @@ public class PawPatrol_AnimationTrigger : SimpleTrigger {
 			if ( anim != null )
 				anim.Stop();
 		}
-		foreach ( Animator animor in mAnimators )
+		foreach ( Animator animator in mAnimators )
 		{
-			if ( animor != null )
-				animor.enabled = false;
+			if ( animator != null )
+				animator.enabled = false;
 		}
 		foreach ( ParticleSystem particle in mParticles )
 		{
