@@ -51,7 +51,7 @@ public class PawPatrol_Katie : PawPatrol_ClickableAchievement
 			// Layer 0 makes the treat render again before it moves.
 			PawPatrol_Utils.SetLayerRecursively( mBones[i].gameObject, 0 );
 			Hashtable tweenProps = new Hashtable();
-			// Treats line up 0.6 apart, for example startX 10 gives 10, 10.6, 10.2+1 and so on, at
+			// Treats line up 0.6 apart, for example startX 10 gives 10, 10.6, 11.2 and so on, at
 			// height 1 and depth -2.2.
 			tweenProps.Add("position", new Vector3( startX + i * 0.6f, 1, -2.2f ));
 			tweenProps.Add("scale", new Vector3( 5, 5, 5 ));
