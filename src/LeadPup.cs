@@ -416,19 +416,19 @@ public class LeadPup : Puppet {
 
 		switch(aCommand)
 		{
-			case "shake":
+			case LeadPupCommand.SHAKE:
 				ChangeState(mShakeState);
 				break;
-			case "slip_on_ice":
+			case LeadPupCommand.SLIP_ON_ICE:
 				ChangeState(mSlipOnIceState);
 				break;
-			case "scripted_jump":
+			case LeadPupCommand.SCRIPTED_JUMP:
 				ChangeState(mScriptedJumpState);
 				break;
-			case "scripted_glide":
+			case LeadPupCommand.SCRIPTED_GLIDE:
 				ChangeState(mScriptedGlideState);
 				break;
-			case "dazed":
+			case LeadPupCommand.DAZED:
 				ChangeState(mDazedState);
 				break;
 			case LeadPupCommand.IDLE:
@@ -464,7 +464,7 @@ public class LeadPup : Puppet {
 			case LeadPupCommand.GLIDE:
 				ChangeState(mGlideState);
 				break;
-			case "scripted_land":
+			case LeadPupCommand.SCRIPTED_LAND:
 				ChangeState(mScriptedLandState);
 				break;
 			case LeadPupCommand.LAND:

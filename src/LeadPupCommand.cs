@@ -1,6 +1,6 @@
 /// <summary>
-/// Command names sent to the puppet; several are matched as literal strings in LeadPup, so values
-/// must stay in sync with those.
+/// Command names sent to the puppet; many callers send them as literal strings, so values must
+/// stay in sync with those.
 /// </summary>
 public class LeadPupCommand {
     public const string IDLE = "idle";
