@@ -35,7 +35,7 @@ public class Collectable_SpeedBuff : Collectable_Buff
 	override Buff GetBuff() 
 	{
 		SpeedBuff rtn = new SpeedBuff();
-		rtn.SPEED_MODIFIER = speedModifier;
+		rtn.mSpeedModifier = speedModifier;
 		rtn.mTimeActive = timeActive;
 		rtn.mSpeedLines = mSpeedLines;
 		return rtn;

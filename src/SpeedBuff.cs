@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public class SpeedBuff : Buff 
 {
-	public float SPEED_MODIFIER = 1.2f;
+	public float mSpeedModifier = 1.2f;
 
 	private float mInitialSpeed;
 	private LeadPup mLeadPup;
@@ -23,7 +23,7 @@ public class SpeedBuff : Buff
 		mElapsedTime = 0;
 		// The speed before the boost is saved so that OnDeactivate restores it exactly.
 		mInitialSpeed = mLeadPup.mMaxXVelocity;
-		mLeadPup.mMaxXVelocity = mInitialSpeed * SPEED_MODIFIER;
+		mLeadPup.mMaxXVelocity = mInitialSpeed * mSpeedModifier;
 		mLeadPup.mSpeedParticles.enableEmission = true;
 	}
 
