@@ -47,7 +47,7 @@ public class HoleInGroundImpasse : PawPatrol_Impasse
 			if(PawPatrol_Globals.SELECTED_LEAD_PUP == PawPatrol_Globals.SelectedLeadPup.Chase)
 			{
 				// Streams become visible at step 20 and are hidden again at step 50.
-				PawPatrol_Utils.SetLayerRecursively(mWaterStreams, PawPatrol_Layers.INTERACTABLES_LATER);
+				PawPatrol_Utils.SetLayerRecursively(mWaterStreams, PawPatrol_Layers.INTERACTABLES_LAYER);
 				mSprayingSource = mSoundFXPlayer.PlaySoundFXOneShot("spray");
 				
 				mMarshall.Play("Crouch_Idle");
@@ -90,7 +90,7 @@ public class HoleInGroundImpasse : PawPatrol_Impasse
 			{
 				mMarshallPack.Play("Open");
 				mMarshall.Play("Crouch");
-				PawPatrol_Utils.SetLayerRecursively(mMarshallPack.gameObject, PawPatrol_Layers.INTERACTABLES_LATER);
+				PawPatrol_Utils.SetLayerRecursively(mMarshallPack.gameObject, PawPatrol_Layers.INTERACTABLES_LAYER);
 				// The streams are hidden here so only the step 20 layer change shows them.
 				PawPatrol_Utils.SetLayerRecursively(mWaterStreams, PawPatrol_Layers.NO_RENDER);
 			}

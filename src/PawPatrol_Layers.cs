@@ -13,7 +13,7 @@ public class PawPatrol_Layers {
 	public static int	DEPTH_TRIGGERS_LAYER = 13;
 	public static int	CLICKABLES_LAYER = 14;
 	public static int	GROUND_OBJECTS_LAYER = 15;
-	public static int	INTERACTABLES_LATER = 16;
+	public static int	INTERACTABLES_LAYER = 16;
 	public static int	OBSTACLES_LAYER = 17;
 	public static int	WATER_LAYER = 20;
 	public static int	NO_RENDER = 30;
