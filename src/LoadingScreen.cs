@@ -87,12 +87,12 @@ public class LoadingScreen : MonoBehaviour
 	}
     
     //custom code to download nook expansion file
-	private static void downloadNookExpansion(string aObbUrl, string aObbDesinationFilePath, string aObbDesinationFileName)
+	private static void downloadNookExpansion(string aObbUrl, string aObbDestinationFilePath, string aObbDestinationFileName)
 	{
 		// The using block disposes the Java class reference once the static call returns.
 		using(AndroidJavaClass helper = new AndroidJavaClass("com.bravavel.ppsab.PawPatrolActivityExt"))
 		{
-			helper.CallStatic("downloadNookExpansion", aObbUrl, aObbDesinationFilePath, aObbDesinationFileName);
+			helper.CallStatic("downloadNookExpansion", aObbUrl, aObbDestinationFilePath, aObbDestinationFileName);
 		}
 	}
 
