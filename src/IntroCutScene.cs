@@ -52,7 +52,7 @@ public class IntroCutScene : MonoBehaviour
 	}
 
 	
-	private bool mSoundQueud = false;
+	private bool mSoundQueued = false;
 	private int currentSound = 0;
 	private string[] mAudioClips;
 	
@@ -63,7 +63,7 @@ public class IntroCutScene : MonoBehaviour
 		// one, or currentSound would advance more than once per clip; Escape still counts.
 		if( mSceneComplete ) return;
 		
-		if( !mSoundQueud && mSoundFXPlayer.isPlaying() == false && mMainAudioSequencePlaying )
+		if( !mSoundQueued && mSoundFXPlayer.isPlaying() == false && mMainAudioSequencePlaying )
 		{
 			currentSound++;
 			// The delay is read by the index about to play, and currentSound runs up to
@@ -81,12 +81,12 @@ public class IntroCutScene : MonoBehaviour
 	private IEnumerator PlayNextClip( float aDelay = 0.0f ) 
 	{
 		Debug.Log(string.Format("IntroCutScene::PlayNextClip"));
-		mSoundQueud = true;
+		mSoundQueued = true;
 		yield return new WaitForSeconds(aDelay);
 		// A skip during the delay has already ended the sequence.
 		if( mSceneComplete ) yield break;
 		
-		mSoundQueud = false;
+		mSoundQueued = false;
 
 		// One step past the last clip only stops sound. The next step, after its own delay, ends
 		// the scene.

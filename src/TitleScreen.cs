@@ -37,7 +37,7 @@ public class TitleScreen : MonoBehaviour
 	public PawPatrol_Transition mScreenTransition;
 
 	private bool mMainAudioSequencePlaying;
-	private bool mSoundQueud;
+	private bool mSoundQueued;
 	private bool mSceneComplete;
 	private string[] mAudioClips;
 	private int currentSound;
@@ -137,14 +137,14 @@ public class TitleScreen : MonoBehaviour
 	}
 
 	/// <summary>
-	/// mSoundQueud blocks Update from queueing another clip during the delay. An index equal to the
+	/// mSoundQueued blocks Update from queueing another clip during the delay. An index equal to the
 	/// length stops the sound, and any larger index ends the sequence.
 	/// </summary>
 	IEnumerator PlayNextClip(float aDelay = 0.0f)
 	{
-		mSoundQueud = true; 
+		mSoundQueued = true; 
 		yield return new WaitForSeconds(aDelay);
-		mSoundQueud = false;
+		mSoundQueued = false;
 		if (currentSound == mAudioClips.Length)
 		{
 			mSoundFXPlayer.StopSoundFX(true, false);
@@ -169,7 +169,7 @@ public class TitleScreen : MonoBehaviour
 			Application.Quit();
         }
 		
-		if (mSceneComplete || mSoundQueud)
+		if (mSceneComplete || mSoundQueued)
 		{
 			return;
 		}
