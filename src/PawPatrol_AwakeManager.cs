@@ -8,8 +8,8 @@ public class PawPatrol_AwakeManager : MonoBehaviour {
 		DontDestroyOnLoad(this);	
 	}
 	
-	void OnApplicationPause(bool aResuming){
-		if(aResuming){
+	void OnApplicationPause(bool aPaused){
+		if(aPaused){
 		}
 	}
 }
