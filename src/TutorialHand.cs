@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Runtime.InteropServices;
 
 public class TutorialHand : MonoBehaviour
 {
@@ -20,9 +19,9 @@ public class TutorialHand : MonoBehaviour
 	#region Custom Methods
 
 	/// <summary>
-	/// Optional attributes keep defaults of 0.5 s and linear easing for callers that omit them.
+	/// Callers that omit the duration and easing get 0.5 s and linear easing.
 	/// </summary>
-	public void MoveTo(Vector3 aPosition, [Optional, DefaultParameterValue(0.5f)] float duration, [Optional, DefaultParameterValue(iTween.EaseType.linear)] iTween.EaseType easeType)
+	public void MoveTo(Vector3 aPosition, float duration = 0.5f, iTween.EaseType easeType = iTween.EaseType.linear)
 	{
 		iTween.MoveTo(this.gameObject, iTween.Hash("position", aPosition, "time", duration, "easeType", easeType));
 	}
