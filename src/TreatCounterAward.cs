@@ -83,7 +83,7 @@ public class TreatCounterAward : MonoBehaviour
 		// Each call advances at most one tier, because each branch requires the previous medal. A
 		// count jumping from 70 to 112 in one update shows bronze first, then silver and gold on
 		// following updates.
-		if( newCount >= 80 && mCurrentlyDisplayedBadge == 0)
+		if( newCount >= 80 && mCurrentlyDisplayedBadge == PawPatrol_BoneBadge.NONE)
 		{	
 			mTreatCountLabel.transform.position = mTreatCountLabelPosition;
 			ShowBoneMedalBadge(PawPatrol_BoneBadge.BRONZE);
