@@ -37,7 +37,7 @@ public class PawPatrol_HudTutorial: UpdateableBehaviour {
 
     }
 
-    int _aStep = 0;
+    int mStep = 0;
     float _totalTimeElapsed = 0.0f;
     /// <summary>
     /// This is in seconds: after 8 seconds without playback, the current step's reminder clip is
@@ -52,15 +52,15 @@ public class PawPatrol_HudTutorial: UpdateableBehaviour {
             _totalTimeElapsed += Time.deltaTime;
             if (_totalTimeElapsed > DELAY_VO ) {
                 // Play_VO
-                if( _aStep == 0 ) {
+                if( mStep == 0 ) {
                     mSoundFXPlayer.PlaySoundFX( mTutorialClips[1], false, false );
                     _totalTimeElapsed = 0.0f;
                 }
-                else if( _aStep == 1 ) {
+                else if( mStep == 1 ) {
                     mSoundFXPlayer.PlaySoundFX( mTutorialClips[4], false, false );
                     _totalTimeElapsed = 0.0f;
                 }
-                else if( _aStep == 2 ) {
+                else if( mStep == 2 ) {
                     mSoundFXPlayer.PlaySoundFX( mTutorialClips[7], false, false );
                     _totalTimeElapsed = 0.0f;
                 }
@@ -77,7 +77,7 @@ public class PawPatrol_HudTutorial: UpdateableBehaviour {
     /// </summary>
     public void SetStep( int aStep ){
         _totalTimeElapsed = 0.0f;
-        _aStep = aStep;
+        mStep = aStep;
 
         for( int i = 0; i < mStepIcons.Length; i++ ){
             if( i == aStep )
