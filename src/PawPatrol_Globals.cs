@@ -69,16 +69,16 @@ public class PawPatrol_Globals
 				
 				if(File.Exists(filePath))
 				{
-		            StreamReader reader2 = new StreamReader(filePath);
-		            string text = reader2.ReadToEnd();
-		            reader2.Close();
+		            StreamReader reader = new StreamReader(filePath);
+		            string text = reader.ReadToEnd();
+		            reader.Close();
 					
 		            // Only the first line counts and must be exactly "true"; a trailing carriage
 		            // return from a Windows line ending makes the comparison fail.
 		            string[] lines = text.Split("\n"[0]);
 		
 		            //Line 1 in text file.
-		            string intBuild = lines[0].ToString();
+		            string intBuild = lines[0];
 					
 					Debug.Log("International File Exists! " + (intBuild == "true"));
 					
