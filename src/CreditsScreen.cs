@@ -34,10 +34,10 @@ public class CreditsScreen : MonoBehaviour {
         // gives 2/164 per axis.
         Vector3 parentScale = new Vector3(1.0f / screenSized.transform.localScale.x, 1.0f / screenSized.transform.localScale.y, 1.0f / screenSized.transform.localScale.z);
         _multVector = Vector3.Scale(scale, parentScale);
-        GameObject _mContainer = GameObject.Find("ContentContainer");
+        GameObject contentContainer = GameObject.Find("ContentContainer");
         // Only the x factor is applied, to all three axes of the container, so the root is assumed
         // to scale uniformly.
-        _mContainer.transform.localScale *= _multVector.x;
+        contentContainer.transform.localScale *= _multVector.x;
 
         isShowing = false;
     }
