@@ -153,7 +153,7 @@ public class MissionSelectScreen : MonoBehaviour
 		}
 		// Pups begin off screen. The entry is triggered by the transition-in callback or by the
 		// tutorial ending, not here.
-		mAnimationState = MissionSelectScreen.AnimatingState.IdleOffscreen;
+		mAnimationState = AnimatingState.IdleOffscreen;
 		leftPupSelector.gameObject.SetActive(false);
 		rightPupSelector.gameObject.SetActive(false);
 		// Three pups play Select_Enter at about 1.14 times speed and the rest at normal speed.
