@@ -76,7 +76,6 @@ public class EULAScreen : MonoBehaviour {
 	public void Show()
     {
         float scale = 1.0f;
-        string sprite_name = "btn_close.png";
         mShowing = true;
         
 

@@ -77,7 +77,6 @@ public class PrivacyPolicyScreen : MonoBehaviour {
     public void Show()
     {
         float scale = 1.0f;
-        string sprite_name = "btn_close.png";
         mShowing = true;
 
         
