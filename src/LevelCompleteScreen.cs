@@ -116,11 +116,11 @@ public class LevelCompleteScreen : MonoBehaviour
 	{
 		// The blocker stays on until the sound queue drains, so the buttons cannot be used during
 		// the opening voice-overs.
-		if( clickBlocker.GetComponent<BoxCollider>().enabled )
+		if( clickBlocker.enabled )
 		{
 			if( mSoundFXPlayer.QueueEmpty() )
 			{
-				clickBlocker.GetComponent<BoxCollider>().enabled = false;
+				clickBlocker.enabled = false;
 			}
 		}
 		
