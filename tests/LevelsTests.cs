@@ -144,7 +144,7 @@ public class LevelsTests
 		Assert.Equal(aRemoved, store.mTVRenderPlane.All(t => t == null) && store.mRenderToTextureSetup == null);
 	}
 
-	// Rules the jobs rest on.
+	// Rules the plays above rest on.
 
 	/// <summary>A ground object reacts to the pup coming down on it (gliding), not only to a run over it.</summary>
 	[Fact]

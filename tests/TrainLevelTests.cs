@@ -151,7 +151,7 @@ public class TrainLevelTests
 		Assert.Equal(aMini, G.LEVEL_TO_LOAD);
 	}
 
-	// Rules the jobs rest on.
+	// Rules the plays above rest on.
 
 	class Steps : UpdateableState
 	{
