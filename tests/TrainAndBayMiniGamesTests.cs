@@ -4,14 +4,14 @@ using UnityEngine;
 using Xunit;
 using static Harness;
 
-public class MiniGames1Tests
+public class TrainAndBayMiniGamesTests
 {
 	static bool Any(string aLine, params string[] aSounds) { return aSounds.Any(s => aLine == Vo + s); }
 
 	[Fact]
 	public void ChaseFindsCali()
 	{
-		List<string> lines = Harness.Run("mini1-chase.txt", null, "Chase_mini_activity");
+		List<string> lines = Harness.Run("mini-chase.txt", null, "Chase_mini_activity");
 		VoInOrder(lines, "Chase/chase_mini_intro_cali", "Chase/chase_mini_intro_B", "Chase/chase_mini_intro_C", "Chase/chase_mini_5",
 			"Chase/chase_mini_greenapples", "Chase/chase_mini_sniff", "Chase/chase_mini_aacchoooo", "Chase/chase_mini_6",
 			"Chase/chase_mini_greenapples", "Chase/chase_mini_sniff", "Chase/chase_mini_ahhh_relief", "Chase/chase_mini_wefoundcali",
@@ -23,7 +23,7 @@ public class MiniGames1Tests
 	[Fact]
 	public void ChaseCaliGlidesToChase()
 	{
-		Harness.Run("mini1-chase-fall.txt", null, "Chase_mini_activity");
+		Harness.Run("mini-chase-fall.txt", null, "Chase_mini_activity");
 		Vector3 pup = GameObject.Find("LeadPup").transform.position;
 		Assert.True(Vector3.Distance(GameObject.Find("Cali").transform.position, pup + new Vector3(1.5f, 0, 0)) < 1);
 	}
@@ -31,7 +31,7 @@ public class MiniGames1Tests
 	[Fact]
 	public void ChasePausedTreesBlocked()
 	{
-		List<string> lines = Harness.Run("mini1-chase-paused.txt", null, "Chase_mini_activity");
+		List<string> lines = Harness.Run("mini-chase-paused.txt", null, "Chase_mini_activity");
 		Assert.Contains("input: tap Tree5Green: hit TreeBlocker", lines);
 		Assert.DoesNotContain(Sounds(lines, "tap Tree5Green", "tap ResumeButton"), l => l.Contains("greatcounting"));
 		Assert.Contains(Vo + "Chase/chase_mini_sniff", Sounds(lines, "tap ResumeButton"));
@@ -40,7 +40,7 @@ public class MiniGames1Tests
 	[Fact]
 	public void ChaseTapsThatDoNotCount()
 	{
-		List<string> lines = Harness.Run("mini1-chase-wrong.txt", null, "Chase_mini_activity");
+		List<string> lines = Harness.Run("mini-chase-wrong.txt", null, "Chase_mini_activity");
 		ChaseMini_Controller c = Find<ChaseMini_Controller>("ChaseMini_Controller");
 		Assert.Equal("Tree5Green", c.GetCurrentLevelSegment().GetCorrectTree().name);
 		Assert.Equal(ChaseMini_Controller.ChaseMiniStateType.WaitingForTreeClick, c.GetChaseMiniStateType());
@@ -53,7 +53,7 @@ public class MiniGames1Tests
 	[Fact]
 	public void MarshallHosesBoulders()
 	{
-		List<string> lines = Harness.Run("mini1-marshall.txt", null, "Marshall_mini_activity");
+		List<string> lines = Harness.Run("mini-marshall.txt", null, "Marshall_mini_activity");
 		VoInOrder(lines, "Marshall/marshall_mini_intro_drag", "Marshall/marshall_mini_morerocks", "Marshall/marshall_mini_success",
 			"Ryder/ryder_missiongreeting_pawonaroll");
 		Assert.Single(lines, Vo + "Marshall/marshall_mini_morerocks");   // not after the last segment
@@ -65,7 +65,7 @@ public class MiniGames1Tests
 	[Fact]
 	public void MarshallNextBoulderWaits()
 	{
-		List<string> lines = Harness.Run("mini1-marshall-early.txt", null, "Marshall_mini_activity");
+		List<string> lines = Harness.Run("mini-marshall-early.txt", null, "Marshall_mini_activity");
 		Assert.Contains("sound: audio/fx/train/water_spray_loop", lines);   // the hose was on it
 		Assert.Equal(new Vector3(14, 0.5f, 0), GameObject.Find("Boulder4").transform.position);
 	}
@@ -73,7 +73,7 @@ public class MiniGames1Tests
 	[Fact]
 	public void MarshallHintWhenIdle()
 	{
-		List<string> sounds = Sounds(Harness.Run("mini1-marshall-hint.txt", null, "Marshall_mini_activity"));
+		List<string> sounds = Sounds(Harness.Run("mini-marshall-hint.txt", null, "Marshall_mini_activity"));
 		Assert.Equal(Vo + "Marshall/marshall_mini_intro_drag", sounds[^2]);
 		Assert.True(Any(sounds[^1], "Marshall/marshall_mini_intro_usehose", "Marshall/marshall_mini_drag_hint"));
 	}
@@ -84,7 +84,7 @@ public class MiniGames1Tests
 	[Fact]
 	public void RockySortsTrash()
 	{
-		List<string> lines = Harness.Run("mini1-rocky.txt", null, "Rocky_mini_activity");
+		List<string> lines = Harness.Run("mini-rocky.txt", null, "Rocky_mini_activity");
 		Assert.True(Any(Sounds(lines, "hold RecyclingBin 0.02")[0], RockyWrong));
 		Assert.True(Any(Sounds(lines, "hold Turtle 0.02")[0], RockyWrong));
 		Assert.True(Any(Sounds(lines, "hold Fish 0.02")[0], RockyWrong));
@@ -96,7 +96,7 @@ public class MiniGames1Tests
 	[Fact]
 	public void RockyKeepsItemOnWrongBin()
 	{
-		List<string> lines = Harness.Run("mini1-rocky-wrong.txt", null, "Rocky_mini_activity");
+		List<string> lines = Harness.Run("mini-rocky-wrong.txt", null, "Rocky_mini_activity");
 		RockyMini_Controller c = Find<RockyMini_Controller>("RockyMini_Controller");
 		Assert.Equal(RockyMini_Controller.RockyMiniStateType.WaitingForBin, c.GetRockyMiniStateType());
 		Assert.Equal("Boot", c.mCurrentObject.name);
@@ -111,7 +111,7 @@ public class MiniGames1Tests
 	[Fact]
 	public void ZumaFindsFive()
 	{
-		List<string> lines = Harness.Run("mini1-zuma.txt", null, "Zuma_mini_activity");
+		List<string> lines = Harness.Run("mini-zuma.txt", null, "Zuma_mini_activity");
 		Assert.Equal(5, lines.Count(l => Any(l, ZumaGood)));
 		VoInOrder(lines, "Zuma/zuma_mini_greatjob", "Zuma/zuma_mini_success", "Ryder/ryder_missiongreeting_pawonaroll");
 		LevelComplete(lines);
@@ -120,7 +120,7 @@ public class MiniGames1Tests
 	[Fact]
 	public void ZumaAnimalsAreWrong()
 	{
-		List<string> lines = Harness.Run("mini1-zuma-wrong.txt", null, "Zuma_mini_activity");
+		List<string> lines = Harness.Run("mini-zuma-wrong.txt", null, "Zuma_mini_activity");
 		string[] wrong = { "Zuma/zuma_mini_notthat", "Zuma/zuma_mini_nope" };
 		foreach (string a in new[] { "Fish", "Starfish", "Turtle" })
 		{

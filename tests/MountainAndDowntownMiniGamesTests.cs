@@ -4,12 +4,12 @@ using UnityEngine;
 using Xunit;
 using static Harness;
 
-public class MiniGames2Tests
+public class MountainAndDowntownMiniGamesTests
 {
 	[Fact]
 	public void RubbleSortsThePile()
 	{
-		List<string> lines = Harness.Run("mini2-rubble.txt", null, "Rubble_mini_activity");
+		List<string> lines = Harness.Run("mini-rubble.txt", null, "Rubble_mini_activity");
 		Assert.Equal(3, lines.Count(l => l == "sound: audio/fx/mountain/dozer_bucket_raise_lower"));
 		Assert.DoesNotContain(lines, l => l.Contains("rubble_mini_oops") || l.Contains("rubble_mini_purightleft"));
 		VoInOrder(lines, "Rubble/rubble_mini_success", "Rubble/rubble_mini_savedjake", "Ryder/ryder_missiongreeting_pawonaroll");
@@ -19,7 +19,7 @@ public class MiniGames2Tests
 	[Fact]
 	public void RubbleByTilt()
 	{
-		List<string> lines = Harness.Run("mini2-rubble-tilt.txt", null, "Rubble_mini_activity");
+		List<string> lines = Harness.Run("mini-rubble-tilt.txt", null, "Rubble_mini_activity");
 		List<string> wrong = Sounds(lines, "tilt 0.5 0 0", "tilt -0.5 0 0");
 		Assert.Contains(wrong, l => l.Contains("rubble_mini_oops") || l.Contains("rubble_mini_purightleft"));
 		Assert.DoesNotContain("sound: audio/fx/mountain/dozer_bucket_raise_lower", wrong);
@@ -33,7 +33,7 @@ public class MiniGames2Tests
 	[Fact]
 	public void SkyeSortsThePile()
 	{
-		List<string> lines = Harness.Run("mini2-skye.txt", null, "Skye_mini_activity_2");
+		List<string> lines = Harness.Run("mini-skye.txt", null, "Skye_mini_activity_2");
 		Assert.Equal(3, lines.Count(l => l == "sound: audio/fx/mountain/log_impact_1"));
 		Assert.DoesNotContain("log: WRONG", lines);
 		VoInOrder(lines, "Skye/skye_mini_success", "Ryder/ryder_missiongreeting_pawonaroll");
@@ -43,7 +43,7 @@ public class MiniGames2Tests
 	[Fact]
 	public void SkyeWrongSignKeepsThePiece()
 	{
-		List<string> lines = Harness.Run("mini2-skye-wrong.txt", null, "Skye_mini_activity_2");
+		List<string> lines = Harness.Run("mini-skye-wrong.txt", null, "Skye_mini_activity_2");
 		string[] wrong = { "Skye/skye_mini_oops", "Skye/skye_mini_intro_smalllarge", "Skye/skye_mini_logthere" };
 		Assert.Contains(Sounds(lines, "hold RightSign 0.2"), l => wrong.Any(w => l == Vo + w));
 		SkyeMini_Controller c = Find<SkyeMini_Controller>("SkyeMini");
@@ -54,7 +54,7 @@ public class MiniGames2Tests
 	[Fact]
 	public void ChaseWinchAndPatterns()
 	{
-		List<string> lines = Harness.Run("mini2-chase2.txt", StoreKitHandler.MarkPurchasedForTest, "Chase_mini_activity_2");
+		List<string> lines = Harness.Run("mini-chase2.txt", StoreKitHandler.MarkPurchasedForTest, "Chase_mini_activity_2");
 		const string C = "Downtown/chase_mini2_";
 		VoInOrder(lines, C + "intro_A", C + "intro_B", C + "intro_C", C + "dragwinch");
 		Assert.Equal("sound: winch_click", Sounds(lines, "drag WinchContainer WinchDropTarget")[0]);
@@ -71,7 +71,7 @@ public class MiniGames2Tests
 	[Fact]
 	public void ChaseWinchDroppedElsewhereSpringsBack()
 	{
-		List<string> lines = Harness.Run("mini2-chase2-winch.txt", StoreKitHandler.MarkPurchasedForTest, "Chase_mini_activity_2");
+		List<string> lines = Harness.Run("mini-chase2-winch.txt", StoreKitHandler.MarkPurchasedForTest, "Chase_mini_activity_2");
 		Assert.DoesNotContain("sound: winch_click", lines);
 		GameObject winch = GameObject.Find("WinchContainer");
 		Assert.Equal(new Vector3(6.2f, 2.2f, -2.5f), winch.transform.position);
@@ -81,7 +81,7 @@ public class MiniGames2Tests
 	[Fact]
 	public void ChaseWrongColourHints()
 	{
-		List<string> lines = Harness.Run("mini2-chase2-wrong.txt", StoreKitHandler.MarkPurchasedForTest, "Chase_mini_activity_2");
+		List<string> lines = Harness.Run("mini-chase2-wrong.txt", StoreKitHandler.MarkPurchasedForTest, "Chase_mini_activity_2");
 		const string C = "Downtown/chase_mini2_";
 		Assert.Equal(new[] { Vo + C + "hint_wrongcolor", "sound: dash_wrong" }, Sounds(lines, "tap button_0", "wait 2"));
 		VoInOrder(Sounds(lines, "tap button_3", "tap button_2"), C + "hint_oops", C + "hint_pattern_leading", C + "blue_lead", C + "nextcolor1");
@@ -95,7 +95,7 @@ public class MiniGames2Tests
 	[Fact]
 	public void EverestClimbs()
 	{
-		List<string> lines = Harness.Run("mini2-everest.txt", StoreKitHandler.MarkPurchasedForTest, "Everest_mini_activity");
+		List<string> lines = Harness.Run("mini-everest.txt", StoreKitHandler.MarkPurchasedForTest, "Everest_mini_activity");
 		const string E = "Downtown/everest_mini_";
 		VoInOrder(lines, E + "intro_A", E + "intro_C", E + "instruction_A", E + "instruction_F");
 		Assert.Equal(3, lines.Count(l => l == "sound: audio/fx/misc/grapple_connect"));
@@ -106,7 +106,7 @@ public class MiniGames2Tests
 	[Fact]
 	public void EverestMissHints()
 	{
-		List<string> lines = Harness.Run("mini2-everest-miss.txt", StoreKitHandler.MarkPurchasedForTest, "Everest_mini_activity");
+		List<string> lines = Harness.Run("mini-everest-miss.txt", StoreKitHandler.MarkPurchasedForTest, "Everest_mini_activity");
 		Assert.DoesNotContain("sound: audio/fx/misc/grapple_connect", lines);
 		VoInOrder(Sounds(lines, "tap SkipButton"), "Downtown/everest_mini_hint_dottedline", "Downtown/everest_mini_hint_dottedline2",
 			"Downtown/everest_mini_hint_dottedline3");
@@ -116,7 +116,7 @@ public class MiniGames2Tests
 	[Fact]
 	public void EverestTurnsToTheNextLedge()
 	{
-		Harness.Run("mini2-everest-turn.txt", StoreKitHandler.MarkPurchasedForTest, "Everest_mini_activity");
+		Harness.Run("mini-everest-turn.txt", StoreKitHandler.MarkPurchasedForTest, "Everest_mini_activity");
 		Assert.Equal(6.2, GameObject.Find("Everest").transform.position.y, 1);   // on the row-1 ledge
 		Assert.Equal(160, GameObject.Find("Everest").transform.eulerAngles.y, 1);   // facing the top ledge, on the left
 	}
