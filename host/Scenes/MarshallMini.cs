@@ -24,16 +24,16 @@ namespace Host
 
 			LeadPup pup = Pup("LeadPup", new Vector3(-4, 0.5f, 2), "Idle", "Run", "Slide_To_Stop", "Title_Screen_Idle", "Select_Selected");
 			pup.rigidbody.drag = 6;
-			MarshallMini_WaterCanon canon = c.mWaterCanon = Obj<MarshallMini_WaterCanon>("WaterCanon", pup.gameObject);
-			Clip(canon.gameObject, "Open", 0.2f);
-			Clip(canon.gameObject, "Close", 0.2f);
-			canon.mWaterStream = Obj("WaterStream", canon.gameObject);
-			canon.mSprayerHead = Obj("SprayerHead", canon.gameObject);
-			canon.mRotationRef = Obj("RotationRef", canon.gameObject);
-			canon.mSprayParticles = Obj("SprayParticles", canon.gameObject);
-			canon.mFirstArmChild = Obj("FirstArmChild", canon.gameObject);
-			canon.mImpactParticles = Particles("ImpactParticles", canon.gameObject);
-			canon.transform.position = new Vector3(-4, 1.5f, 2);
+			MarshallMini_WaterCanon cannon = c.mWaterCanon = Obj<MarshallMini_WaterCanon>("WaterCanon", pup.gameObject);
+			Clip(cannon.gameObject, "Open", 0.2f);
+			Clip(cannon.gameObject, "Close", 0.2f);
+			cannon.mWaterStream = Obj("WaterStream", cannon.gameObject);
+			cannon.mSprayerHead = Obj("SprayerHead", cannon.gameObject);
+			cannon.mRotationRef = Obj("RotationRef", cannon.gameObject);
+			cannon.mSprayParticles = Obj("SprayParticles", cannon.gameObject);
+			cannon.mFirstArmChild = Obj("FirstArmChild", cannon.gameObject);
+			cannon.mImpactParticles = Particles("ImpactParticles", cannon.gameObject);
+			cannon.transform.position = new Vector3(-4, 1.5f, 2);
 
 			GameObject stop = Place("FrontWallStop", null, 10, 0.5f, -1);
 			BoxCollider box = stop.AddComponent<BoxCollider>();

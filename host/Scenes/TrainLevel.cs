@@ -1,6 +1,6 @@
 // Scene trainPrototype: the Train runner level for Chase or Marshall (LevelCommon's frame) and its pieces along the run:
 // bones, a mega bone, a speed boost, a wall, the hole and gap impasses, the tappable characters (train engine, goat,
-// Katie, boogy car), the ground objects (puddle, cattle car, eagle) and the level-complete trigger.
+// Katie, boogie car), the ground objects (puddle, cattle car, eagle) and the level-complete trigger.
 using UnityEngine;
 using static Host.Build;
 using static Host.LevelCommon;
@@ -47,10 +47,10 @@ namespace Host
 			katie.mAnimatedTexture = katie.gameObject.AddComponent<AnimatedTextureExtendedUV>();
 			katie.mBones = new Collectable_Bone[3];
 			for (int i = 0; i < 3; i++) katie.mBones[i] = Bone("KatieTreat" + i, new Vector3(100 + i, 0.5f, 0), katie.gameObject);
-			PawPatrol_BoogyCar boogy = Character<PawPatrol_BoogyCar>("BoogyCar", new Vector3(105, 1, 4), PawPatrol_Achievement.TRAIN_BOOGIE_CAR, 120);
-			boogy.anim = Anim("Dance", boogy.gameObject, "Dance");
-			boogy.audio = Audio(boogy.gameObject, "boogy_car_music", 6);
-			boogy.audio.playOnAwake = false;
+			PawPatrol_BoogyCar boogie = Character<PawPatrol_BoogyCar>("BoogyCar", new Vector3(105, 1, 4), PawPatrol_Achievement.TRAIN_BOOGIE_CAR, 120);
+			boogie.anim = Anim("Dance", boogie.gameObject, "Dance");
+			boogie.audio = Audio(boogie.gameObject, "boogy_car_music", 6);
+			boogie.audio.playOnAwake = false;
 
 			PawPatrol_Puddle puddle = Gate<PawPatrol_Puddle>("Puddle", 98);
 			puddle.mParticles = Obj<ParticleSystem>("Splash", puddle.gameObject);
