@@ -16,10 +16,10 @@ public class MarshallMini_FrontWall : MonoBehaviour
 	/// </summary>
 	private void onTriggerEnter(Collider aCollider, SimpleTrigger s)
 	{
-		MarshallMini_Boulder aBoulder = aCollider.gameObject.GetComponent<MarshallMini_Boulder>();
-		if (aBoulder != null)
+		MarshallMini_Boulder boulder = aCollider.gameObject.GetComponent<MarshallMini_Boulder>();
+		if (boulder != null)
         {
-			aBoulder.WashedAway();
+			boulder.WashedAway();
         }
 	}
 }
