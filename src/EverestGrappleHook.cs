@@ -160,7 +160,7 @@ public class EverestGrappleHook : MonoBehaviour
 			gameController.GrappleMissed();
 		}
 
-		// un-parent
+		// back under the start position
 		transform.parent = startingPos;
 
 		transform.localRotation = Quaternion.Euler(0, 0, 90f);
